@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using RFIDReaderAPI.MyHelper;
+using RFIDReaderAPI.Protocol;
+
+namespace RFIDReaderAPI.Protocol
+{
+    public class Frame_1011_A3 : BaseFrame
+    {
+		/// <summary>
+		/// There is no 0x02 key, so a 0x02 reply makes GetReturnData throw KeyNotFoundException
+		/// instead of returning "02|Error".
+		/// </summary>
+		public static Dictionary<byte, string> DIC_RESPONSE_CODE = new Dictionary<byte, string>()
+        {
+            {0x00,"0|写入成功"},
+            {0x01,"1|参数错误"},            
+			{0x03,"3|其他错误"},
+        };
+
+		static Frame_1011_A3()
+		{
+			// Same shifted (Byte)(i - 1) keying as the other frames. With three entries it writes
+			// keys 0xFF, 0x00 and 0x01 from entries 0 to 2, so 0x03 is never replaced.
+			if (BaseFrame.LanguageType == 1)
+			{
+				for (int i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
+				{
+					try
+					{
+						DIC_RESPONSE_CODE[(Byte)(i - 1)] = RFIDReaderAPI.Properties.Resources.ResourceManager.GetString("Frame_1011_A3_" + i);
+					}
+					catch
+					{
+					}
+				}
+			}
+		}
+
+        public Frame_1011_A3()
+        {
+
+        }
+
+        public Frame_1011_A3(string param1, string param2)
+        {
+            try
+            {
+                this.CW = new ControlWord();
+                
+                this.CW.CW_8_11 = "1011";
+                this.CW.CW_MID = 0xA3;
+
+                List<Byte> lstTemp = new List<byte>();
+
+                Byte[] AddrTmp = MyString.StringToByte(param1);
+                lstTemp.AddRange(AddrTmp);
+
+                // The 0x01 byte goes in first here, and the value is then parsed from decimal and
+                // re-encoded as hex text.
+                if (param2 != "")
+                {
+                    lstTemp.Add((byte)0x01);
+                    param2 = Convert.ToString(int.Parse(param2), 16);
+                    Byte[] MaxLenTmp = MyString.StringToByte(param2);
+                    lstTemp.AddRange(MaxLenTmp);
+                }
+
+                Data = lstTemp.ToArray();
+
+                //L=数据域字节数(包括MID)
+                Data_Len = (UInt16)(Data.Length);
+
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Frame_1011_A3(),Error！" + ex.Message);
+            }
+        }
+
+        public override string GetReturnData()
+        {
+            string strValue = "";
+                       
+            if (Data[0] == 0x00)
+            {
+                strValue = DIC_RESPONSE_CODE[Data[0]];
+                return strValue;
+            }
+
+            if (Data[0] == 0x01)
+            {
+                strValue = DIC_RESPONSE_CODE[Data[0]];
+                return strValue;
+            }
+
+            // This branch throws for 0x02, since DIC_RESPONSE_CODE has no such key.
+            if (Data[0] == 0x02)
+            {
+                strValue = DIC_RESPONSE_CODE[Data[0]];
+                return strValue;
+            }
+
+            strValue = Data[0].ToString("X2") + "|Error";
+
+            return strValue;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Windows.Forms;
+
+namespace RFIDReaderAPI.Protocol.Modbus
+{
+    /// <summary>
+    /// Reads one register at 0x0210; the low byte holds the current state.
+    /// </summary>
+    public class Modbus_03_0210: BaseFrame
+    {
+        /// <summary>
+        /// 构造
+        /// </summary>
+        public Modbus_03_0210()
+        {
+
+            try
+            {
+                FunctionCode = 3;//读
+                SlaveAddress = 0x01;
+                StartAddress = 0x0210;
+                NumberOfPoints = 0x01; //读取项目数量
+            }
+            catch (Exception ex)
+            {
+                //抛出异常log
+                throw new Exception("Modbus_03_0210(),Error！" + ex.Message);
+            }
+        }
+        /* D0：当前 0 关 1开
+        */
+        public override string GetReturnData()
+        {
+            // Only the low byte of the register is returned.
+            string strReturn = Data[1].ToString();
+
+            return strReturn;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Windows.Forms;
+
+namespace RFIDReaderAPI.Protocol.Modbus
+{
+    /// <summary>
+    /// Reads one register at 0x0533.
+    /// </summary>
+    public class Modbus_03_0533 : BaseFrame
+    {
+        /// <summary>
+        /// 构造
+        /// </summary>
+        public Modbus_03_0533()
+        {
+            try
+            {
+                FunctionCode = 3;//读
+                SlaveAddress = 0x01;
+                StartAddress = 0x0533;
+                NumberOfPoints = 0x01; //读取项目数量
+            }
+            catch (Exception ex)
+            {
+                //抛出异常log
+                throw new Exception("Modbus_03_0533(),Error！" + ex.Message);
+            }
+        }
+        public override string GetReturnData()
+        {
+            // Only the low byte of the register is returned, as a decimal string.
+            string strReturn = Data[1].ToString();
+
+            return strReturn;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+
+
+namespace RFIDReaderTool.Win32
+{
+   public partial class NativeMethods
+   {
+   }
+}
