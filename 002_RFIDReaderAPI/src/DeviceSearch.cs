@@ -87,6 +87,10 @@ namespace RFIDReaderAPI
         /// which the query and config methods bind on the chosen adapter address.
         /// </summary>
         private static int _CH9120_GroupPort = 50000;
+        /// <summary>
+        /// Destination of the CH9120 and DRALETEC1007 requests, the limited broadcast by default.
+        /// </summary>
+        public static IPAddress BroadcastIP = IPAddress.Broadcast;
         private static int _CH9120_LocalPort = 60000;        //com port default 60000
 
         //DRALETEC_1007
@@ -457,7 +461,7 @@ namespace RFIDReaderAPI
                 // Both the end of the reply collection and a missing GET answer are detected by
                 // this 200 ms timeout.
                 udpc.Client.ReceiveTimeout = 200;
-                IPEndPoint empty = new IPEndPoint(IPAddress.Broadcast, _CH9120_GroupPort);
+                IPEndPoint empty = new IPEndPoint(BroadcastIP, _CH9120_GroupPort);
                 IPEndPoint localEnd = new IPEndPoint(IPAddress.Any, _CH9120_LocalPort);
 
                 NET_COMM comm = new NET_COMM();
@@ -635,7 +639,7 @@ namespace RFIDReaderAPI
                 // here.
                 udpc.Client.ReceiveTimeout = 800;
 
-                IPEndPoint empty = new IPEndPoint(IPAddress.Broadcast, _CH9120_GroupPort);
+                IPEndPoint empty = new IPEndPoint(BroadcastIP, _CH9120_GroupPort);
                 IPEndPoint localEnd = new IPEndPoint(IPAddress.Any, _CH9120_LocalPort);
 
                 NET_COMM comm = new NET_COMM();
@@ -815,7 +819,7 @@ namespace RFIDReaderAPI
             {
                 udpc = new UdpClient(new IPEndPoint(IPAddress.Parse(ip), _DRALETEC1007_LocalPort));
                 udpc.Client.ReceiveTimeout = 200;
-                IPEndPoint empty = new IPEndPoint(IPAddress.Broadcast, _DRALETEC1007_GroupPort);
+                IPEndPoint empty = new IPEndPoint(BroadcastIP, _DRALETEC1007_GroupPort);
                 IPEndPoint localEnd = new IPEndPoint(IPAddress.Any, _DRALETEC1007_LocalPort);
 
                 DRALETEC1007_PACKAGE comm = new DRALETEC1007_PACKAGE();
@@ -974,7 +978,7 @@ namespace RFIDReaderAPI
 
                 udpc.Client.ReceiveTimeout = 800;
 
-                IPEndPoint empty = new IPEndPoint(IPAddress.Broadcast, _DRALETEC1007_GroupPort);
+                IPEndPoint empty = new IPEndPoint(BroadcastIP, _DRALETEC1007_GroupPort);
                 IPEndPoint localEnd = new IPEndPoint(IPAddress.Any, _DRALETEC1007_LocalPort);
 
                 DRALETEC1007_PACKAGE comm = new DRALETEC1007_PACKAGE();

@@ -43,5 +43,17 @@ namespace MyControl.Properties {
         internal static System.Drawing.Bitmap BtnBGY02 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGY02", resourceCulture); } }
 
         internal static System.Drawing.Bitmap BtnBGY03 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGY03", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGG01 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGG01", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGG02 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGG02", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGG03 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGG03", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGS01 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGS01", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGS02 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGS02", resourceCulture); } }
+
+        internal static System.Drawing.Bitmap BtnBGS03 { get { return (System.Drawing.Bitmap)ResourceManager.GetObject("BtnBGS03", resourceCulture); } }
     }
 }

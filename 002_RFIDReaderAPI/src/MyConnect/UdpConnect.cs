@@ -17,6 +17,13 @@ namespace RFIDReaderAPI.MyConnect
     {
 
         private static int Port = 62345;
+        /// <summary>
+        /// Destinations: the reader-information group of SendThread, and the IPv4 and IPv6 groups
+        /// of RdrInfoSetting.
+        /// </summary>
+        public static string InfoGroupIP = "230.1.1.116";
+        public static string SettingGroupIP = "230.1.1.117";
+        public static string SettingGroupIPv6 = "ff02::117";
         private static byte[] RdrData;
         private static string CurrentConnID;
         private static Param_Option PARAM_SET = new Param_Option();
@@ -59,11 +66,11 @@ namespace RFIDReaderAPI.MyConnect
         private static void SendThread()
         {
             int remotePort = 9091; //默认值，可以写配置文件
-            string remoteIP = "230.1.1.116";
+            string remoteIP = InfoGroupIP;
             // Fixed local port 5566 means a second sending thread in the same process fails to
             // bind and throws.
             UdpClient udpClient = new UdpClient(5566); //指定固定端口向服务端发送信息
-            udpClient.JoinMulticastGroup(IPAddress.Parse(remoteIP));
+            if ((IPAddress.Parse(remoteIP).GetAddressBytes()[0] & 0xF0) == 0xE0) udpClient.JoinMulticastGroup(IPAddress.Parse(remoteIP));
             IPEndPoint ipEndPoint = new IPEndPoint(IPAddress.Parse(remoteIP), remotePort);
 
             while (true)
@@ -242,13 +249,13 @@ namespace RFIDReaderAPI.MyConnect
             if (local.AddressFamily == AddressFamily.InterNetworkV6)
             {
                 udpClient = new UdpClient(local);
-                ipEndPoint = new IPEndPoint(IPAddress.Parse("ff02::117"), remotePort);
+                ipEndPoint = new IPEndPoint(IPAddress.Parse(SettingGroupIPv6), remotePort);
 
             }
             else
             {
                 udpClient = new UdpClient(local);
-                ipEndPoint = new IPEndPoint(IPAddress.Parse("230.1.1.117"), remotePort);
+                ipEndPoint = new IPEndPoint(IPAddress.Parse(SettingGroupIP), remotePort);
             }
 
             byte[] send_buffer = Encoding.Default.GetBytes(Str); //组合需要发送的数据

@@ -41,7 +41,7 @@ namespace RFIDReaderTool.Helper
             int j = 0;
             int count = 0;
             ISheet sheet = null;
-            fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
             if (fileName.IndexOf(".xlsx") > 0) // 2007版本                
                 workbook = new XSSFWorkbook();
             else if (fileName.IndexOf(".xls") > 0) // 2003版本               
@@ -212,7 +212,7 @@ namespace RFIDReaderTool.Helper
                 case CellType.Numeric:
                     if (DateUtil.IsCellDateFormatted(tCell))
                     {
-                        DateTime d = tCell.DateCellValue;
+                        DateTime d = tCell.DateCellValue ?? default(DateTime);
                         str = d.ToString("yyyy-MM-dd");
                     }
                     else
@@ -268,7 +268,7 @@ namespace RFIDReaderTool.Helper
             int j = 0;
             int count = 0;
             ISheet sheet = null;
-            fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            fs = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
             if (fileName.IndexOf(".xlsx") > 0) // 2007版本                
                 workbook = new XSSFWorkbook();
             else if (fileName.IndexOf(".xls") > 0) // 2003版本               

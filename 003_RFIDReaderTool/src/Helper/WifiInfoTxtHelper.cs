@@ -96,7 +96,7 @@ namespace RFIDReaderTool.Helper
                             }
                             else if (WPA_IE_Arr.Length == 1)
                             {
-                                string[] Version_IE_Arr = WPA_IE_Arr[1].Split(' ');
+                                string[] Version_IE_Arr = WPA_IE_Arr[0].Trim().Split(' ');
                                 Wpa_IEStr = Version_IE_Arr[1];
                             }
                             if (wif.Wpa_IE != "")
@@ -110,12 +110,12 @@ namespace RFIDReaderTool.Helper
                         }
                         else if (lineStr.Contains("Quality"))
                         {
-                            // "Quality=70/70 Signal level=-40 dBm" gives "70" for both Quality and
-                            // SignalLevel.
+                            // "Quality=70/70 Signal level=-40 dBm" gives "70" for Quality and
+                            // "-40 dBm" for SignalLevel.
                             string[] Quality_Arr = lineStr.Split('=');
                             string[] SignalLevelArr = Quality_Arr[1].Split('/');
                             wif.Quality = SignalLevelArr[0].Trim().ToString();
-                            wif.SignalLevel = wif.Quality;
+                            wif.SignalLevel = Quality_Arr[2].Trim();
                         }
                     }
                     catch

@@ -105,7 +105,9 @@ namespace RFIDReaderTool.Utils
                 try
                 {
                     // Only reached when the WMI query throws; it yields one 16-character string,
-                    // eight hex digits from b followed by eight from d.
+                    // eight hex digits from b followed by eight from d. The bytes are x86 code, so
+                    // any other process (x64, ARM) gets no CPU ID instead of a crash.
+                    if (RuntimeInformation.ProcessArchitecture != Architecture.X86) return null;
                     Int32 b, d, a;
                     byte[] bb = {
                     0x60, 0xB8, 0x01, 0x00, 0x00, 0x00, 0x33, 0xC9, 0x33, 0xD2, 0x0F, 0xA2,

@@ -13,7 +13,6 @@ using RFIDReaderAPI.Interface;
 using RFIDReaderTool.MyFormTemplet;
 using RFIDReaderTool.Tool;
 using RFIDReaderTool.MyForm.Dialog;
-using Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -1096,6 +1095,7 @@ namespace RFIDReaderTool.APP.Stats
         /// 事件上传
         /// </summary>
         public void EventUpload(CallBackEnum type, object param) { }
+        public void CameraMsg(Camera_Model camera_model) { }
         #endregion
     }
 }

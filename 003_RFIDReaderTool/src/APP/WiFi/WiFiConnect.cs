@@ -71,14 +71,14 @@ namespace RFIDReaderTool.APP.WiFi
                 Program.ShowMessage(_RC.GetString("WifiConnect_pwd"));
                 return;
             }
-            // Exact, case-sensitive match. Any other security string, including an empty one, is
-            // sent as 0.
+            // Case-sensitive. A mixed list such as "WPA2/WPA" is sent as WPA2; any other security
+            // string, including an empty one, is sent as 0.
             int code = 0;
             if (WifiAuth == "WPA")
             {
                 code = 1;
             }
-            else if (WifiAuth == "WPA2")
+            else if (Array.IndexOf(WifiAuth.Split('/'), "WPA2") >= 0)
             {
                 code = 2;
             }

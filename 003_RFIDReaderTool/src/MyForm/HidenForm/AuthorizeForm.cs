@@ -657,9 +657,12 @@ namespace RFIDReaderTool.MyForm.HidenForm
         private List<string> datalist = new List<string>();
         private void buttonG1_My_ButtonClick(object sender, EventArgs e)
         {
+            if (!LoginForm.CheckLogin(this)) { return; }
             string sn = this.txt_SN.Text.Trim();
             string own = TEST_OPTION.Get_0101_30(this.ConnID);
-            string license = UserLogin.GetLicense(sn, own);
+            string license;
+            try { license = UserLogin.GetLicense(sn, own); }
+            catch (Exception ex) { new ShowBox(RFID7206.Resource._RC.GetString("msg003"), ex.Message).ShowDialog(this); return; }
             string result = TEST_OPTION.Set_0101_32(this.ConnID, license);
             // Only a reply starting with "0" updates the form. Any other reply shows nothing.
             if (result.StartsWith("0"))
@@ -702,6 +705,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
                     new ShowBox(RFID7206.Resource._RC.GetString("msg003"), RFID7206.Resource._RC.GetString("Test_Option_TimeNotNull")).ShowDialog(this);
                     return;
                 }
+                if (!LoginForm.CheckLogin(this)) { return; }
                 string SN = this.txt_SN.Text.Trim();
                 string own = TEST_OPTION.Get_0101_30(this.ConnID);
                 // A reply starting with "-" ends the operation without any message.
@@ -714,9 +718,8 @@ namespace RFIDReaderTool.MyForm.HidenForm
             }
             catch (Exception)
             {
-                // A message is shown and the exception is then rethrown to the caller.
+                // A message is shown and the program keeps running.
                 new ShowBox(RFID7206.Resource._RC.GetString("msg003"), "临时授权失败！").ShowDialog(this);
-                throw;
             }
 
         }

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using RFID7206.Resource;
+using RFIDReaderAPI;
+using RFIDReaderAPI.Interface;
+using RFIDReaderAPI.Models;
+
+namespace RFIDReaderTool.MyForm
+{
+    /// <summary>
+    /// The main window's read page and the connection's message sink: it reads EPCs on the
+    /// chosen antenna (antParam) until Stop, lists each tag once with its read count, and logs
+    /// the library's messages. Library callbacks arrive on other threads and are marshalled to
+    /// the form's thread.
+    /// </summary>
+    public partial class ReadForm : Form, IAsynchronousMessage
+    {
+        private readonly SingleMainForm main;
+        private readonly RFID_Option RFID_OPTION = new RFID_Option();
+        // Rows by EPC + TID.
+        private readonly Dictionary<string, ListViewItem> rows = new Dictionary<string, ListViewItem>();
+
+        /// <summary>
+        /// Antenna used by Start and by the inventory statistics.
+        /// </summary>
+        public eAntennaNo antParam = eAntennaNo._1;
+
+        public ReadForm(SingleMainForm main)
+        {
+            this.main = main;
+            InitializeComponent();
+            for (int i = 1; i <= 8; i++)
+            {
+                cb_Ant.Items.Add(i);
+            }
+            cb_Ant.SelectedIndex = 0;
+        }
+
+        private void cb_Ant_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            antParam = (eAntennaNo)Enum.Parse(typeof(eAntennaNo), "_" + cb_Ant.SelectedItem);
+        }
+
+        private void btn_Start_Click(object sender, EventArgs e)
+        {
+            int result = RFIDReader._Tag6C.GetEPC(main.ConnID, antParam, eReadType.InventoryAndRead);
+            if (result != 0)
+            {
+                WriteDebugMsg(_RC.GetString("Read_Failed") + result);
+            }
+        }
+
+        private void btn_Stop_Click(object sender, EventArgs e)
+        {
+            WriteDebugMsg(RFID_OPTION.StopReader(main.ConnID));
+        }
+
+        private void btn_Clear_Click(object sender, EventArgs e)
+        {
+            rows.Clear();
+            lv_Tags.Items.Clear();
+            tb_Log.Clear();
+        }
+
+        private void OnUI(Action action)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            if (InvokeRequired)
+            {
+                BeginInvoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+        #region IAsynchronousMessage
+        public void WriteDebugMsg(string msg)
+        {
+            OnUI(() => tb_Log.AppendText(DateTime.Now.ToString("HH:mm:ss ") + msg + Environment.NewLine));
+        }
+
+        public void WriteLog(string msg)
+        {
+            WriteDebugMsg(msg);
+        }
+
+        public void PortConnecting(string connID)
+        {
+            WriteDebugMsg(_RC.GetString("Main_Connected") + connID);
+        }
+
+        public void PortClosing(string connID)
+        {
+            WriteDebugMsg("Closed: " + connID);
+            OnUI(() => main.ConnectionClosed(connID));
+        }
+
+        public void OutPutTags(Tag_Model tag)
+        {
+            if (tag == null || tag.Result != 0)
+            {
+                return;
+            }
+            OnUI(() =>
+            {
+                string key = tag.EPC + "|" + tag.TID;
+                ListViewItem row;
+                if (rows.TryGetValue(key, out row))
+                {
+                    row.SubItems[3].Text = (Convert.ToInt64(row.SubItems[3].Text) + 1).ToString();
+                    row.SubItems[2].Text = tag.ANT_NUM.ToString();
+                }
+                else
+                {
+                    row = new ListViewItem(new[] { tag.EPC, tag.TID, tag.ANT_NUM.ToString(), "1" });
+                    rows.Add(key, row);
+                    lv_Tags.Items.Add(row);
+                }
+            });
+        }
+
+        public void OutPutTagsOver()
+        {
+            WriteDebugMsg("Read over");
+        }
+
+        public void GPIControlMsg(GPI_Model gpi_model) { }
+
+        public void EventUpload(CallBackEnum type, object param) { }
+
+        public void CameraMsg(Camera_Model camera_model) { }
+        #endregion
+    }
+}

@@ -1,0 +1,683 @@
+// Stand-in for the UHF RFID reader device: answers the SDK's frames from its own state (stored
+// settings, a tag list), runs inventories and sends the uploads a device starts by itself.
+// It is not the product's firmware; it lets the SDK and the tool run without a reader.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+namespace ReaderSimulator
+{
+    /// <summary>One frame link to the host (a TCP socket or a serial device).</summary>
+    public abstract class Link
+    {
+        public string Name;
+        /// <summary>485 addresses answered on this link (--addr, several for a shared bus); empty: none.</summary>
+        public List<byte> Addrs = new List<byte>();
+        public readonly FrameParser Parser = new FrameParser();
+        private readonly object _sendLock = new object();
+        public volatile bool Closed;
+
+        protected abstract void Write(byte[] bytes);
+
+        public void Send(Frame f)
+        {
+            if (Closed) return;
+            if (Addrs.Count > 0 && !f.Address.HasValue) f.Address = Addrs[0];
+            try
+            {
+                lock (_sendLock) Write(f.ToBytes());
+                Log.Write(Name + " <- " + f);
+            }
+            catch (Exception ex)
+            {
+                Log.Write(Name + " send failed: " + ex.Message);
+                Closed = true;
+            }
+        }
+    }
+
+    public class Device
+    {
+        private readonly object _lock = new object();
+        public List<Tag> Tags;
+        private readonly List<Link> _links = new List<Link>();
+        private readonly Dictionary<Tuple<Link, byte?>, ReadJob> _jobs = new Dictionary<Tuple<Link, byte?>, ReadJob>();
+        /// <summary>Stored data of set commands, by the set frame's key.</summary>
+        private readonly Dictionary<string, byte[]> _store = new Dictionary<string, byte[]>();
+        private int _heartbeat;
+        private int _gpiSerial;
+        private long _timeOffset;
+
+        public Device(List<Tag> tags) { Tags = tags; }
+
+        public void AddLink(Link l) { lock (_links) _links.Add(l); }
+
+        public void RemoveLink(Link l)
+        {
+            lock (_links) _links.Remove(l);
+            lock (_lock)
+                foreach (var k in _jobs.Keys.Where(k => k.Item1 == l).ToList()) { _jobs[k].Stop = true; _jobs.Remove(k); }
+        }
+
+        public void OnBytes(Link link, byte[] buf, int n)
+        {
+            foreach (var f in link.Parser.Feed(buf, n))
+            {
+                if (link.Addrs.Count > 0 && f.Address.HasValue && !link.Addrs.Contains(f.Address.Value) && f.Address != 0xFF) continue;
+                Log.Write(link.Name + " -> " + f);
+                try { Handle(link, f); }
+                catch (Exception ex) { Log.Write("handler error " + f.Key + ": " + ex.Message); }
+            }
+        }
+
+        private void Reply(Link link, Frame req, params byte[] data)
+        {
+            link.Send(new Frame(req.Category, req.Mid, data) { Address = req.Address });
+        }
+
+        #region Set/get pairs
+        /// <summary>
+        /// Set command key to get command key ("category_MID", category 1 reader, 2 RFID, 5 test).
+        /// The set's DATA is stored; the get answers it through Shape (same layout unless listed).
+        /// </summary>
+        public static readonly Dictionary<string, string> Pairs = new Dictionary<string, string>
+        {
+            {"1_02", "1_03"},  // baud rate index / its query
+            {"1_04", "1_05"},  // IP, mask, gateway [+ options]
+            {"1_07", "1_08"},  // host (client-mode server) address
+            {"1_09", "1_0A"},  // port parameters "key,value&..."
+            {"1_0B", "1_0C"},  // reader ID fields
+            {"1_0D", "1_0E"},  // Wiegand
+            {"1_10", "1_11"},  // reader time
+            {"1_23", "1_24"},  // GPO parameters
+            {"1_62", "1_63"},  // GPIO state / level
+            {"1_65", "1_66"},  // auto-upload mode
+            {"2_01", "2_02"},  // antenna power "ant,power&..."
+            {"2_05", "2_06"},  // frequency channels
+            {"2_07", "2_08"},  // antenna parameters
+            {"2_09", "2_0A"},  // tag upload (repeat filter) parameters
+            {"2_0B", "2_0C"},  // EPC baseband
+            {"2_0D", "2_0E"},  // auto idle / sleep
+            {"2_E0", "2_E1"},  // RFID extended parameters
+            {"2_E2", "2_E3"},
+            {"5_01", "5_02"},  // antenna switch
+            {"5_03", "5_04"},  // GPIO port parameters
+            {"5_06", "5_07"},  // carrier state
+            {"5_35", "5_36"},  // temperature curve interval
+            {"5_39", "5_3A"}, {"5_3B", "5_3C"}, {"5_3D", "5_3E"}, {"5_3F", "5_40"},
+            {"5_58", "5_59"}, {"5_5A", "5_5B"}, {"5_5C", "5_5D"}, {"5_5E", "5_5F"},
+            {"5_60", "5_61"}, {"5_62", "5_63"}, {"5_E0", "5_E1"},
+        };
+
+        /// <summary>What a get answers before its set was ever sent (a freshly started reader).</summary>
+        private static readonly Dictionary<string, string> Defaults = new Dictionary<string, string>
+        {
+            {"1_03", "04"},
+            {"1_05", "7F0000 01 FF000000 7F000001"},
+            {"1_08", "00 0000 7F000001 2382"},
+            {"1_0A", "0100"},
+            {"1_0C", "00 0004 00000001 00 0000"},
+            {"1_0E", "000000"},
+            {"1_1B", "00"},
+            {"1_24", "00000000"},
+            {"1_49", "00"},
+            {"1_54", "000000001E"},
+            {"1_5D", "0001 0100"},
+            {"1_60", "00"},
+            {"1_61", "00"},
+            {"1_63", "00"},
+            {"1_66", "00"},
+            {"2_00", "00 21 04 0004 00010203 0001 00"},
+            {"2_02", "011E 021E 031E 041E"},
+            {"2_04", "00 00 00000000 0004 01 00"},
+            {"2_06", "03 0000"},
+            {"2_08", "00"},
+            {"2_0A", "0000 00"},
+            {"2_0C", "00040100"},
+            {"2_0E", "00 0000"},
+            {"2_30", "00"},
+            {"2_E1", "00"},
+            {"2_E3", "00"},
+            {"5_02", "0000"},
+            {"5_04", "0000"},
+            {"5_07", "00"},
+            {"5_30", "0100"},
+            {"5_33", "56312E302E30"},  // "V1.0.0"
+        };
+
+        /// <summary>Turns a set's stored DATA into the get's reply where the two layouts differ.</summary>
+        private byte[] Shape(string getKey, byte[] set)
+        {
+            switch (getKey)
+            {
+                case "2_06":   // set: mode [01 count(U16) ch...], get: mode count(U16) ch...
+                    return set.Length > 1 ? new[] { set[0] }.Concat(set.Skip(2)).ToArray() : new byte[] { set[0], 0, 0 };
+                case "2_0C":   // set: key,value pairs (1 speed, 2 Q, 3 session, 4 flag); get: 4 bytes
+                    {
+                        var r = Get("2_0C", "00040100");
+                        for (int i = 0; i + 1 < set.Length; i += 2)
+                            if (set[i] >= 1 && set[i] <= 4) r[set[i] - 1] = set[i + 1];
+                        return r;
+                    }
+                case "2_0A":   // set: 1 U16 time & key,byte; get: U16 time | byte
+                    {
+                        var r = Get("2_0A", "000000");
+                        for (int i = 0; i < set.Length;)
+                        {
+                            if (set[i] == 1 && i + 2 < set.Length) { r[0] = set[i + 1]; r[1] = set[i + 2]; i += 3; }
+                            else if (i + 1 < set.Length) { r[2] = set[i + 1]; i += 2; }
+                            else break;
+                        }
+                        return r;
+                    }
+                case "2_0E":   // set: mode [key U16]; get: mode U16
+                    return new byte[] { set[0], set.Length >= 4 ? set[2] : (byte)0, set.Length >= 4 ? set[3] : (byte)0 };
+                case "1_03":
+                    return new[] { set[0] };
+                case "1_0C":   // set: a b len(U16) id c [opts]; get: a len(U16) id c U16
+                    if (set.Length >= 5)
+                    {
+                        int len = Hex.GetU16(set, 2);
+                        var r = new List<byte> { set[0] };
+                        r.AddRange(set.Skip(2).Take(2 + len));
+                        r.Add(set.Length > 4 + len ? set[4 + len] : (byte)0);
+                        r.AddRange(new byte[] { 0, 0 });
+                        return r.ToArray();
+                    }
+                    break;
+                case "1_08":   // set: 0 [01 port] | 1 [02 ip][03 port]; get: mode U16 ip port
+                    {
+                        var r = Get("1_08", "00 0000 7F000001 2382");
+                        r[0] = set[0];
+                        for (int i = 1; i < set.Length;)
+                        {
+                            if (set[i] == 1 && i + 2 < set.Length) { r[1] = set[i + 1]; r[2] = set[i + 2]; i += 3; }
+                            else if (set[i] == 2 && i + 4 < set.Length) { Array.Copy(set, i + 1, r, 3, 4); i += 5; }
+                            else if (set[i] == 3 && i + 2 < set.Length) { r[7] = set[i + 1]; r[8] = set[i + 2]; i += 3; }
+                            else break;
+                        }
+                        return r;
+                    }
+                case "1_11":
+                    return TimeBytes();
+            }
+            return set;
+        }
+
+        private static byte[] Get(string getKey, string fallback)
+        {
+            string def;
+            return Hex.Parse(Defaults.TryGetValue(getKey, out def) ? def : fallback);
+        }
+
+        private byte[] TimeBytes()
+        {
+            long ms = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds + _timeOffset;
+            return Hex.U32(ms / 1000).Concat(Hex.U32(ms % 1000 * 1000)).ToArray();
+        }
+
+        /// <summary>
+        /// Status byte that a frame's own DIC_RESPONSE_CODE gives to "not supported" (or, where the
+        /// table has no such entry, to its general error) for commands this stand-in doesn't know.
+        /// </summary>
+        /// <summary>
+        /// Status byte for commands this stand-in doesn't carry out: the code that the frame's own
+        /// DIC_RESPONSE_CODE gives to "not supported" or, lacking one, to "reader command error" or
+        /// "other error"; 1 (the first error code of every table) where not listed.
+        /// </summary>
+        private static readonly Dictionary<string, byte> NotSupported = new Dictionary<string, byte>
+        {
+            {"1_3F", 2}, {"1_48", 2}, {"2_05", 3}, {"2_0D", 2}, {"2_10", 6}, {"2_11", 11}, {"2_12", 11}, {"2_13", 8},
+            {"2_14", 9}, {"2_20", 7}, {"2_21", 9}, {"2_2F", 6}, {"2_50", 5}, {"2_51", 13}, {"2_52", 13}, {"2_53", 10},
+            {"2_80", 9}, {"5_35", 2}, {"5_37", 2}, {"5_39", 2}, {"5_3B", 2}, {"5_3D", 2}, {"5_3F", 2}, {"B_80", 4},
+            {"B_83", 6}, {"B_84", 3}, {"B_86", 6}, {"B_90", 6}, {"B_91", 3}, {"B_92", 3}, {"B_93", 4}, {"B_A0", 3},
+            {"B_A2", 3}, {"B_A3", 3}, {"B_A4", 3},
+        };
+        #endregion
+
+        private void Handle(Link link, Frame f)
+        {
+            if (f.Upload)
+            {
+                // Host answers to uploads: heartbeat echo 0x11/0x12, tag ack 0x11/0x1D, GPI ack 0x11/0x6F.
+                return;
+            }
+            string key = f.Key;
+            lock (_lock)
+            {
+                switch (key)
+                {
+                    case "1_00":
+                        {
+                            var text = Encoding.ASCII.GetBytes("ReaderSimulator");
+                            Reply(link, f, new byte[] { 0, 1, 0, 0 }.Concat(Hex.U16(text.Length)).Concat(text).Concat(Hex.U32(10000)).ToArray());
+                            return;
+                        }
+                    case "1_01":
+                        {
+                            var text = Encoding.ASCII.GetBytes("ReaderSimulator");
+                            Reply(link, f, new byte[] { 0, 1, 0, 0, 0 }.Concat(Hex.U16(text.Length)).Concat(text).ToArray());
+                            return;
+                        }
+                    case "1_5E":
+                        {
+                            var text = Encoding.UTF8.GetBytes("SIM-READER");
+                            Reply(link, f, Hex.U16(text.Length).Concat(text).ToArray());
+                            return;
+                        }
+                    case "1_10":
+                        if (f.Data.Length >= 8)
+                        {
+                            long ms = Hex.GetU16(f.Data, 0) * 65536L + Hex.GetU16(f.Data, 2);
+                            ms = ms * 1000 + (Hex.GetU16(f.Data, 4) * 65536L + Hex.GetU16(f.Data, 6)) / 1000;
+                            _timeOffset = ms - (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
+                        }
+                        Reply(link, f, 0);
+                        return;
+                    case "1_12":  // heartbeat echo from the host
+                    case "1_1D":  // tag serial acknowledgement
+                    case "1_6F":  // GPI acknowledgement
+                        return;
+                    case "5_31":  // authorization state: 1 = not authorized (the reader's licence stays in force)
+                        Reply(link, f, 1);
+                        return;
+                    case "5_32":  // licence write: refused, "parameter save failed"
+                        Reply(link, f, 1);
+                        return;
+                    case "4_00":
+                    case "4_01":
+                    case "4_E0":  // upgrade packet: echo the packet index, status 0
+                        Reply(link, f, f.Data.Take(4).Concat(new byte[] { 0 }).ToArray());
+                        return;
+                    case "2_10": StartRead(link, f, "6C"); return;
+                    case "2_40": StartRead(link, f, "6B"); return;
+                    case "2_50": StartRead(link, f, "GB"); return;
+                    case "B_80": StartRead(link, f, "M"); return;
+                    case "B_A0": StartRead(link, f, "MB"); return;
+                    case "2_FF":
+                    case "B_81":
+                        Reply(link, f, 0);
+                        StopJob(link, f.Address, true);
+                        return;
+                    case "2_11": Reply(link, f, Write6C(f.Data)); return;
+                    case "2_12": Reply(link, f, Lock6C(f.Data)); return;
+                    case "2_13": Reply(link, f, Kill6C(f.Data)); return;
+                    case "2_41": Reply(link, f, Write6B(f.Data)); return;
+                }
+                if (Pairs.ContainsKey(key))
+                {
+                    _store[key] = f.Data;
+                    Reply(link, f, 0);
+                    return;
+                }
+                if (Pairs.ContainsValue(key) || Defaults.ContainsKey(key))
+                {
+                    string setKey = Pairs.FirstOrDefault(p => p.Value == key).Key;
+                    byte[] stored;
+                    byte[] data = setKey != null && _store.TryGetValue(setKey, out stored) ? Shape(key, stored) : Get(key, "00");
+                    Reply(link, f, data);
+                    return;
+                }
+                byte code;
+                Reply(link, f, NotSupported.TryGetValue(key, out code) ? code : (byte)1);
+            }
+        }
+
+        #region Tag operations
+        private class Options
+        {
+            public int AntMask;
+            public int Area = -1, StartBit, BitLen;
+            public byte[] Mask;
+            public byte[] Password;
+            public int TidMode = -1, TidWords;
+            public int[] UserRead, ReservedRead, EpcRead;   // start word, words
+        }
+
+        /// <summary>Reads "PID value" options; stops at a PID whose length it doesn't know.</summary>
+        private static Options ParseOptions(byte[] d, int pos, int antMask, Dictionary<int, int> fixedLens)
+        {
+            var o = new Options { AntMask = antMask };
+            while (pos < d.Length)
+            {
+                int pid = d[pos++];
+                if (pid == 1 || pid == 0x0D || pid == 0x0E || pid == 0x16)
+                {
+                    int len = Hex.GetU16(d, pos); pos += 2;
+                    var v = Tag.Sub(d, pos, len); pos += len;
+                    if (pid == 1 && v.Length >= 4)
+                    {
+                        o.Area = v[0]; o.StartBit = Hex.GetU16(v, 1); o.BitLen = v[3];
+                        o.Mask = Tag.Sub(v, 4, v.Length - 4);
+                    }
+                    continue;
+                }
+                int n;
+                if (!fixedLens.TryGetValue(pid, out n) || pos + n > d.Length) break;
+                var val = Tag.Sub(d, pos, n); pos += n;
+                switch (pid)
+                {
+                    case 2: o.TidMode = val[0]; o.TidWords = val[1]; break;
+                    case 3: o.UserRead = new[] { Hex.GetU16(val, 0), val[2] }; break;
+                    case 4: o.ReservedRead = new[] { Hex.GetU16(val, 0), val[2] }; break;
+                    case 9: o.EpcRead = new[] { Hex.GetU16(val, 0), val[2] }; break;
+                    case 5: o.Password = val; break;
+                    case 0x0A: o.AntMask |= Hex.GetU16(val, 0) << 8; break;
+                }
+            }
+            return o;
+        }
+
+        /// <summary>Option lengths of the inventory frame 0x10/0x10 (Frame_0010_10, Tag_6C's builders).</summary>
+        private static readonly Dictionary<int, int> ReadLens = new Dictionary<int, int>
+        { {2, 2}, {3, 3}, {4, 3}, {5, 4}, {9, 3}, {0x0A, 2}, {0x0F, 2}, {0x10, 1}, {0x14, 1} };
+
+        private IEnumerable<Tag> InField(string proto, int antMask, Options o)
+        {
+            foreach (var t in Tags.ToList())
+            {
+                if (t.Protocol != proto) continue;
+                if (antMask != 0 && (antMask & (1 << (t.Ant - 1))) == 0) continue;
+                if (o != null && o.Area >= 0 && o.Mask != null && !t.Matches(o.Area, o.StartBit, o.BitLen, o.Mask)) continue;
+                yield return t;
+            }
+        }
+
+        private static byte[] Param(byte pid, byte[] v)
+        {
+            return new[] { pid }.Concat(Hex.U16(v.Length)).Concat(v).ToArray();
+        }
+
+        /// <summary>Upload body as Models/Tag_Model.cs decodes it: LEN EPC [PC] ANT {PID LEN value}.</summary>
+        private static byte[] TagBody(Tag t, Options o, bool withPc)
+        {
+            var epc = t.Protocol == "6B" ? Tag.Sub(t.Tid, 0, 8) : t.Epc;
+            var b = new List<byte>(Hex.U16(epc.Length));
+            b.AddRange(epc);
+            if (withPc) b.AddRange(Hex.U16(t.Pc));
+            b.Add((byte)t.Ant);
+            if (o != null)
+            {
+                bool reads = false;
+                if (o.TidMode >= 0)
+                {
+                    int words = o.TidWords > 0 ? o.TidWords : 6;
+                    b.AddRange(Param(2, o.TidMode == 0 ? Tag.Sub(t.Tid, 0, Math.Min(words * 2, t.Tid.Length)) : t.Read(2, 0, words)));
+                    reads = true;
+                }
+                if (o.UserRead != null) { b.AddRange(Param(3, t.Read(3, o.UserRead[0], o.UserRead[1]))); reads = true; }
+                if (o.ReservedRead != null) { b.AddRange(Param(4, t.Read(0, o.ReservedRead[0], o.ReservedRead[1]))); reads = true; }
+                if (o.EpcRead != null) { b.AddRange(Param(9, t.Read(1, o.EpcRead[0], o.EpcRead[1]))); reads = true; }
+                if (reads) b.AddRange(Param(0x20, new byte[] { 0 }));
+            }
+            return b.ToArray();
+        }
+
+        private class ReadJob
+        {
+            public volatile bool Stop;
+            public byte Category, TagMid, OverMid;
+            public bool Continuous;
+            public string Proto;
+            public Options Opt;
+            public byte? Address;
+            public readonly object SendLock = new object();
+        }
+
+        private void StartRead(Link link, Frame f, string kind)
+        {
+            var d = f.Data;
+            var job = new ReadJob { Category = 2, TagMid = 0x00, OverMid = 0x01, Proto = kind, Address = f.Address };
+            if (kind == "6C")
+            {
+                if (d.Length < 2) { Reply(link, f, 6); return; }
+                job.Continuous = d[1] != 0;
+                job.Opt = ParseOptions(d, 2, d[0], ReadLens);
+            }
+            else if (kind == "6B")
+            {
+                if (d.Length < 3) { Reply(link, f, 1); return; }
+                job.TagMid = 0x20; job.OverMid = 0x21;
+                job.Continuous = d[1] != 0;
+                job.Opt = new Options { AntMask = d[0] };
+                if (d[2] != 0 && d.Length >= 6 && d[3] == 3) job.Opt.UserRead = new[] { d[4] / 2, Math.Max(1, d[5] / 2) };
+            }
+            else if (kind == "GB")
+            {
+                if (d.Length < 2) { Reply(link, f, 1); return; }
+                job.TagMid = 0x30; job.OverMid = 0x31;
+                job.Continuous = d[1] != 0;
+                job.Opt = ParseOptions(d, 2, d[0], ReadLens);
+                job.Proto = "GB";
+            }
+            else
+            {
+                // Module reads (category 1011): one pass over the 6C tags, uploads 0x1B/0x80 (0xA0
+                // batch) and the read-over 0x1B/0x81 (0xA1).
+                job.Category = 0x0B;
+                job.TagMid = kind == "M" ? (byte)0x80 : (byte)0xA0;
+                job.OverMid = (byte)(job.TagMid + 1);
+                job.Continuous = false;
+                job.Opt = new Options();
+                job.Proto = "6C";
+            }
+            Reply(link, f, 0);
+            StopJob(link, f.Address, false);
+            _jobs[Tuple.Create(link, f.Address)] = job;
+            var th = new Thread(() => RunRead(link, job)) { IsBackground = true };
+            th.Start();
+        }
+
+        private void RunRead(Link link, ReadJob job)
+        {
+            Thread.Sleep(20);
+            do
+            {
+                List<Frame> frames;
+                lock (_lock)
+                {
+                    frames = InField(job.Proto, job.Opt.AntMask, job.Opt)
+                        .Select(t => new Frame(job.Category, job.TagMid, TagBody(t, job.Opt, job.Proto != "6B"), true) { Address = job.Address })
+                        .ToList();
+                }
+                foreach (var fr in frames)
+                {
+                    lock (job.SendLock)
+                    {
+                        if (job.Stop) break;
+                        link.Send(fr);
+                    }
+                }
+                if (!job.Continuous) break;
+                Thread.Sleep(100);
+            } while (!job.Stop && !link.Closed);
+            if (!job.Continuous && !job.Stop)
+            {
+                link.Send(new Frame(job.Category, job.OverMid, new byte[] { 0 }, true) { Address = job.Address });
+                lock (_lock) { ReadJob cur; var k = Tuple.Create(link, job.Address); if (_jobs.TryGetValue(k, out cur) && cur == job) _jobs.Remove(k); }
+            }
+        }
+
+        /// <summary>Ends the link's read; a stopped read ends with its read-over upload.</summary>
+        private void StopJob(Link link, byte? addr, bool sendOver)
+        {
+            ReadJob job;
+            var key = Tuple.Create(link, addr);
+            lock (_lock)
+            {
+                if (!_jobs.TryGetValue(key, out job)) return;
+                _jobs.Remove(key);
+            }
+            lock (job.SendLock) job.Stop = true;
+            if (sendOver) link.Send(new Frame(job.Category, job.OverMid, new byte[] { 0 }, true) { Address = job.Address });
+        }
+
+        private static readonly Dictionary<int, int> WriteLens = new Dictionary<int, int> { {2, 4}, {3, 2}, {4, 2}, {5, 1} };
+
+        private Tag Target(Options o, string proto = "6C")
+        {
+            return InField(proto, o.AntMask, o).FirstOrDefault();
+        }
+
+        private static bool Eq(byte[] a, byte[] b) { return a != null && b != null && a.SequenceEqual(b); }
+
+        /// <summary>0x10/0x11: ant, area, start word (U16), length (U16), data, options. Codes of Frame_0010_11.</summary>
+        private byte Write6C(byte[] d)
+        {
+            if (d.Length < 6) return 3;
+            int area = d[1], start = Hex.GetU16(d, 2), len = Hex.GetU16(d, 4);
+            if (d.Length < 6 + len || area > 3) return 3;
+            var data = Tag.Sub(d, 6, len);
+            var o = ParseOptions(d, 6 + len, d[0], WriteLens);
+            if (o.Password == null && d.Length > 6 + len)
+            {
+                // option 2 is the access password in a write
+                for (int p = 6 + len; p + 4 < d.Length; p++) if (d[p] == 2) { o.Password = Tag.Sub(d, p + 1, 4); break; }
+            }
+            var t = Target(o);
+            if (t == null) return 0x0A;
+            int lockArea = area == 0 ? 1 : area + 1;
+            bool secured = o.Password != null && Eq(o.Password, t.AccessPassword);
+            if (o.Password != null && !secured && t.AccessPassword.Any(b => b != 0)) return 8;
+            if (area == 2 || t.Locks[lockArea] == 3 || (t.Locks[lockArea] == 1 && !secured)) return 7;
+            var bank = t.Bank(area);
+            int end = start * 2 + data.Length;
+            int cap = area == 0 ? 8 : area == 1 ? 4 + 62 : Math.Max(bank.Length, 64);
+            if (end > cap) return 6;
+            if (end > bank.Length) { var nb = new byte[end]; Array.Copy(bank, nb, bank.Length); bank = nb; }
+            Array.Copy(data, 0, bank, start * 2, data.Length);
+            t.SetBank(area, bank);
+            Log.Write("written: " + t);
+            return 0;
+        }
+
+        /// <summary>0x10/0x12: ant, lock area, lock action, options. Codes of Frame_0010_12.</summary>
+        private byte Lock6C(byte[] d)
+        {
+            if (d.Length < 3 || d[1] > 4 || d[2] > 3) return 3;
+            var o = ParseOptions(d, 3, d[0], WriteLens);
+            var t = Target(o);
+            if (t == null) return 0x0A;
+            if (t.AccessPassword.Any(b => b != 0) && !Eq(o.Password, t.AccessPassword)) return 8;
+            if (t.Locks[d[1]] >= 2) return 7;
+            t.Locks[d[1]] = d[2];
+            return 0;
+        }
+
+        /// <summary>0x10/0x13: ant, kill password (4), options. Codes of Frame_0010_13.</summary>
+        private byte Kill6C(byte[] d)
+        {
+            if (d.Length < 5) return 6;
+            var o = ParseOptions(d, 5, d[0], new Dictionary<int, int> { {2, 1}, {3, 2} });
+            var t = Target(o);
+            if (t == null) return 7;
+            if (!Eq(Tag.Sub(d, 1, 4), t.KillPassword)) return 5;
+            Tags.Remove(t);
+            Log.Write("killed: " + t);
+            return 0;
+        }
+
+        /// <summary>0x10/0x41: ant, UID (8), start byte, length (U16), data: writes 6B user memory.</summary>
+        private byte Write6B(byte[] d)
+        {
+            if (d.Length < 12) return 1;
+            var uid = Tag.Sub(d, 1, 8);
+            var t = Tags.FirstOrDefault(x => x.Protocol == "6B" && Eq(Tag.Sub(x.Tid, 0, 8), uid));
+            if (t == null) return 1;
+            int start = d[9], len = Hex.GetU16(d, 10);
+            if (start + len > t.User.Length) return 1;
+            Array.Copy(d, 12, t.User, start, Math.Min(len, d.Length - 12));
+            return 0;
+        }
+        #endregion
+
+        #region Uploads the device starts (stdin commands)
+        private void Broadcast(Frame f)
+        {
+            List<Link> links;
+            lock (_links) links = _links.ToList();
+            foreach (var l in links) l.Send(new Frame(f.Category, f.Mid, f.Data, true));
+            if (links.Count == 0) Log.Write("no link connected");
+        }
+
+        public string Command(string line)
+        {
+            var a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (a.Length == 0) return null;
+            int n;
+            switch (a[0].ToLower())
+            {
+                case "gpi":
+                    {
+                        // 0x11/0x00 start (high) or 0x11/0x01 end (low): port (0-based), level,
+                        // UTC seconds (4), microseconds (4), 0, serial number (4).
+                        int port = a.Length > 1 && int.TryParse(a[1], out n) ? n : 1;
+                        bool high = a.Length < 3 || a[2].ToLower() == "high" || a[2] == "1";
+                        var utc = TimeBytes();
+                        var data = new List<byte> { (byte)(port - 1), (byte)(high ? 1 : 0) };
+                        data.AddRange(utc);
+                        data.Add(0);
+                        data.AddRange(Hex.U32(++_gpiSerial));
+                        Broadcast(new Frame(1, (byte)(high ? 0 : 1), data.ToArray()));
+                        return "gpi sent";
+                    }
+                case "trigger":
+                    {
+                        // 0x17/0x00: GPI index, event, event type, UTC (8), then for event 2 the
+                        // EPC length at byte 13 and the EPC.
+                        int port = a.Length > 1 && int.TryParse(a[1], out n) ? n : 1;
+                        int ev = a.Length > 2 && int.TryParse(a[2], out n) ? n : 1;
+                        var data = new List<byte> { (byte)port, (byte)ev, 0 };
+                        data.AddRange(TimeBytes());
+                        data.AddRange(new byte[] { 0, 0 });
+                        var epc = Tags.Count > 0 ? Tags[0].Epc : new byte[0];
+                        data.Add((byte)epc.Length);
+                        data.AddRange(epc);
+                        Broadcast(new Frame(7, 0, data.ToArray()));
+                        return "trigger sent";
+                    }
+                case "barcode":
+                    {
+                        // 0x11/0x54: 4 bytes (0, 0, length U16), then the code's bytes.
+                        var code = Encoding.ASCII.GetBytes(a.Length > 1 ? a[1] : "123456");
+                        Broadcast(new Frame(1, 0x54, new byte[] { 0, 0 }.Concat(Hex.U16(code.Length)).Concat(code).ToArray()));
+                        return "barcode sent";
+                    }
+                case "heartbeat":
+                    Broadcast(new Frame(1, 0x12, Hex.U32(++_heartbeat)));
+                    return "heartbeat sent";
+                case "antprotect":
+                    Broadcast(new Frame(2, 0x51, new[] { (byte)(a.Length > 1 && int.TryParse(a[1], out n) ? n : 1) }));
+                    return "antprotect sent";
+                case "camera":
+                    {
+                        // 0x11/0x76: in count (U16), out count (U16), current count (last byte).
+                        int i = a.Length > 1 && int.TryParse(a[1], out n) ? n : 1;
+                        int o = a.Length > 2 && int.TryParse(a[2], out n) ? n : 0;
+                        Broadcast(new Frame(1, 0x76, Hex.U16(i).Concat(Hex.U16(o)).Concat(new[] { (byte)(i - o) }).ToArray()));
+                        return "camera sent";
+                    }
+                case "tags":
+                    lock (_lock) return string.Join(Environment.NewLine, Tags.Select(t => t.ToString()));
+                case "add":
+                    lock (_lock)
+                    {
+                        Tags.Add(new Tag(Hex.Parse(a[1]), a.Length > 2 ? Hex.Parse(a[2]) : Hex.Parse("E2801105200000000000" + a[1].PadLeft(4, '0').Substring(a[1].PadLeft(4, '0').Length - 4)),
+                            new byte[32], a.Length > 3 ? int.Parse(a[3]) : 1, "6C"));
+                    }
+                    return "added";
+                case "clear":
+                    lock (_lock) Tags.Clear();
+                    return "cleared";
+                case "quit":
+                case "exit":
+                    Environment.Exit(0);
+                    return null;
+            }
+            return "commands: gpi PORT high|low, trigger PORT EVENT, barcode TEXT, heartbeat, antprotect ANT, camera IN OUT, tags, add EPC [TID [ANT]], clear, quit";
+        }
+        #endregion
+    }
+}
