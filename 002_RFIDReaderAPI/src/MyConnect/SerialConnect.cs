@@ -3,9 +3,7 @@ using RFIDReaderAPI.Protocol;
 
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.IO.Ports;
-using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace RFIDReaderAPI.MyConnect
@@ -14,14 +12,11 @@ namespace RFIDReaderAPI.MyConnect
     /// Serial link to one reader (CreateSerialConn), or to one RS-485 address when Is485 is set
     /// (Create485Conn): then every frame carries the address byte, and BaseConnect's parser drops
     /// frames from other addresses. The port is any name SerialPort opens: "COM1", or a device path
-    /// such as "/dev/ttyUSB0" or "/dev/pts/3" under Mono. Mono's SerialPort cannot open a device
-    /// without modem lines (a pseudo-terminal): it fails setting DTR. On Unix such a device is then
-    /// opened as a raw tty through libc (TtyPort below); baud rate and line settings do not apply there.
+    /// such as "/dev/ttyUSB0" or "/dev/pts/3" under Mono (MySerialPort opens a pseudo-terminal too).
     /// </summary>
     public class SerialConnect : BaseConnect
     {
         private MySerialPort _COM;
-        private TtyPort _tty;
         private int _SendTimeOut = 20;
         /// <summary>
         /// Read timeout in ms, so the receive loop sees IsStartReceive go false after a close.
@@ -72,21 +67,14 @@ namespace RFIDReaderAPI.MyConnect
 
         public override bool IsConnected()
         {
-            return _tty != null ? _tty.IsOpen : _COM.IsOpen;
+            return _COM.IsOpen;
         }
 
         public override bool OpenConnect()
         {
             try
             {
-                try
-                {
-                    _COM.Open();
-                }
-                catch (IOException) when (Environment.OSVersion.Platform == PlatformID.Unix)
-                {
-                    _tty = new TtyPort(_COM.PortName);
-                }
+                _COM.Open();
                 StartReceive();
                 StartProcess();
                 ProcessCallBack();
@@ -107,11 +95,7 @@ namespace RFIDReaderAPI.MyConnect
                 receiveBufferManager.Dispose();
                 this.IsReConnect = false;
                 this.IsStartReceive = false;
-                if (_tty != null)
-                {
-                    _tty.Close();
-                }
-                else if (_COM != null && _COM.IsOpen)
+                if (_COM != null && _COM.IsOpen)
                 {
                     _COM.Close();
                     _COM.Dispose();
@@ -145,14 +129,7 @@ namespace RFIDReaderAPI.MyConnect
                         frame_byteArray = frame.GetFreamData(false);
                     }
                     LastProcessFrame = null;
-                    if (_tty != null)
-                    {
-                        _tty.Write(frame_byteArray);
-                    }
-                    else
-                    {
-                        _COM.Write(frame_byteArray, 0, frame_byteArray.Length);
-                    }
+                    _COM.Write(frame_byteArray, 0, frame_byteArray.Length);
                     WriteDebugMsg("Send：" + MyString.ByteToString(frame_byteArray));
                     return true;
                 }
@@ -176,7 +153,7 @@ namespace RFIDReaderAPI.MyConnect
                 {
                     try
                     {
-                        len = _tty != null ? _tty.Read(receiveBuffer, _RcvTimeOut) : _COM.Read(receiveBuffer, 0, receiveBuffer.Length);
+                        len = _COM.Read(receiveBuffer, 0, receiveBuffer.Length);
                         if (len > 0)
                         {
                             lock (LockReceiveBuffer)
@@ -207,109 +184,6 @@ namespace RFIDReaderAPI.MyConnect
                     }
                 }
             }));
-        }
-    
-
-        /// <summary>
-        /// A tty opened through libc and set raw (cfmakeraw), read with poll so that a close is
-        /// seen within the read timeout.
-        /// </summary>
-        private class TtyPort
-        {
-            private const int O_RDWR = 2;
-            private const int O_NOCTTY = 0x100;
-            private const short POLLIN = 1;
-            private int _fd;
-
-            [StructLayout(LayoutKind.Sequential)]
-            private struct PollFd
-            {
-                public int fd;
-                public short events;
-                public short revents;
-            }
-
-            [DllImport("libc", SetLastError = true)]
-            private static extern int open(string path, int flags);
-            [DllImport("libc", SetLastError = true)]
-            private static extern int close(int fd);
-            [DllImport("libc", SetLastError = true)]
-            private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
-            [DllImport("libc", SetLastError = true)]
-            private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
-            [DllImport("libc", SetLastError = true)]
-            private static extern int poll([In, Out] PollFd[] fds, uint nfds, int timeout);
-            [DllImport("libc", SetLastError = true)]
-            private static extern int tcgetattr(int fd, byte[] termios);
-            [DllImport("libc")]
-            private static extern void cfmakeraw(byte[] termios);
-            [DllImport("libc", SetLastError = true)]
-            private static extern int tcsetattr(int fd, int optionalActions, byte[] termios);
-
-            public TtyPort(string path)
-            {
-                _fd = open(path, O_RDWR | O_NOCTTY);
-                if (_fd < 0)
-                {
-                    throw new IOException("open " + path + " failed, errno " + Marshal.GetLastWin32Error());
-                }
-                // termios is handled as an opaque block larger than the C struct.
-                byte[] termios = new byte[256];
-                if (tcgetattr(_fd, termios) == 0)
-                {
-                    cfmakeraw(termios);
-                    tcsetattr(_fd, 0, termios);
-                }
-            }
-
-            public bool IsOpen
-            {
-                get { return _fd >= 0; }
-            }
-
-            /// <summary>
-            /// Returns 0 when nothing arrives within timeout ms.
-            /// </summary>
-            public int Read(byte[] buffer, int timeout)
-            {
-                PollFd[] fds = new PollFd[] { new PollFd { fd = _fd, events = POLLIN } };
-                int ready = poll(fds, 1, timeout);
-                if (ready == 0)
-                {
-                    return 0;
-                }
-                long n = ready < 0 ? -1 : (long)read(_fd, buffer, (IntPtr)buffer.Length);
-                if (n <= 0)
-                {
-                    throw new IOException("tty read failed, errno " + Marshal.GetLastWin32Error());
-                }
-                return (int)n;
-            }
-
-            public void Write(byte[] data)
-            {
-                int offset = 0;
-                while (offset < data.Length)
-                {
-                    byte[] rest = new byte[data.Length - offset];
-                    Array.Copy(data, offset, rest, 0, rest.Length);
-                    long n = (long)write(_fd, rest, (IntPtr)rest.Length);
-                    if (n <= 0)
-                    {
-                        throw new IOException("tty write failed, errno " + Marshal.GetLastWin32Error());
-                    }
-                    offset += (int)n;
-                }
-            }
-
-            public void Close()
-            {
-                if (_fd >= 0)
-                {
-                    close(_fd);
-                    _fd = -1;
-                }
-            }
         }
     }
 }
