@@ -25,11 +25,11 @@ namespace RFIDReaderAPI
             try
             {
                 // The frame class is found by name, so commandID must match a Frame_ class suffix;
-                // the ID is also passed to its constructor.
+                // commandParam is passed to its constructor.
                 BaseFrame _baseFrame = (BaseFrame)Assembly.GetExecutingAssembly().
                     CreateInstance("RFIDReaderAPI.Protocol.Frame_" + commandID,//创建程序集类的实例
                     false, BindingFlags.CreateInstance, null,
-                    new object[] { commandID }, null, null);
+                    new object[] { commandParam }, null, null);
                 RFIDReader.DIC_CONNECT[connID].SendSingleFrame(_baseFrame);//发送读写器指令
                 // Blocks up to timout milliseconds (1500 by default) for a reply carrying the same
                 // command ID.

@@ -83,9 +83,7 @@ namespace RFIDReaderAPI
                 {
                     return false;
                 }
-                // The limit check is "Count <= MAX", so one more connection than MAX_CONNCET_COUNT
-                // can be registered before creation is refused.
-                if (!DIC_CONNECT.ContainsKey(serialParam) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                if (!DIC_CONNECT.ContainsKey(serialParam) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                 {
                     BaseConnect connect = new SerialConnect(serialParam) {
                         log = log
@@ -121,7 +119,7 @@ namespace RFIDReaderAPI
         {
             lock (DIC_CONNECT)
             {
-                if (!DIC_CONNECT.ContainsKey(tcpParam) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                if (!DIC_CONNECT.ContainsKey(tcpParam) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                 {
                     BaseConnect connect = new TcpConnect(tcpParam) {
                         log = log
@@ -170,7 +168,7 @@ namespace RFIDReaderAPI
                     }
                     // The dictionary key is the full parameter including the bus address, while
                     // the serial port itself is opened with the shorter key.
-                    if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                    if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                     {
                         BaseConnect connect = new SerialConnect(key) {
                             Is485 = true,
@@ -229,7 +227,7 @@ namespace RFIDReaderAPI
                     // method falls through to return false.
                     if (!(comm is SerialConnect))
                     {
-                        if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                        if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                         {
                             if (comm == null)
                             {
@@ -358,7 +356,7 @@ namespace RFIDReaderAPI
         {
             lock (DIC_CONNECT)
             {
-                if (!DIC_CONNECT.ContainsKey(usbParam) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                if (!DIC_CONNECT.ContainsKey(usbParam) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                 {
                     BaseConnect connect = null;
 
@@ -609,7 +607,7 @@ namespace RFIDReaderAPI
         {
             lock (DIC_CONNECT)
             {
-                if (!DIC_CONNECT.ContainsKey(tcpParam) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                if (!DIC_CONNECT.ContainsKey(tcpParam) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                 {
                     BaseConnect connect = new TcpConnect_Modbus(tcpParam) {
                         log = log
@@ -656,7 +654,7 @@ namespace RFIDReaderAPI
                     {
                         return flag;
                     }
-                    if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count <= MAX_CONNCET_COUNT))
+                    if (!DIC_CONNECT.ContainsKey(_485Param) && (DIC_CONNECT.Count < MAX_CONNCET_COUNT))
                     {
                         BaseConnect connect = new SerialConnect_Modbus(key, _485Param) {
                             Is485 = true,

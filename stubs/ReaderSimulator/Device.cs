@@ -49,6 +49,12 @@ namespace ReaderSimulator
         private int _heartbeat;
         private int _gpiSerial;
         private long _timeOffset;
+        /// <summary>Text of the last Wi-Fi scan (0x01/0x31), paged out by 0x01/0x32; null before one.</summary>
+        private string _wifiScan;
+        /// <summary>White-list packets received so far (0x01/0x21), and the entries last loaded.</summary>
+        private readonly List<byte> _whiteData = new List<byte>();
+        private uint _whiteNext;
+        public List<string> WhiteList = new List<string>();
 
         public Device(List<Tag> tags) { Tags = tags; }
 
@@ -88,13 +94,15 @@ namespace ReaderSimulator
             {"1_04", "1_05"},  // IP, mask, gateway [+ options]
             {"1_07", "1_08"},  // host (client-mode server) address
             {"1_09", "1_0A"},  // port parameters "key,value&..."
-            {"1_0B", "1_0C"},  // reader ID fields
+            {"1_0B", "1_0C"},  // GPI trigger parameters
             {"1_0D", "1_0E"},  // Wiegand
             {"1_10", "1_11"},  // reader time
             {"1_23", "1_24"},  // GPO parameters
+            {"1_37", "1_38"},  // Wi-Fi switch (1 on)
             {"1_62", "1_63"},  // GPIO state / level
             {"1_65", "1_66"},  // auto-upload mode
             {"2_01", "2_02"},  // antenna power "ant,power&..."
+            {"2_03", "2_04"},  // frequency region code (the get answers the stored byte alone)
             {"2_05", "2_06"},  // frequency channels
             {"2_07", "2_08"},  // antenna parameters
             {"2_09", "2_0A"},  // tag upload (repeat filter) parameters
@@ -122,6 +130,7 @@ namespace ReaderSimulator
             {"1_0E", "000000"},
             {"1_1B", "00"},
             {"1_24", "00000000"},
+            {"1_38", "00"},
             {"1_49", "00"},
             {"1_54", "000000001E"},
             {"1_5D", "0001 0100"},
@@ -176,14 +185,14 @@ namespace ReaderSimulator
                     return new byte[] { set[0], set.Length >= 4 ? set[2] : (byte)0, set.Length >= 4 ? set[3] : (byte)0 };
                 case "1_03":
                     return new[] { set[0] };
-                case "1_0C":   // set: a b len(U16) id c [opts]; get: a len(U16) id c U16
+                case "1_0C":   // GPI trigger. set: gpi start len(U16) cmd stop [01 delay(U16)]; get: start len(U16) cmd stop delay(U16)
                     if (set.Length >= 5)
                     {
                         int len = Hex.GetU16(set, 2);
-                        var r = new List<byte> { set[0] };
+                        var r = new List<byte> { set[1] };
                         r.AddRange(set.Skip(2).Take(2 + len));
                         r.Add(set.Length > 4 + len ? set[4 + len] : (byte)0);
-                        r.AddRange(new byte[] { 0, 0 });
+                        r.AddRange(set.Length > 7 + len && set[5 + len] == 1 ? set.Skip(6 + len).Take(2) : new byte[] { 0, 0 });
                         return r.ToArray();
                     }
                     break;
@@ -276,6 +285,9 @@ namespace ReaderSimulator
                         }
                         Reply(link, f, 0);
                         return;
+                    case "1_11":
+                        Reply(link, f, TimeBytes());
+                        return;
                     case "1_12":  // heartbeat echo from the host
                     case "1_1D":  // tag serial acknowledgement
                     case "1_6F":  // GPI acknowledgement
@@ -291,6 +303,53 @@ namespace ReaderSimulator
                     case "4_E0":  // upgrade packet: echo the packet index, status 0
                         Reply(link, f, f.Data.Take(4).Concat(new byte[] { 0 }).ToArray());
                         return;
+                    case "1_31":  // Wi-Fi search: only with Wi-Fi switched on, else 1 (not supported)
+                        {
+                            byte[] sw;
+                            bool on = _store.TryGetValue("1_37", out sw) && sw.Length > 0 && sw[0] == 1;
+                            if (on) _wifiScan = WifiScanText;
+                            Reply(link, f, (byte)(on ? 0 : 1));
+                            return;
+                        }
+                    case "1_32":  // scan text packet: index (4) + text; after the last, FFFFFFFF with no text
+                        {
+                            long i = ((long)Hex.GetU16(f.Data, 0) << 16) | (uint)Hex.GetU16(f.Data, 2);
+                            var text = Encoding.ASCII.GetBytes(_wifiScan ?? "");
+                            const int size = 256;
+                            bool more = i * size < text.Length;
+                            var chunk = more ? Tag.Sub(text, (int)(i * size), (int)Math.Min(size, text.Length - i * size)) : new byte[0];
+                            Reply(link, f, Hex.U32(more ? i : 0xFFFFFFFF).Concat(chunk).ToArray());
+                            return;
+                        }
+                    case "1_21":  // white-list packet: index (4), length (2), entries {length (1), bytes}; index FFFFFFFF ends the list
+                        {
+                            uint i = (uint)(((long)Hex.GetU16(f.Data, 0) << 16) | (uint)Hex.GetU16(f.Data, 2));
+                            if (i == 0) { _whiteData.Clear(); _whiteNext = 0; }
+                            if (i != _whiteNext && i != 0xFFFFFFFF) { Reply(link, f, f.Data.Take(4).Concat(new byte[] { 1 }).ToArray()); return; }
+                            _whiteData.AddRange(f.Data.Skip(6).Take(Hex.GetU16(f.Data, 4)));
+                            _whiteNext = i + 1;
+                            if (i == 0xFFFFFFFF)
+                            {
+                                WhiteList = new List<string>();
+                                for (int p = 0; p < _whiteData.Count; p += 1 + _whiteData[p])
+                                    WhiteList.Add(Hex.Of(_whiteData.Skip(p + 1).Take(_whiteData[p]).ToArray()));
+                                _whiteData.Clear();
+                                _whiteNext = 0;
+                                Log.Write("white list: " + WhiteList.Count + " entries " + string.Join(" ", WhiteList));
+                            }
+                            Reply(link, f, f.Data.Take(4).Concat(new byte[] { 0 }).ToArray());
+                            return;
+                        }
+                    case "1_F1":  // PSAM reset: slot, U16 length, answer to reset (naming the slot)
+                        Reply(link, f, new byte[] { f.Data[0], 0, 3, 0x3B, 0x00, f.Data[0] });
+                        return;
+                    case "1_F2":  // PSAM APDU: slot, U16 length, APDU; the card echoes what follows the
+                        {         // 4-byte header with status 90 00, or answers 67 00 (wrong length)
+                            var apdu = f.Data.Skip(3).ToArray();
+                            var r = apdu.Length < 4 ? new byte[] { 0x67, 0x00 } : apdu.Skip(4).Concat(new byte[] { 0x90, 0x00 }).ToArray();
+                            Reply(link, f, new[] { f.Data[0] }.Concat(Hex.U16(r.Length)).Concat(r).ToArray());
+                            return;
+                        }
                     case "2_10": StartRead(link, f, "6C"); return;
                     case "2_40": StartRead(link, f, "6B"); return;
                     case "2_50": StartRead(link, f, "GB"); return;
@@ -325,6 +384,22 @@ namespace ReaderSimulator
             }
         }
 
+        /// <summary>What the reader's Wi-Fi search finds: two networks, as iwlist prints a scan.</summary>
+        private const string WifiScanText =
+            "wlan0     Scan completed :\n" +
+            "          Cell 01 - Address: 00:11:22:33:44:55\n" +
+            "                    Protocol:IEEE 802.11bgn\n                    ESSID:\"SimOffice\"\n" +
+            "                    Mode:Master\n                    Frequency:2.437 GHz (Channel 6)\n" +
+            "                    Encryption key:on\n                    Bit Rates:144 Mb/s\n" +
+            "                    IE: IEEE 802.11i/WPA2 Version 1\n" +
+            "                    Quality=70/70  Signal level=-40 dBm\n" +
+            "          Cell 02 - Address: 66:77:88:99:AA:BB\n" +
+            "                    Protocol:IEEE 802.11bg\n                    ESSID:\"SimGuest\"\n" +
+            "                    Mode:Master\n                    Frequency:2.462 GHz (Channel 11)\n" +
+            "                    Encryption key:on\n                    Bit Rates:54 Mb/s\n" +
+            "                    IE: WPA Version 1\n" +
+            "                    Quality=41/70  Signal level=-69 dBm\n";
+
         #region Tag operations
         private class Options
         {
@@ -334,6 +409,8 @@ namespace ReaderSimulator
             public byte[] Password;
             public int TidMode = -1, TidWords;
             public int[] UserRead, ReservedRead, EpcRead;   // start word, words
+            public int[] UserBytes;                         // 6B: start byte, bytes
+            public byte[] Uid;                              // 6B: UID to match
         }
 
         /// <summary>Reads "PID value" options; stops at a PID whose length it doesn't know.</summary>
@@ -380,9 +457,20 @@ namespace ReaderSimulator
             {
                 if (t.Protocol != proto) continue;
                 if (antMask != 0 && (antMask & (1 << (t.Ant - 1))) == 0) continue;
+                if (t.MinPower > AntPower(t.Ant)) continue;
                 if (o != null && o.Area >= 0 && o.Mask != null && !t.Matches(o.Area, o.StartBit, o.BitLen, o.Mask)) continue;
+                if (o != null && o.Uid != null && !Tag.Sub(t.Tid, 0, 8).SequenceEqual(o.Uid)) continue;
                 yield return t;
             }
+        }
+
+        /// <summary>The antenna's power in dBm: from the last power set (ant,power pairs), else the default table.</summary>
+        private int AntPower(int ant)
+        {
+            byte[] set;
+            foreach (var d in new[] { _store.TryGetValue("2_01", out set) ? set : new byte[0], Get("2_02", "") })
+                for (int i = 0; i + 1 < d.Length; i += 2) if (d[i] == ant) return d[i + 1];
+            return 0;
         }
 
         private static byte[] Param(byte pid, byte[] v)
@@ -408,6 +496,7 @@ namespace ReaderSimulator
                     reads = true;
                 }
                 if (o.UserRead != null) { b.AddRange(Param(3, t.Read(3, o.UserRead[0], o.UserRead[1]))); reads = true; }
+                if (o.UserBytes != null) { b.AddRange(Param(3, Tag.Sub(t.User, o.UserBytes[0], o.UserBytes[1]))); reads = true; }
                 if (o.ReservedRead != null) { b.AddRange(Param(4, t.Read(0, o.ReservedRead[0], o.ReservedRead[1]))); reads = true; }
                 if (o.EpcRead != null) { b.AddRange(Param(9, t.Read(1, o.EpcRead[0], o.EpcRead[1]))); reads = true; }
                 if (reads) b.AddRange(Param(0x20, new byte[] { 0 }));
@@ -441,8 +530,16 @@ namespace ReaderSimulator
                 if (d.Length < 3) { Reply(link, f, 1); return; }
                 job.TagMid = 0x20; job.OverMid = 0x21;
                 job.Continuous = d[1] != 0;
+                // Tag_6B: ant, read type, content, then 1 (start byte, length), 2 (UID to match), 0A (antennas 9-24).
                 job.Opt = new Options { AntMask = d[0] };
-                if (d[2] != 0 && d.Length >= 6 && d[3] == 3) job.Opt.UserRead = new[] { d[4] / 2, Math.Max(1, d[5] / 2) };
+                for (int p = 3; p < d.Length;)
+                {
+                    int pid = d[p++];
+                    if (pid == 1 && p + 2 <= d.Length) { job.Opt.UserBytes = new int[] { d[p], d[p + 1] }; p += 2; }
+                    else if (pid == 2 && p + 8 <= d.Length) { job.Opt.Uid = Tag.Sub(d, p, 8); p += 8; }
+                    else if (pid == 0x0A && p + 2 <= d.Length) { job.Opt.AntMask |= Hex.GetU16(d, p) << 8; p += 2; }
+                    else break;
+                }
             }
             else if (kind == "GB")
             {
@@ -662,12 +759,12 @@ namespace ReaderSimulator
                 case "tags":
                     lock (_lock) return string.Join(Environment.NewLine, Tags.Select(t => t.ToString()));
                 case "add":
-                    lock (_lock)
-                    {
-                        Tags.Add(new Tag(Hex.Parse(a[1]), a.Length > 2 ? Hex.Parse(a[2]) : Hex.Parse("E2801105200000000000" + a[1].PadLeft(4, '0').Substring(a[1].PadLeft(4, '0').Length - 4)),
-                            new byte[32], a.Length > 3 ? int.Parse(a[3]) : 1, "6C"));
-                    }
+                    if (a.Length < 2) break;
+                    lock (_lock) Tags.Add(Tag.Parse(line.Trim().Substring(3)));
                     return "added";
+                case "remove":
+                    lock (_lock) Tags.RemoveAll(t => a.Length > 1 && Hex.Of(t.Epc) == a[1].ToUpper());
+                    return "removed";
                 case "clear":
                     lock (_lock) Tags.Clear();
                     return "cleared";
@@ -676,7 +773,7 @@ namespace ReaderSimulator
                     Environment.Exit(0);
                     return null;
             }
-            return "commands: gpi PORT high|low, trigger PORT EVENT, barcode TEXT, heartbeat, antprotect ANT, camera IN OUT, tags, add EPC [TID [ANT]], clear, quit";
+            return "commands: gpi PORT high|low, trigger PORT EVENT, barcode TEXT, heartbeat, antprotect ANT, camera IN OUT, tags, add EPC [TID [USER [ANT [6C|6B|GB]]]], remove EPC, clear, quit";
         }
         #endregion
     }

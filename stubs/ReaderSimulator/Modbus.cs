@@ -37,6 +37,7 @@ namespace ReaderSimulator
             Array.Copy(text, 0, info, 4, text.Length);
             info[38] = 0x12; info[39] = 0x34;
             for (int i = 0; i < 20; i++) _regs[1 + i] = (ushort)(info[i * 2] << 8 | info[i * 2 + 1]);
+            _regs[0x15] = 0x0001;   // 0x0015-0x0016: baseband software version 0.1.0.0
         }
 
         private static bool Exists(int start, int count)

@@ -4,7 +4,7 @@
 //
 //   ReaderSimulator.exe [--tcp [HOST:]PORT] [--connect HOST:PORT] [--serial PATH] [--addr N[,N...]]
 //                       [--udp [HOST]] [--modbus-tcp [HOST:]PORT] [--modbus-rtu PATH] [--modbus-addr N]
-//                       [--tags FILE] [--quiet]
+//                       [--tags FILE] [--tag EPC[:TID[:USER[:ANT[:6C|6B|GB]]]]]... [--quiet]
 //
 // Lines on standard input start device uploads (gpi, trigger, barcode, heartbeat, antprotect,
 // camera) or list and change the tags (tags, add, clear); "help" lists them.
@@ -39,7 +39,7 @@ namespace ReaderSimulator
 
         public static int Main(string[] args)
         {
-            var tags = Tag.Defaults();
+            var given = new List<Tag>();
             string tcp = null, connect = null, serial = null, udp = null, mtcp = null, mrtu = null;
             var addr = new List<byte>();
             byte maddr = 1;
@@ -56,17 +56,19 @@ namespace ReaderSimulator
                     case "--modbus-tcp": mtcp = next ?? "502"; break;
                     case "--modbus-rtu": mrtu = next; break;
                     case "--modbus-addr": maddr = byte.Parse(next); break;
-                    case "--tags": tags = Tag.Load(next); break;
+                    case "--tags": given.AddRange(Tag.Load(next)); break;
+                    case "--tag": given.Add(Tag.Parse(next)); break;
                     case "--quiet": Log.Verbose = false; break;
                     case "--help":
                     case "-h":
-                        Console.WriteLine("ReaderSimulator [--tcp [HOST:]PORT] [--connect HOST:PORT] [--serial PATH] [--addr N[,N...]] [--udp [HOST]] [--modbus-tcp [HOST:]PORT] [--modbus-rtu PATH] [--modbus-addr N] [--tags FILE] [--quiet]");
+                        Console.WriteLine("ReaderSimulator [--tcp [HOST:]PORT] [--connect HOST:PORT] [--serial PATH] [--addr N[,N...]] [--udp [HOST]] [--modbus-tcp [HOST:]PORT] [--modbus-rtu PATH] [--modbus-addr N] [--tags FILE] [--tag EPC[:TID[:USER[:ANT[:6C|6B|GB]]]]]... [--quiet]");
                         return 0;
                     default: continue;
                 }
                 if (next != null) i++;
             }
             if (tcp == null && connect == null && serial == null && udp == null && mtcp == null && mrtu == null) tcp = "9090";
+            var tags = given.Count > 0 ? given : Tag.Defaults();
             _device = new Device(tags);
             var modbus = new ModbusDevice(maddr, _device);
 

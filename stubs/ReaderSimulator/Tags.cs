@@ -1,9 +1,11 @@
 // Stand-in for the UHF RFID reader device: the tags in its field, with their memory banks.
-// Tag file: one tag a line, "EPC [TID [USER [ANT [PROTOCOL]]]]" in hex (ANT 1-24, PROTOCOL 6C, 6B
-// or GB; "-" keeps a default); '#' starts a comment.
+// Tag file: one tag a line, "EPC [TID [USER [ANT [PROTOCOL [MINPOWER]]]]]" in hex (ANT 1-24, PROTOCOL
+// 6C, 6B or GB, MINPOWER the antenna power in dBm the tag needs, default 0; "-" keeps a default);
+// '#' starts a comment.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace ReaderSimulator
 {
@@ -11,6 +13,8 @@ namespace ReaderSimulator
     {
         public string Protocol = "6C";
         public int Ant = 1;
+        /// <summary>Lowest antenna power (dBm) at which the tag answers.</summary>
+        public int MinPower;
         /// <summary>Reserved bank: kill password (4 bytes), access password (4 bytes).</summary>
         public byte[] Reserved = new byte[8];
         /// <summary>EPC bank: CRC (2 bytes), PC (2 bytes, EPC word count in bits 15-11), EPC.</summary>
@@ -132,21 +136,21 @@ namespace ReaderSimulator
 
         public static List<Tag> Load(string path)
         {
-            var list = new List<Tag>();
-            foreach (var raw in File.ReadAllLines(path))
-            {
-                var line = raw.Split('#')[0].Trim();
-                if (line.Length == 0) continue;
-                var f = line.Split(new[] { ' ', '\t', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
-                Func<int, string> at = i => i < f.Length && f[i] != "-" ? f[i] : null;
-                var epc = Hex.Parse(f[0]);
-                var tid = at(1) != null ? Hex.Parse(at(1)) : Hex.Parse("E28011052000" + f[0].PadLeft(12, '0').Substring(f[0].PadLeft(12, '0').Length - 12));
-                var user = at(2) != null ? Hex.Parse(at(2)) : new byte[32];
-                int ant = at(3) != null ? int.Parse(at(3)) : 1;
-                string proto = at(4) != null ? at(4).ToUpper() : "6C";
-                list.Add(new Tag(epc, tid, user, ant, proto));
-            }
-            return list;
+            return File.ReadAllLines(path).Select(l => l.Split('#')[0].Trim()).Where(l => l.Length > 0).Select(Parse).ToList();
+        }
+
+        /// <summary>"EPC [TID [USER [ANT [PROTOCOL [MINPOWER]]]]]", fields split by blanks, ',', ';' or ':'.</summary>
+        public static Tag Parse(string line)
+        {
+            var f = line.Split(new[] { ' ', '\t', ',', ';', ':' }, StringSplitOptions.RemoveEmptyEntries);
+            Func<int, string> at = i => i < f.Length && f[i] != "-" ? f[i] : null;
+            var epc = Hex.Parse(f[0]);
+            string tail = f[0].PadLeft(12, '0');
+            var tid = at(1) != null ? Hex.Parse(at(1)) : Hex.Parse("E28011052000" + tail.Substring(tail.Length - 12));
+            var user = at(2) != null ? Hex.Parse(at(2)) : new byte[32];
+            int ant = at(3) != null ? int.Parse(at(3)) : 1;
+            string proto = at(4) != null ? at(4).ToUpper() : "6C";
+            return new Tag(epc, tid, user, ant, proto) { MinPower = at(5) != null ? int.Parse(at(5)) : 0 };
         }
     }
 }

@@ -83,7 +83,6 @@ namespace RFIDReaderAPI.Custom
         /// <returns></returns>
         public bool StartRead( int readType, string readParam)
         {
-            // This is never set to true, so the caller always gets false even when polling starts.
             bool _state = false;
             // With no readers, _IsRead stays unchanged and no polling thread is queued.
             if (readerIDList.Count > 0) 
@@ -93,9 +92,11 @@ namespace RFIDReaderAPI.Custom
                 {
                     case 0:
                         StartSingle(readParam);
+                        _state = true;
                         break;
                     case 1:
                         StartWhile(readParam);
+                        _state = true;
                         break;
                     default:
                         break;

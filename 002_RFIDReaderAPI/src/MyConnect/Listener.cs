@@ -95,7 +95,7 @@ namespace RFIDReaderAPI.MyConnect
             };
             lock (RFIDReader.DIC_CONNECT)
             {
-                if (RFIDReader.DIC_CONNECT.ContainsKey(connID) || RFIDReader.DIC_CONNECT.Count > RFIDReader.MAX_CONNCET_COUNT)
+                if (RFIDReader.DIC_CONNECT.ContainsKey(connID) || RFIDReader.DIC_CONNECT.Count >= RFIDReader.MAX_CONNCET_COUNT)
                 {
                     throw new Exception("refused " + connID);
                 }

@@ -413,7 +413,7 @@ namespace RFIDReaderAPI.MyConnect
                         SendSingleFrame(frame_0001_s);
                     }
                     tag.ReaderName = this.ConnectName;
-                    log.OutPutTags(tag);
+                    logs[bf.Serial_Mac].OutPutTags(tag);
                 }
                 else if (bf.CW.CW_MID == 48 && bf.CW.CW_8_11.Equals("0010"))// 6c6b tag
                 {
@@ -478,9 +478,9 @@ namespace RFIDReaderAPI.MyConnect
                     byte[] gpo = new byte[8];
                     Array.Copy(bf.Data, 3, gpo, 0, gpo.Length);
                     GPI_Model gpiModel = new GPI_Model(1, ConnectName, bf.Data, gpo, 0);
-                    if (log != null)
+                    if (logs.ContainsKey(bf.Serial_Mac))
                     {
-                        log.GPIControlMsg(gpiModel);
+                        logs[bf.Serial_Mac].GPIControlMsg(gpiModel);
                     }
                 }
                 else if (bf.CW.CW_MID == 84 && bf.CW.CW_8_11.Equals("0001"))//BarCode

@@ -83,7 +83,15 @@ namespace RFIDReaderTool.MyForm
         #region IAsynchronousMessage
         public void WriteDebugMsg(string msg)
         {
-            OnUI(() => tb_Log.AppendText(DateTime.Now.ToString("HH:mm:ss ") + msg + Environment.NewLine));
+            OnUI(() =>
+            {
+                // The library logs every frame; keep only the recent part.
+                if (tb_Log.TextLength > 200000)
+                {
+                    tb_Log.Text = tb_Log.Text.Substring(100000);
+                }
+                tb_Log.AppendText(DateTime.Now.ToString("HH:mm:ss ") + msg + Environment.NewLine);
+            });
         }
 
         public void WriteLog(string msg)

@@ -12,24 +12,17 @@ namespace RFIDReaderTool.MyFormTemplet
     public class CheckedComboBox : ComboBox
     {
         private readonly CheckedListBox lst_Items;
-        private readonly ToolStripDropDown dropDown;
         // Checked items by reference, so the state follows the item whatever its index.
         private readonly HashSet<object> checkedItems = new HashSet<object>();
 
         public CheckedComboBox()
         {
             this.lst_Items = new CheckedListBox();
-            this.lst_Items.BorderStyle = BorderStyle.None;
             this.lst_Items.IntegralHeight = false;
+            this.lst_Items.Visible = false;
             this.lst_Items.ItemCheck += lst_Items_ItemCheck;
-            ToolStripControlHost host = new ToolStripControlHost(this.lst_Items);
-            host.Padding = Padding.Empty;
-            host.Margin = Padding.Empty;
-            host.AutoSize = false;
-            this.dropDown = new ToolStripDropDown();
-            this.dropDown.Padding = Padding.Empty;
-            this.dropDown.Items.Add(host);
-            this.dropDown.Closed += (s, e) => UpdateText();
+            // The list closes when it loses the focus.
+            this.lst_Items.Leave += (s, e) => { lst_Items.Visible = false; UpdateText(); };
             this.ValueSeparator = ", ";
         }
 
@@ -85,9 +78,21 @@ namespace RFIDReaderTool.MyFormTemplet
             }
             lst_Items.EndUpdate();
             int rows = Math.Max(1, Math.Min(Items.Count, MaxDropDownItems));
-            lst_Items.Size = new System.Drawing.Size(Width, rows * lst_Items.ItemHeight + 4);
-            dropDown.Items[0].Size = lst_Items.Size;
-            dropDown.Show(this, 0, Height);
+            int itemHeight = Math.Max(lst_Items.ItemHeight, lst_Items.Font.Height + 2);
+            // The list opens on the form, over the controls below the box.
+            Form form = FindForm();
+            if (form == null)
+            {
+                return;
+            }
+            if (lst_Items.Parent != form)
+            {
+                form.Controls.Add(lst_Items);
+            }
+            lst_Items.Bounds = new System.Drawing.Rectangle(form.PointToClient(Parent.PointToScreen(new System.Drawing.Point(Left, Bottom))),
+                new System.Drawing.Size(Width, rows * itemHeight + 4));
+            lst_Items.Visible = true;
+            lst_Items.BringToFront();
             lst_Items.Focus();
         }
 

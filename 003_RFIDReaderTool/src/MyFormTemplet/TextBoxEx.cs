@@ -28,8 +28,8 @@ namespace RFIDReaderTool.MyFormTemplet
         {
             base.WndProc(ref m);
             // 0xF is WM_PAINT and 0x133 is WM_CTLCOLOREDIT. The border is drawn after the base
-            // handler so that normal painting does not cover it.
-            if (m.Msg == 0xf || m.Msg == 0x133)
+            // handler so that normal painting does not cover it. user32 exists only on Windows.
+            if ((m.Msg == 0xf || m.Msg == 0x133) && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // The window DC covers the whole window, including the non-client area, so the
                 // border lands on the outer edge.

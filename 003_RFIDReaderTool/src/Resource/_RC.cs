@@ -92,6 +92,32 @@ namespace RFID7206.Resource
             { "App_PSAM", new[] { "PSAM测试", "PSAM test" } },
             { "App_Frequency", new[] { "频率分布表", "Frequency table" } },
             { "App_StandingWave", new[] { "驻波参数限制", "Standing-wave limit" } },
+            // Messages of the PSAM, power ramp, frequency and standing-wave dialogs.
+            { "PSAM_Reset", new[] { "复位", "reset" } },
+            { "PSAM_NoReply", new[] { "无应答", "no reply" } },
+            { "PSAM_HexError", new[] { "请输入十六进制的APDU", "Enter the APDU in hexadecimal" } },
+            { "PowerRamp_ParamError", new[] { "请输入有效的功率范围和步进（dBm）", "Enter a valid power range and step (dBm)" } },
+            { "PowerRamp_Result", new[] { "最小读取功率：", "Minimum read power: " } },
+            { "PowerRamp_NoTag", new[] { "未读到标签", "No tag was read" } },
+            { "Freq_RegionError", new[] { "请选择频段", "Choose a frequency region" } },
+            { "Freq_ChannelError", new[] { "请至少选择一个频点，或选择自动跳频", "Check at least one channel, or choose automatic" } },
+            { "Ant_Error", new[] { "请输入天线号（1~24），以逗号分隔", "Enter antenna numbers (1-24) separated by commas" } },
+            // Messages of the white list, Wi-Fi and upgrade dialogs.
+            { "App_SelectFile", new[] { "请选择文件", "Choose a file first" } },
+            { "WhiteList_Imported", new[] { "已导入：", "Imported: " } },
+            { "WhiteList_Empty", new[] { "请先导入名单", "Import a list first" } },
+            { "WhiteList_NotHex", new[] { "标签数据不是十六进制，行 ", "Tag data is not hexadecimal, row " } },
+            { "WhiteList_Loaded", new[] { "已下载到读写器：", "Loaded into the reader: " } },
+            { "WhiteList_Failed", new[] { "下载失败：", "Loading failed: " } },
+            { "WiFi_SwitchFailed", new[] { "打开WiFi失败，返回码：", "Switching Wi-Fi on failed, code: " } },
+            { "WiFi_SearchFailed", new[] { "搜索WiFi失败，返回码：", "Wi-Fi search failed, code: " } },
+            { "WiFi_NoData", new[] { "未读取到WiFi列表", "No Wi-Fi list was received" } },
+            { "WiFi_Found", new[] { "找到WiFi：", "Networks found: " } },
+            { "WiFi_Select", new[] { "请选择一个WiFi", "Choose a network first" } },
+            { "WiFi_Connected", new[] { "已连接：", "Connected: " } },
+            { "Upgrade_Running", new[] { "正在升级…", "Upgrading…" } },
+            { "Upgrade_Success", new[] { "升级成功", "Upgrade succeeded" } },
+            { "Upgrade_Failed", new[] { "升级失败，数据包 ", "Upgrade failed at packet " } },
         };
 
         public static string GetString(string key)

@@ -326,7 +326,7 @@ namespace RFIDReaderAPI.Models.ReaderModel
                             var ce = (ReaderDataOutPut)val;
                             var restr = readerConfig.GetDataOutPutFormat(ConnID);
                             var arr = restr.Split('|');
-                            if (arr.Length < 6)
+                            if (arr.Length < 7)
                             {
                                 res = ReaderResult.RT_FAILED_ERR;
                             }
@@ -343,9 +343,6 @@ namespace RFIDReaderAPI.Models.ReaderModel
                                 {
                                     ce.StartData = arr[3].Substring(4);
                                 }
-                                // arr[6] is read even though the check above only makes sure of
-                                // six fields, so a reply with exactly six fields throws here and
-                                // ends in RT_SYSTEM_ERR.
                                 var e = Convert.ToInt16(arr[6].Substring(3, 4));
                                 if (e > 0)
                                 {

@@ -1,0 +1,104 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RFID7206.Resource;
+using RFIDReaderTool;
+using RFIDReaderTool.APP.UpgradeAPP;
+using RFIDReaderTool.APP.WhiteList;
+using RFIDReaderTool.APP.WiFi;
+using RFIDReaderTool.Helper;
+using Xunit;
+using Api = RFIDReaderAPI.RFIDReader;
+
+namespace RFIDReader.Tests
+{
+    /// <summary>The white list, Wi-Fi and upgrade dialogs of AppForm, each driving its job against the simulator.</summary>
+    public class AppDialogTestsA : IDisposable
+    {
+        private readonly Simulator sim = new Simulator();
+        private readonly SingleMainForm main;
+
+        public AppDialogTestsA()
+        {
+            main = new SingleMainForm(sim.Conn);
+            main.Show();
+            Assert.True(Simulator.Until(() => { Application.DoEvents(); return main.ConnID != null; }));
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            Api.CloseAllConnect();
+            sim.Dispose();
+        }
+
+        private static T Get<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void WhiteListImportsExcelAndLoadsItIntoTheReader()
+        {
+            string xlsx = Path.Combine(Path.GetTempPath(), "AppDialogTestsA_whitelist.xlsx");
+            var table = new DataTable();
+            table.Columns.Add("EmpNo");
+            table.Columns.Add("Name");
+            table.Rows.Add("E2000001", "Li");
+            table.Rows.Add("E2000002", "Wang");
+            using (var excel = new ExcelDataTableConverter(xlsx)) excel.DataTableToExcel(table, "Sheet1", true);
+            using (var form = Shown(new WhiteListForm(main)))
+            {
+                Get<TextBox>(form, "tb_File").Text = xlsx;
+                Get<Button>(form, "btn_Import").PerformClick();
+                Assert.Equal(2, Get<DataGridView>(form, "dgv_List").Rows.Count);
+                Get<Button>(form, "btn_Load").PerformClick();
+                Assert.True(sim.WaitFor("white list: 2 entries E2000001 E2000002"));
+                Assert.Equal(_RC.GetString("WhiteList_Loaded") + 2, Get<Label>(form, "lb_Result").Text);
+            }
+        }
+
+        [Fact]
+        public void WiFiSearchSwitchesWiFiOnAndListsTheNetworks()
+        {
+            using (var form = Shown(new WiFiSearch(main.ConnID)))
+            {
+                Get<Button>(form, "btn_Search").PerformClick();
+                var items = Get<ListView>(form, "lv_WiFi").Items.Cast<ListViewItem>().ToList();
+                Assert.Equal(new[] { "SimOffice", "SimGuest" }, items.Select(i => i.Text));
+                Assert.Equal("WPA2", items[0].SubItems[3].Text);
+                Assert.Equal(1, Api._ReaderConfig.GetWiFiSwitchState(main.ConnID));
+            }
+        }
+
+        [Fact]
+        public void SoftUpdateSendsTheFileInPacketsOnAWorker()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "AppDialogTestsA_baseband.bin");
+            File.WriteAllBytes(file, new byte[2500]);
+            using (var form = Shown(new SoftUpdate(main.ConnID)))
+            {
+                Get<ComboBox>(form, "cbo_Type").SelectedIndex = 1;
+                Get<TextBox>(form, "tb_File").Text = file;
+                var start = Get<Button>(form, "btn_Start");
+                start.PerformClick();
+                Assert.False(start.Enabled);
+                Assert.True(Simulator.Until(() => { Application.DoEvents(); return start.Enabled; }, 30000));
+                Assert.Equal(_RC.GetString("Upgrade_Success"), Get<Label>(form, "lb_Result").Text);
+                Assert.Equal(3, Get<ProgressBar>(form, "progressBar1").Value);
+                Assert.True(sim.WaitFor("-> 04/01 [0000000103E8"));
+                Assert.True(sim.WaitFor("-> 04/01 [FFFFFFFF01F4"));
+            }
+        }
+    }
+}

@@ -1,0 +1,453 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using RFIDReaderAPI;
+using RFIDReaderAPI.Custom;
+using RFIDReaderAPI.Interface;
+using RFIDReaderAPI.Models;
+using Xunit;
+using Api = RFIDReaderAPI.RFIDReader;
+using static RFIDReader.Tests.Simulator;
+
+namespace RFIDReader.Tests
+{
+    /// <summary>What the library hands a caller, kept as lines such as "tag EPC ant conn".</summary>
+    public class Calls : IAsynchronousMessage, ISearchDevice, IAsynBarCodeMessage
+    {
+        public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+        public bool Saw(string start, int ms = 5000) { return Until(() => Lines.Any(l => l.StartsWith(start)), ms); }
+        public void OutPutTags(Tag_Model t) { Lines.Enqueue("tag " + t.EPC + " " + t.TID + " ant" + t.ANT_NUM + " " + t.ReaderName); }
+        public void OutPutTagsOver() { Lines.Enqueue("over"); }
+        public void GPIControlMsg(GPI_Model g) { Lines.Enqueue("gpi " + g.GpiIndex + " " + g.GpiState + " " + g.GGpiIndex + " " + g.GGpiEPC); }
+        public void EventUpload(CallBackEnum type, object p) { Lines.Enqueue("event " + type + " " + p); }
+        public void CameraMsg(Camera_Model c) { Lines.Enqueue("camera " + c.InCount + " " + c.OutCount); }
+        public void OutPutBarCode(string code) { Lines.Enqueue("barcode " + code); }
+        public void DeviceInfo(Device_Model m) { Lines.Enqueue("device " + m.MAC + " " + m.IP + ":" + m.ServerPort); }
+        public void PortConnecting(string id) { Lines.Enqueue("connecting " + id); }
+        public void PortClosing(string id) { Lines.Enqueue("closing " + id); }
+        public void WriteLog(string msg) { Lines.Enqueue("log " + msg); }
+        public void WriteDebugMsg(string msg) { Lines.Enqueue(DateTime.Now.ToString("ss.fff ") + msg); }
+        public void DebugMsg(string msg) { }
+    }
+
+    public class ReaderTests : IDisposable
+    {
+        private readonly Calls calls = new Calls();
+
+        public void Dispose() { Api.CloseAllConnect(); }
+
+        private Simulator Connected(params string[] args)
+        {
+            var sim = args.Length == 0 ? new Simulator() : new Simulator(args);
+            Assert.True(Api.CreateTcpConn(sim.Conn, calls, calls));
+            return sim;
+        }
+
+        [Fact]
+        public void TcpClientConnectsChecksAndCloses()
+        {
+            using (var sim = Connected())
+            {
+                Assert.True(Api.CheckConnect(sim.Conn));
+                Assert.False(Api.CreateTcpConn(sim.Conn, calls));
+                Api.CloseConn(sim.Conn);
+                Assert.False(Api.CheckConnect(sim.Conn));
+                Assert.True(sim.WaitFor("closed"));
+            }
+        }
+
+        [Fact]
+        public void InventoryReportsTagsOfTheAntennaUntilStopped()
+        {
+            using (var sim = Connected())
+            {
+                Assert.Equal(0, Api._Tag6C.GetEPC(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead));
+                Assert.True(calls.Saw("tag E20000000000000000000002"));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + sim.Conn));
+                Assert.Equal(0, Api._Tag6C.Stop(sim.Conn));
+                Assert.True(calls.Saw("over"));
+                Assert.DoesNotContain(calls.Lines, l => l.Contains("0003"));
+            }
+        }
+
+        [Fact]
+        public void WriteLockAndKillChangeTheTag()
+        {
+            using (var sim = Connected())
+            {
+                sim.Send("clear");
+                sim.Send("add 300000000000000000000001");
+                Assert.True(sim.WaitFor("added"));
+                Assert.StartsWith("0", Api._Tag6C.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000ABCD"));
+                Assert.Equal(0, Api._Tag6C.Lock(sim.Conn, eAntennaNo._1, eLockArea.EPC, eLockType.PermaLock));
+                Assert.StartsWith("7", Api._Tag6C.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000FFFF"));
+                Assert.Equal(0, Api._Tag6C.Destroy(sim.Conn, eAntennaNo._1, "00000000"));
+                Assert.True(sim.WaitFor("killed: 6C ant 1 EPC E2000000000000000000ABCD"));
+            }
+        }
+
+        [Fact]
+        public void Iso18000_6BReadsAndWritesByUid()
+        {
+            using (var sim = Connected())
+            {
+                Assert.Equal(0, Api._Tag6B.Get6B(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID));
+                Assert.True(calls.Saw("tag E004000000000006"));
+                Api._Tag6B.Get6B(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID);
+                Assert.Equal(0, Api._Tag6C.Stop(sim.Conn));
+                Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 0, "1122"));
+                sim.Send("tags");
+                Assert.True(sim.WaitFor("6B ant 1 EPC E004000000000006 TID E004000000000006 USER 1122"));
+            }
+        }
+
+        [Fact]
+        public void GbTagsAreReadThroughTheGbCommand()
+        {
+            using (var sim = Connected())
+            {
+                Assert.StartsWith("0", new RFID_Option().GetGB(sim.Conn, "1|1"));
+                Assert.True(calls.Saw("tag A0000000000000000000000B"));
+            }
+        }
+
+        [Fact]
+        public void ModuleReadUploadsTagsAndReadOver()
+        {
+            using (var sim = Connected())
+            {
+                Assert.StartsWith("00", Api.SendCustomCommand(sim.Conn, "AA0B80000200010000"));
+                Assert.True(calls.Saw("tag E20000000000000000000003"));
+                Assert.True(calls.Saw("over"));
+            }
+        }
+
+        [Fact]
+        public void RawCommandsReachTheReader()
+        {
+            using (var sim = Connected())
+            {
+                // 0x01/0x10 sets the reader time: 2 s after 1970 and 0 µs.
+                Assert.StartsWith("00", Api.SendCustomCommand(sim.Conn, "AA0110000800000002000000000000"));
+                Assert.True(sim.WaitFor("01/10 [0000000200000000]"));
+                Assert.StartsWith("0", new ConfigIOC().SetParam(sim.Conn, "0001_04", "192.168.1.9|255.255.255.0|192.168.1.1"));
+                Assert.Equal("C0A80109FFFFFF00C0A80101", new ConfigIOC().GetParam(sim.Conn, "0001_05"));
+            }
+        }
+
+        [Fact]
+        public void ReaderParametersAreStoredAndReadBack()
+        {
+            using (var sim = Connected())
+            {
+                var cfg = Api._ReaderConfig;
+                Assert.Equal(0, cfg.SetReaderNetworkPortParam(sim.Conn, "10.1.2.3", "255.255.0.0", "10.1.0.1"));
+                Assert.StartsWith("10.1.2.3|255.255.0.0|10.1.0.1", cfg.GetReaderNetworkPortParam(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderSerialPortParam(sim.Conn, eBaudrate._19200bps));
+                Assert.Equal(eBaudrate._19200bps, cfg.GetReaderSerialPortParam(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderUTC(sim.Conn, "2024.05.06 07:08:09.000"));
+                Assert.StartsWith("2024.05.06 07:08", cfg.GetReaderUTC(sim.Conn));
+            }
+        }
+
+        [Fact]
+        public void RfPowerFrequencyAndAntennasAreSetAndRead()
+        {
+            using (var sim = Connected())
+            {
+                var rf = Api._RFIDConfig;
+                Assert.Equal(0, rf.SetANTPowerParam(sim.Conn, new Dictionary<int, int> { { 1, 20 }, { 2, 25 } }));
+                Assert.Equal(25, rf.GetANTPowerParam(sim.Conn, "")[2]);
+                Assert.Equal(0, rf.SetReaderANT(sim.Conn, (long)(eAntennaNo._1 | eAntennaNo._3)));
+                Assert.Equal("1,3", rf.GetReaderANT2(sim.Conn));
+                var opt = new RFID_Option();
+                Assert.StartsWith("0", opt.SetReaderWorkFrequency(sim.Conn, "1|5,6"));
+                Assert.Contains("5,6", opt.GetReaderWorkFrequency(sim.Conn));
+            }
+        }
+
+        [Fact]
+        public void GpoIsSetAndGpiEventsAndTriggersReachTheCaller()
+        {
+            using (var sim = Connected())
+            {
+                Assert.True(0 == Api._ReaderConfig.SetReaderGPOState(sim.Conn, new Dictionary<eGPO, eGPOState> { { eGPO._1, eGPOState.OUTPUT_SET } }), string.Join("\n", calls.Lines)+sim.Output);
+                Assert.Equal(0, Api._ReaderConfig.SetReaderGPIParam(sim.Conn, eGPI._2, eTriggerStart.High_level, eTriggerCode.SingleAntennaReadEPC, eTriggerStop.Delay, "10", true));
+                Assert.Equal("High level|Single Antenna read EPC|Delay|10", Api._ReaderConfig.GetReaderGPIParam(sim.Conn, eGPI._2));
+                sim.Send("gpi 2 high");
+                Assert.True(calls.Saw("gpi 2 1"));
+                sim.Send("trigger 3 2");
+                Assert.True(calls.Saw("gpi"));
+                Assert.True(sim.WaitFor("-> 01/6F"));
+            }
+        }
+
+        [Fact]
+        public void UnsolicitedUploadsReachTheCaller()
+        {
+            using (var sim = Connected())
+            {
+                sim.Send("barcode ABC123");
+                sim.Send("antprotect 3");
+                sim.Send("camera 5 2");
+                sim.Send("heartbeat");
+                Assert.True(calls.Saw("barcode 414243313233"));
+                Assert.True(calls.Saw("event EventAntProtect 3"));
+                Assert.True(calls.Saw("camera 5 2"));
+                Assert.True(sim.WaitFor("-> 01/12 [00000001]"));
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpgradePacketsAreAcknowledged()
+        {
+            using (var sim = Connected())
+            {
+                Assert.Equal("1|0", new Upgrade_Option().UpdateApplication(sim.Conn, 1, new byte[] { 1, 2, 3, 4 }));
+                Assert.True(sim.WaitFor("-> 04/00 [00000001"));
+            }
+        }
+
+        [Fact]
+        public void TestCommandsKeepTheLicenceRefused()
+        {
+            using (var sim = Connected())
+            {
+                var test = new Test_Option();
+                Assert.StartsWith("1", test.Get_0101_31(sim.Conn));
+                Assert.StartsWith("1", test.Set_0101_32(sim.Conn, "0011223344556677"));
+                Assert.StartsWith("V1.0.0", test.Get_0101_33(sim.Conn));
+            }
+        }
+
+        [Fact]
+        public void LanguageSwitchesTheLibrarysOwnTexts()
+        {
+            using (var sim = Connected())
+            {
+                try
+                {
+                    // 0x01/0x1D acknowledges an upload: the reader sends no reply.
+                    Api.SetAPILanguageType(eAPILanguage.English);
+                    Assert.Equal("English", Api.GetAPILanguageType());
+                    Assert.Equal("-2|Timeout", Api.SendCustomCommand(sim.Conn, "AA011D0000" + "0000"));
+                    Api.SetAPILanguageType(eAPILanguage.Chinese);
+                    Assert.Equal("-2|超时", Api.SendCustomCommand(sim.Conn, "AA011D0000" + "0000"));
+                }
+                finally { Api.SetAPILanguageType(eAPILanguage.Chinese); }
+            }
+        }
+
+        [Fact]
+        public void TcpServerModeTakesReadersThatConnectIn()
+        {
+            string port = FreePort().ToString();
+            Assert.True(Api.OpenTcpServer("127.0.0.1", port, calls));
+            try
+            {
+                Assert.True(Api.GetServerStartUp());
+                using (var sim = new Simulator("--connect", "127.0.0.1:" + port))
+                {
+                    Assert.True(calls.Saw("connecting "));
+                    string id = calls.Lines.First(l => l.StartsWith("connecting ")).Substring(11);
+                    Assert.True(Api.CheckConnect(id));
+                    Api.CloseTcpServer();
+                    Assert.False(Api.GetServerStartUp());
+                    Assert.False(Api.DIC_CONNECT.ContainsKey(id));
+                }
+            }
+            finally { Api.CloseTcpServer(); }
+        }
+
+        [Fact]
+        public void SerialAnd485ConnectionsWorkOverAPseudoTerminal()
+        {
+            string[] pts;
+            using (PtyPair(out pts))
+            using (new Simulator("--serial", pts[1]))
+            {
+                Assert.True(Api.CreateSerialConn(pts[0] + ":115200", calls));
+                Assert.True(Api.CheckConnect(pts[0] + ":115200"));
+                Api.CloseAllConnect();
+                string id = "3:" + pts[0] + ":115200";
+                Assert.True(Api.Create485Conn(id, calls));
+                Assert.Equal(0, Api._Tag6C.GetEPC(id, eAntennaNo._2, eReadType.InventoryAndRead));
+                Assert.True(calls.Saw("tag E20000000000000000000003  ant2 " + id));
+                Assert.Equal(0, Api._Tag6C.Stop(id));
+            }
+        }
+
+        [Fact]
+        public void UsbHidListsWithoutADeviceAndRefusesAMissingPath()
+        {
+            Assert.NotNull(Api.GetUsbHidDeviceList());
+            Assert.False(Api.CreateUsbConn("/dev/hidraw-none", IntPtr.Zero, calls));
+            Assert.Empty(Api.DIC_CONNECT);
+        }
+
+        [Fact]
+        public void DeviceSearchFindsTheReaderOnTheGivenAddress()
+        {
+            using (var sim = new Simulator("--tcp", "127.0.0.1:" + FreePort(), "--udp", "127.0.0.1"))
+            {
+                DeviceSearch.BroadcastIP = IPAddress.Loopback;
+                Api._DeviceSearch = new DeviceSearch(calls, "127.0.0.1", 9091);
+                try
+                {
+                    Assert.True(Api.StartSearchDevice(calls));
+                    Assert.True(calls.Saw("device 02:00:00:00:00:01 127.0.0.1:" + sim.Port, 8000));
+                }
+                finally { Api.StopSearchDevice(); DeviceSearch.BroadcastIP = IPAddress.Broadcast; }
+            }
+        }
+
+        [Fact]
+        public void ModbusTcpWritesAndReadsRegisters()
+        {
+            // Modbus RTU: Mono's SerialPort can't open a pseudo-terminal, so only Modbus TCP runs here.
+            int port = FreePort();
+            using (new Simulator("--modbus-tcp", "127.0.0.1:" + port))
+            {
+                string id = "1:127.0.0.1:" + port;
+                Assert.True(Api.CreateMTcpConn(id, calls));
+                Assert.True(Api.MCheckConnect(id));
+                var opt = new RFID_Option();
+                Assert.Equal("0|OK", opt.SetMReaderANT(id, "5"));
+                Assert.Equal("0005", opt.GetMReaderANT(id));
+            }
+        }
+
+        [Fact]
+        public void ListReadPollsEachReaderInTurn()
+        {
+            using (var a = new Simulator())
+            using (var b = new Simulator())
+            {
+                var list = new ListRead();
+                Assert.True(list.AddSingleReader(1, a.Conn, calls));
+                Assert.True(list.AddSingleReader(1, b.Conn, calls));
+                list.dic_ReadANTParam[a.Conn] = "1";
+                list.dic_ReadANTParam[b.Conn] = "1";
+                Assert.True(list.StartRead(1, "|1"));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + a.Conn));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + b.Conn));
+                list.StopRead();
+                list.Release();
+            }
+        }
+    }
+
+    /// <summary>Faults in the rules the jobs rest on: replies, 485 addresses, reconnection, limits.</summary>
+    public class ConnectionRuleTests : IDisposable
+    {
+        private readonly Calls calls = new Calls();
+
+        public void Dispose() { Api.CloseAllConnect(); }
+
+        /// <summary>A device on a free port that answers each frame with the status bytes given (none: silence).</summary>
+        private static int Device(params byte[] status)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new System.Threading.Thread(() =>
+            {
+                using (var c = l.AcceptTcpClient())
+                {
+                    var s = c.GetStream();
+                    var b = new byte[1024];
+                    int n;
+                    while ((n = s.Read(b, 0, b.Length)) > 0)
+                        if (status.Length > 0)
+                        {
+                            var r = new List<byte> { b[1], b[2], 0, (byte)status.Length };
+                            r.AddRange(status);
+                            r.AddRange(RFIDReaderAPI.MyHelper.Helper_Protocol.CRC16_8005(r.ToArray(), r.Count));
+                            r.Insert(0, 0xAA);
+                            s.Write(r.ToArray(), 0, r.Count);
+                        }
+                }
+                l.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)l.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void AReplyThatNeverComesGivesTheTimeoutCodeAndNoLink()
+        {
+            string id = "127.0.0.1:" + Device();
+            Assert.True(Api.CreateTcpConn(id, calls));
+            Assert.StartsWith("-2|", new Param_Option().GetReaderUTC(id));
+            Assert.Equal(-2, Api._ReaderConfig.SetReaderGPOState(id, new Dictionary<eGPO, eGPOState> { { eGPO._1, eGPOState.OUTPUT_SET } }));
+            Assert.False(Api.CheckConnect(id));
+        }
+
+        [Fact]
+        public void AReplyWithAnUnknownStatusCodeGivesTheExceptionCode()
+        {
+            string id = "127.0.0.1:" + Device(0x77);
+            Assert.True(Api.CreateTcpConn(id, calls));
+            Assert.Equal(-3, Api._ReaderConfig.SetReaderUTC(id, "2024.01.01 00:00:00.000"));
+            Assert.StartsWith("-3|", Api._Tag6C.WriteEPC(id, eAntennaNo._1, "1234"));
+        }
+
+        [Fact]
+        public void FramesOf485AddressesReachOnlyTheirOwnConnection()
+        {
+            string[] pts;
+            using (PtyPair(out pts))
+            using (var sim = new Simulator("--serial", pts[1], "--addr", "5,3"))
+            {
+                // The simulator sends its uploads from address 5.
+                string id3 = "3:" + pts[0] + ":115200", id5 = "5:" + pts[0] + ":115200";
+                Assert.True(Api.Create485Conn(id3, calls, calls));
+                sim.Send("barcode 01");
+                Assert.True(Api.CheckConnect(id3));
+                Assert.DoesNotContain(calls.Lines, l => l.StartsWith("barcode"));
+                Api.CloseAllConnect();
+                var calls5 = new Calls();
+                Assert.True(Api.Create485sConn(id3, calls, calls));
+                Assert.True(Api.Create485sConn(id5, calls5, calls5));
+                Assert.Same(Api.DIC_CONNECT[id3], Api.DIC_CONNECT[id5]);
+                sim.Send("barcode 02");
+                Assert.True(calls5.Saw("barcode 3032"));
+                Assert.True(Api.CheckConnect(id3));
+                Assert.DoesNotContain(calls.Lines, l => l.StartsWith("barcode"));
+            }
+        }
+
+        [Fact]
+        public void TcpClientReconnectsWhenTheReaderComesBack()
+        {
+            string port = FreePort().ToString();
+            string id = "127.0.0.1:" + port;
+            using (new Simulator("--tcp", id))
+                Assert.True(Api.CreateTcpConn(id, calls));
+            using (new Simulator("--tcp", id))
+            {
+                Assert.True(calls.Saw("connecting " + id, 10000));
+                Assert.Contains("log Reconnect:" + id, calls.Lines);
+                Assert.True(Api.CheckConnect(id));
+            }
+        }
+
+        [Fact]
+        public void NoMoreConnectionsThanTheLimitAreOpened()
+        {
+            using (var a = new Simulator())
+            using (var b = new Simulator())
+            {
+                Api.MAX_CONNCET_COUNT = 1;
+                try
+                {
+                    Assert.True(Api.CreateTcpConn(a.Conn, calls));
+                    Assert.False(Api.CreateTcpConn(b.Conn, calls));
+                    Assert.False(b.WaitFor("connected", 300));
+                }
+                finally { Api.MAX_CONNCET_COUNT = 200; }
+            }
+        }
+    }
+}
