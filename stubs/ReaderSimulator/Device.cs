@@ -33,7 +33,6 @@ namespace ReaderSimulator
             catch (Exception ex)
             {
                 Log.Write(Name + " send failed: " + ex.Message);
-                Closed = true;
             }
         }
     }
@@ -98,6 +97,8 @@ namespace ReaderSimulator
             {"1_0D", "1_0E"},  // Wiegand
             {"1_10", "1_11"},  // reader time
             {"1_23", "1_24"},  // GPO parameters
+            {"1_33", "1_34"},  // Wi-Fi join: SSID (U16 length + text) [+ options]; the get answers the SSID
+            {"1_35", "1_36"},  // Wi-Fi IP, mask, gateway [+ options]
             {"1_37", "1_38"},  // Wi-Fi switch (1 on)
             {"1_62", "1_63"},  // GPIO state / level
             {"1_65", "1_66"},  // auto-upload mode
@@ -130,6 +131,8 @@ namespace ReaderSimulator
             {"1_0E", "000000"},
             {"1_1B", "00"},
             {"1_24", "00000000"},
+            {"1_34", "0000"},
+            {"1_36", "C0A80164 FFFFFF00 C0A80101"},
             {"1_38", "00"},
             {"1_49", "00"},
             {"1_54", "000000001E"},
@@ -287,6 +290,11 @@ namespace ReaderSimulator
                         return;
                     case "1_11":
                         Reply(link, f, TimeBytes());
+                        return;
+                    case "1_14":  // restore factory settings (Param_Option.SetReaderRestoreFactory)
+                        _store.Clear();
+                        _timeOffset = 0;
+                        Reply(link, f, 0);
                         return;
                     case "1_12":  // heartbeat echo from the host
                     case "1_1D":  // tag serial acknowledgement

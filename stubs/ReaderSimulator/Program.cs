@@ -7,7 +7,7 @@
 //                       [--tags FILE] [--tag EPC[:TID[:USER[:ANT[:6C|6B|GB]]]]]... [--quiet]
 //
 // Lines on standard input start device uploads (gpi, trigger, barcode, heartbeat, antprotect,
-// camera) or list and change the tags (tags, add, clear); "help" lists them.
+// camera) or list and change the tags (tags, add, remove, clear); "help" lists them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -182,6 +182,7 @@ namespace ReaderSimulator
                 int n;
                 try { n = read(buf); }
                 catch (TimeoutException) { continue; }
+                catch (IOException) { Thread.Sleep(100); continue; }   // the other end of a pty is closed
                 if (n > 0) _device.OnBytes(link, buf, n);
                 else Thread.Sleep(10);
             }
