@@ -38,15 +38,19 @@ namespace RFIDReader.Tests
                     var timer = new Timer { Interval = 100 };
                     timer.Tick += (s, e) =>
                     {
-                        LoginForm login = Application.OpenForms.OfType<LoginForm>().FirstOrDefault();
-                        if (login == null) return;
-                        timer.Stop();
-                        dialogShown = true;
-                        login.Controls.OfType<TextBox>().First().Text = "factory";
-                        ((Button)login.AcceptButton).PerformClick();
+                        foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            if (open is LoginForm login)
+                            {
+                                dialogShown = true;
+                                login.Controls.OfType<TextBox>().First().Text = "factory";
+                                ((Button)login.AcceptButton).PerformClick();
+                            }
+                            else if (open.Modal) open.Close(); // a box past the login: the asserts below catch it
+                        }
                     };
                     timer.Start();
-                    // No reader is connected: any reader call past the login would throw here.
+                    // No reader is connected; a run past the login would post genAuth to the stand-in.
                     using (var form = new AuthorizeForm("127.0.0.1:1", null))
                         typeof(AuthorizeForm).GetMethod("buttonG1_My_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
                             .Invoke(form, new object[] { null, EventArgs.Empty });

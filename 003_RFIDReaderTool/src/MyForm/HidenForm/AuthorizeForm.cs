@@ -657,7 +657,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
         private List<string> datalist = new List<string>();
         private void buttonG1_My_ButtonClick(object sender, EventArgs e)
         {
-            LoginForm.CheckLogin(this);
+            if (!LoginForm.CheckLogin(this)) { return; }
             string sn = this.txt_SN.Text.Trim();
             string own = TEST_OPTION.Get_0101_30(this.ConnID);
             string license;
