@@ -96,7 +96,7 @@ namespace ReaderSimulator
             {"1_0B", "1_0C"},  // GPI trigger parameters
             {"1_0D", "1_0E"},  // Wiegand
             {"1_10", "1_11"},  // reader time
-            {"1_23", "1_24"},  // GPO parameters
+            {"1_23", "1_24"},  // white-list tag action: relay, hold time (U16), switch, data type [+ behaviours]
             {"1_33", "1_34"},  // Wi-Fi join: SSID (U16 length + text) [+ options]; the get answers the SSID
             {"1_35", "1_36"},  // Wi-Fi IP, mask, gateway [+ options]
             {"1_37", "1_38"},  // Wi-Fi switch (1 on)
@@ -130,7 +130,7 @@ namespace ReaderSimulator
             {"1_0C", "00 0004 00000001 00 0000"},
             {"1_0E", "000000"},
             {"1_1B", "00"},
-            {"1_24", "00000000"},
+            {"1_24", "00 0000 00 00"},
             {"1_34", "0000"},
             {"1_36", "C0A80164 FFFFFF00 C0A80101"},
             {"1_38", "00"},
