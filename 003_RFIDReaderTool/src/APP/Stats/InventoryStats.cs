@@ -71,6 +71,8 @@ namespace RFIDReaderTool.APP.Stats
         public static readonly object lockRead = new object();
         //是否读取
         private bool isRead = false;
+        //窗体是否关闭
+        private bool isClosed = false;
         //是否刷新状态
         private bool isFlush = false;
         /// <summary>
@@ -177,6 +179,7 @@ namespace RFIDReaderTool.APP.Stats
         {
             // The reader is stopped before the log sink is handed back, so tags are no longer fed
             // to this form.
+            this.isClosed = true;
             this.StopRead();
             RFIDReader.DIC_CONNECT[this.paren.ConnID].log = this.paren.readF;
         }
@@ -452,8 +455,9 @@ namespace RFIDReaderTool.APP.Stats
         /// </summary>
         private void AutoRun()
         {
-            while (true)
+            while (!this.isClosed)
             {
+                Thread.Sleep(50);
                 if (this.isRead)
                 {
                     SetrichTextBox("────" + RFID7206.Resource._RC.GetString("Inventory_Start") + "────");
@@ -490,7 +494,7 @@ namespace RFIDReaderTool.APP.Stats
                                 }
                             }
                             //标签数量判断
-                            if (cbTagNum)
+                            if (cbTagNum && IsCheckout)
                             {
                                 int readTotal = 0;
                                 try
@@ -958,10 +962,10 @@ namespace RFIDReaderTool.APP.Stats
                 this.Focus();
 
                 string path = saveFileDialog.FileName;
-                // A path without a drive colon is treated the same as Cancel.
-                if (path.IndexOf(":") < 0 || result == DialogResult.Cancel) return; //被点了取消
+                // A path that is not a full path is treated the same as Cancel.
+                if (!System.IO.Path.IsPathRooted(path) || result == DialogResult.Cancel) return; //被点了取消
 
-                HSSFWorkbook workbook = null;
+                IWorkbook workbook = null;
                 ISheet sheetSYS = null;
                 int n = 0;
                 // One sheet per recorded round, in the order the rounds finished. With no rounds
@@ -971,7 +975,7 @@ namespace RFIDReaderTool.APP.Stats
                     //（1）加载sheetItem并指定其名字
                     if (n == 0)
                     {
-                        workbook = new HSSFWorkbook();
+                        workbook = path.EndsWith(".xlsx") ? (IWorkbook)new NPOI.XSSF.UserModel.XSSFWorkbook() : new HSSFWorkbook();
                         sheetSYS = workbook.CreateSheet(invData.Key.ToString()); 
                     }
                     else
@@ -1060,14 +1064,14 @@ namespace RFIDReaderTool.APP.Stats
                         Tag_Model ret = importDataList.Where(x => x.EPC == tag.EPC).FirstOrDefault();
                         if (ret == null) return;
                     }
-                    int num = tagList.Where(x => x.EPC == tag.EPC && x.TID == tag.TID && x.ANT_NUM == x.ANT_NUM).Count();
+                    int num = tagList.Where(x => x.EPC == tag.EPC && x.TID == tag.TID && x.ANT_NUM == tag.ANT_NUM).Count();
                     if (num == 0)
                     {
                         tagList.Add(tag);
                         lbThisReadCount = tagList.Count;
                     }
 
-                    Tag_Model retData = tagDataList.Where(x => x.EPC == tag.EPC && x.TID == tag.TID && x.ANT_NUM == x.ANT_NUM).FirstOrDefault();
+                    Tag_Model retData = tagDataList.Where(x => x.EPC == tag.EPC && x.TID == tag.TID && x.ANT_NUM == tag.ANT_NUM).FirstOrDefault();
                     // tagDataList only grows while it is shorter than tagList, so it never holds
                     // more entries than tagList. Repeated reads raise TotalCount on the existing
                     // entry instead.

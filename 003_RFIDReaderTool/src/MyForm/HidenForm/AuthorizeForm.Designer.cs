@@ -286,7 +286,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
             this.cb_GPI.FormattingEnabled = true;
             resources.ApplyResources(this.cb_GPI, "cb_GPI");
             this.cb_GPI.Name = "cb_GPI";
-            this.cb_GPI.ValueSeparator = ", ";
+            this.cb_GPI.ValueSeparator = ";";
             // 
             // label9
             // 
@@ -536,7 +536,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
             this.cb_GPO.FormattingEnabled = true;
             resources.ApplyResources(this.cb_GPO, "cb_GPO");
             this.cb_GPO.Name = "cb_GPO";
-            this.cb_GPO.ValueSeparator = ", ";
+            this.cb_GPO.ValueSeparator = ";";
             // 
             // txt_GPOData
             // 

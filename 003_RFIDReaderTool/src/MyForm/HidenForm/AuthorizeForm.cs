@@ -61,6 +61,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
         private void ParamsInti()
         {
             //空中协议
+            cb_AirIA.Items.Clear();
             for (int i = 0; i < AirIAs.Count; i++)
             {
                 cb_AirIA.Items.Add(new CCBoxItem(AirIAs[i], i));
@@ -72,6 +73,7 @@ namespace RFIDReaderTool.MyForm.HidenForm
             this.cb_AirIA.SetItemChecked(0, true);
 
             //频段选择
+            cb_band.Items.Clear();
             for (int i = 0; i < DIC_RANGE.Count; i++)
             {
                 // Item i stands for bit i of the band mask, in both the read and the write.
