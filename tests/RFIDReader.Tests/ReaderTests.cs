@@ -29,7 +29,7 @@ namespace RFIDReader.Tests
         public void PortConnecting(string id) { Lines.Enqueue("connecting " + id); }
         public void PortClosing(string id) { Lines.Enqueue("closing " + id); }
         public void WriteLog(string msg) { Lines.Enqueue("log " + msg); }
-        public void WriteDebugMsg(string msg) { Lines.Enqueue(DateTime.Now.ToString("ss.fff ") + msg); }
+        public void WriteDebugMsg(string msg) { }
         public void DebugMsg(string msg) { }
     }
 
@@ -39,10 +39,11 @@ namespace RFIDReader.Tests
 
         public void Dispose() { Api.CloseAllConnect(); }
 
-        private Simulator Connected(params string[] args)
+        private Simulator Connected()
         {
-            var sim = args.Length == 0 ? new Simulator() : new Simulator(args);
+            var sim = new Simulator();
             Assert.True(Api.CreateTcpConn(sim.Conn, calls, calls));
+            Assert.True(sim.WaitFor(" connected"));
             return sim;
         }
 
@@ -174,13 +175,13 @@ namespace RFIDReader.Tests
         {
             using (var sim = Connected())
             {
-                Assert.True(0 == Api._ReaderConfig.SetReaderGPOState(sim.Conn, new Dictionary<eGPO, eGPOState> { { eGPO._1, eGPOState.OUTPUT_SET } }), string.Join("\n", calls.Lines)+sim.Output);
+                Assert.Equal(0, Api._ReaderConfig.SetReaderGPOState(sim.Conn, new Dictionary<eGPO, eGPOState> { { eGPO._1, eGPOState.OUTPUT_SET } }));
                 Assert.Equal(0, Api._ReaderConfig.SetReaderGPIParam(sim.Conn, eGPI._2, eTriggerStart.High_level, eTriggerCode.SingleAntennaReadEPC, eTriggerStop.Delay, "10", true));
                 Assert.Equal("High level|Single Antenna read EPC|Delay|10", Api._ReaderConfig.GetReaderGPIParam(sim.Conn, eGPI._2));
                 sim.Send("gpi 2 high");
                 Assert.True(calls.Saw("gpi 2 1"));
                 sim.Send("trigger 3 2");
-                Assert.True(calls.Saw("gpi"));
+                Assert.True(calls.Saw("gpi 0 0 3 E20000000000000000000001"));
                 Assert.True(sim.WaitFor("-> 01/6F"));
             }
         }
