@@ -238,7 +238,7 @@ namespace RFIDReader.Tests
                     Api.SetAPILanguageType(eAPILanguage.Chinese);
                     Assert.Equal("-2|超时", Api.SendCustomCommand(sim.Conn, "AA011D0000" + "0000"));
                 }
-                finally { Api.SetAPILanguageType(eAPILanguage.Chinese); }
+                finally { Api.SetAPILanguageType(eAPILanguage.English); }
             }
         }
 
@@ -383,6 +383,42 @@ namespace RFIDReader.Tests
             Assert.StartsWith("-2|", new Param_Option().GetReaderUTC(id));
             Assert.Equal(-2, Api._ReaderConfig.SetReaderGPOState(id, new Dictionary<eGPO, eGPOState> { { eGPO._1, eGPOState.OUTPUT_SET } }));
             Assert.False(Api.CheckConnect(id));
+        }
+
+        [Fact]
+        public void ABadCrcFrameIsDroppedAndASplitReplyJoinedAndGivenInEnglish()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new System.Threading.Thread(() =>
+            {
+                using (var c = l.AcceptTcpClient())
+                {
+                    var s = c.GetStream();
+                    var b = new byte[1024];
+                    int n = s.Read(b, 0, b.Length);
+                    Func<byte, byte[]> reply = st =>
+                    {
+                        var r = new List<byte> { b[1], b[2], 0, 1, st };
+                        r.AddRange(RFIDReaderAPI.MyHelper.Helper_Protocol.CRC16_8005(r.ToArray(), r.Count));
+                        r.Insert(0, 0xAA);
+                        return r.ToArray();
+                    };
+                    byte[] bad = reply(0), good = reply(1);
+                    bad[bad.Length - 1] ^= 0xFF;
+                    s.Write(bad, 0, bad.Length);
+                    s.Write(good, 0, 4);
+                    s.Flush();
+                    System.Threading.Thread.Sleep(200);
+                    s.Write(good, 4, good.Length - 4);
+                    s.Read(b, 0, b.Length);
+                }
+                l.Stop();
+            }) { IsBackground = true }.Start();
+            string id = "127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port;
+            Api.SetAPILanguageType(eAPILanguage.English);
+            Assert.True(Api.CreateTcpConn(id, calls));
+            Assert.Equal("1|RTC setting failed", new Param_Option().SetReaderUTC(id, "2024.01.01 00:00:00.000"));
         }
 
         [Fact]
