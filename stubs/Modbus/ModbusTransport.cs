@@ -139,10 +139,14 @@ namespace Modbus.IO
         }
     }
 
-    /// <summary>Modbus RTU: slave address, PDU, CRC-16 low byte first.</summary>
+    /// <summary>
+    /// Modbus RTU: slave address, PDU, CRC-16 low byte first. The port's members are bound at run
+    /// time, so a port class that hides SerialPort's Read, Write and DiscardInBuffer with its own
+    /// (the SDK's MySerialPort on a pseudo-terminal) is used through them.
+    /// </summary>
     public class ModbusRtuTransport : ModbusTransport
     {
-        private readonly SerialPort _port;
+        private readonly dynamic _port;
 
         public ModbusRtuTransport(SerialPort port)
         {
@@ -171,11 +175,11 @@ namespace Modbus.IO
             OnWriteCompleted(frame);
 
             byte[] head = new byte[3];
-            ReadExactly(_port.Read, head, 0, 3);
+            ReadExactly((b, o, c) => (int)_port.Read(b, o, c), head, 0, 3);
             int rest = ModbusPdu.RemainingAfterThirdByte(head[1], head[2]);
             byte[] reply = new byte[3 + rest];
             Array.Copy(head, reply, 3);
-            ReadExactly(_port.Read, reply, 3, rest);
+            ReadExactly((b, o, c) => (int)_port.Read(b, o, c), reply, 3, rest);
             OnReadCompleted(reply);
 
             byte[] replyBody = new byte[reply.Length - 2];

@@ -306,18 +306,23 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
-        public void ModbusTcpWritesAndReadsRegisters()
+        public void ModbusTcpAndRtuWriteAndReadRegisters()
         {
-            // Modbus RTU: Mono's SerialPort can't open a pseudo-terminal, so only Modbus TCP runs here.
             int port = FreePort();
-            using (new Simulator("--modbus-tcp", "127.0.0.1:" + port))
+            string[] pts;
+            using (PtyPair(out pts))
+            using (new Simulator("--modbus-tcp", "127.0.0.1:" + port, "--modbus-rtu", pts[1]))
             {
-                string id = "1:127.0.0.1:" + port;
-                Assert.True(Api.CreateMTcpConn(id, calls));
-                Assert.True(Api.MCheckConnect(id));
+                string tcp = "1:127.0.0.1:" + port, rtu = "1:" + pts[0] + ":115200";
+                Assert.True(Api.CreateMTcpConn(tcp, calls));
+                Assert.True(Api.CreateM485Conn(rtu, calls));
                 var opt = new RFID_Option();
-                Assert.Equal("0|OK", opt.SetMReaderANT(id, "5"));
-                Assert.Equal("0005", opt.GetMReaderANT(id));
+                foreach (string id in new[] { tcp, rtu })
+                {
+                    Assert.True(Api.MCheckConnect(id));
+                    Assert.Equal("0|OK", opt.SetMReaderANT(id, id == tcp ? "5" : "3"));
+                    Assert.Equal(id == tcp ? "0005" : "0003", opt.GetMReaderANT(id));
+                }
             }
         }
 

@@ -8,8 +8,8 @@ namespace RFIDReaderAPI.MyConnect
     /// <summary>
     /// The serial port the SDK's serial links use. Mono's SerialPort cannot open a device without
     /// modem lines, such as a pseudo-terminal: it fails setting DTR. On Unix such a device is then
-    /// opened as a raw tty through libc, and Open, IsOpen, Read, Write and Close use it; baud rate
-    /// and line settings do not apply there. Read keeps SerialPort's rule: it waits up to
+    /// opened as a raw tty through libc, and Open, IsOpen, Read, Write, DiscardInBuffer and Close use
+    /// it; baud rate and line settings do not apply there. Read keeps SerialPort's rule: it waits up to
     /// ReadTimeout for at least one byte, else throws TimeoutException.
     /// </summary>
     public class MySerialPort : SerialPort
@@ -122,6 +122,20 @@ namespace RFIDReaderAPI.MyConnect
                 }
                 offset += (int)n;
                 count -= (int)n;
+            }
+        }
+
+        public new void DiscardInBuffer()
+        {
+            if (_fd < 0)
+            {
+                base.DiscardInBuffer();
+                return;
+            }
+            byte[] data = new byte[256];
+            PollFd[] fds = new PollFd[] { new PollFd { fd = _fd, events = POLLIN } };
+            while (poll(fds, 1, 0) > 0 && (long)read(_fd, data, (IntPtr)data.Length) > 0)
+            {
             }
         }
 

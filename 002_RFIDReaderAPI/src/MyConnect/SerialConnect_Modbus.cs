@@ -12,7 +12,7 @@ namespace RFIDReaderAPI.MyConnect
 {
     public class SerialConnect_Modbus:BaseConnect
     {
-        private SerialPort _COM;
+        private MySerialPort _COM;
         private static Dictionary<string, Parity> DIC_Parity = new Dictionary<string, Parity>()
         {
             {"e",Parity.Even },
@@ -59,7 +59,7 @@ namespace RFIDReaderAPI.MyConnect
         {
             try
             {
-                _COM = new SerialPort();
+                _COM = new MySerialPort();
 
                 string[] sparam = portParam.Split(':');
 
