@@ -45,6 +45,6 @@ namespace MyControl
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Button btn_Get;
+        protected System.Windows.Forms.Button btn_Get;
     }
 }

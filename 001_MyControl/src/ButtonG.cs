@@ -10,6 +10,14 @@ namespace MyControl
     public partial class ButtonG : UserControl
     {
         /// <summary>
+        /// Background images at rest, hovered and while the left button is held; ButtonS sets its
+        /// own.
+        /// </summary>
+        protected System.Drawing.Image restImage = MyControl.Properties.Resources.BtnBGG01;
+        protected System.Drawing.Image hoverImage = MyControl.Properties.Resources.BtnBGG02;
+        protected System.Drawing.Image pressedImage = MyControl.Properties.Resources.BtnBGG03;
+
+        /// <summary>
         /// Background follows the pointer: BtnBGG01 at rest, BtnBGG02 hovered, BtnBGG03 while the
         /// left button is held.
         /// </summary>
@@ -31,13 +39,13 @@ namespace MyControl
         private void btn_Get_MouseEnter(object sender, EventArgs e)
         {
             btn_Get.BackgroundImage = null;
-            btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGG02;
+            btn_Get.BackgroundImage = hoverImage;
         }
 
         private void btn_Get_MouseLeave(object sender, EventArgs e)
         {
             btn_Get.BackgroundImage = null;
-            btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGG01;
+            btn_Get.BackgroundImage = restImage;
         }
 
         private void btn_Get_MouseDown(object sender, MouseEventArgs e)
@@ -45,7 +53,7 @@ namespace MyControl
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 btn_Get.BackgroundImage = null;
-                btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGG03;
+                btn_Get.BackgroundImage = pressedImage;
             }
         }
 
@@ -58,7 +66,7 @@ namespace MyControl
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 btn_Get.BackgroundImage = null;
-                btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGG02;
+                btn_Get.BackgroundImage = hoverImage;
             }
         }
 

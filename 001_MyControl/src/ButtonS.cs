@@ -1,77 +1,18 @@
-using System;
-using System.ComponentModel;
-using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using System.ComponentModel.Design;
-using System.ComponentModel.Design.Serialization;
-
 namespace MyControl
 {
-    public partial class ButtonS : UserControl
+    /// <summary>
+    /// The "Set" button: a ButtonG whose background follows the pointer through BtnBGS01 at rest,
+    /// BtnBGS02 hovered and BtnBGS03 while the left button is held.
+    /// </summary>
+    public class ButtonS : ButtonG
     {
-        /// <summary>
-        /// Background follows the pointer: BtnBGS01 at rest, BtnBGS02 hovered, BtnBGS03 while the
-        /// left button is held.
-        /// </summary>
         public ButtonS()
         {
-            InitializeComponent();
-        }
-
-        public string myText
-        {
-            get { return btn_Get.Text; }
-            set { btn_Get.Text = value; }
-        }
-
-        [Description("单击事件"),
-        Category("自定义事件")]
-        public event EventHandler My_ButtonClick;
-
-        private void btn_Get_MouseEnter(object sender, EventArgs e)
-        {
-            btn_Get.BackgroundImage = null;
-            btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGS02;
-        }
-
-        private void btn_Get_MouseLeave(object sender, EventArgs e)
-        {
-            btn_Get.BackgroundImage = null;
-            btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGS01;
-        }
-
-        private void btn_Get_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
-            {
-                btn_Get.BackgroundImage = null;
-                btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGS03;
-            }
-        }
-
-        /// <summary>
-        /// Only a left release changes the image, and it goes back to the hover image; the resting
-        /// one returns only on MouseLeave.
-        /// </summary>
-        private void btn_Get_MouseUp(object sender, MouseEventArgs e)
-        {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
-            {
-                btn_Get.BackgroundImage = null;
-                btn_Get.BackgroundImage = MyControl.Properties.Resources.BtnBGS02;
-            }
-        }
-
-        /// <summary>
-        /// Handlers receive the inner Button as sender, not this control; with no subscribers
-        /// nothing is raised.
-        /// </summary>
-        private void btn_Get_Click(object sender, EventArgs e)
-        {
-            if (My_ButtonClick != null)
-            {
-                My_ButtonClick(sender, e);
-            }
+            restImage = MyControl.Properties.Resources.BtnBGS01;
+            hoverImage = MyControl.Properties.Resources.BtnBGS02;
+            pressedImage = MyControl.Properties.Resources.BtnBGS03;
+            btn_Get.BackgroundImage = restImage;
+            Name = "ButtonS";
         }
     }
 }
