@@ -20,10 +20,6 @@ static class Program
         yellow.My_ButtonClick += count;
         blue.My_ButtonClick += count;
         form.Controls.AddRange(new Control[] { yellow, blue, label });
-        if (args.Length > 0 && args[0] == "--click")
-        {
-            form.Shown += (s, e) => { yellow.Controls[0].Select(); ((Button)yellow.Controls[0]).PerformClick(); ((Button)blue.Controls[0]).PerformClick(); Console.WriteLine(label.Text); form.Close(); };
-        }
         Application.Run(form);
     }
 }

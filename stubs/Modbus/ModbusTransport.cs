@@ -48,7 +48,12 @@ namespace Modbus.IO
                         ModbusPdu.CheckResponse(slaveAddress, requestPdu, response);
                         return response;
                     }
-                    catch (Exception ex) when (ex is IOException || ex is TimeoutException)
+                    catch (IOException)
+                    {
+                        if (attempt++ >= Retries)
+                            throw;
+                    }
+                    catch (TimeoutException)
                     {
                         if (attempt++ >= Retries)
                             throw;
@@ -140,17 +145,28 @@ namespace Modbus.IO
     }
 
     /// <summary>
-    /// Modbus RTU: slave address, PDU, CRC-16 low byte first. The port's members are bound at run
-    /// time, so a port class that hides SerialPort's Read, Write and DiscardInBuffer with its own
-    /// (the SDK's MySerialPort on a pseudo-terminal) is used through them.
+    /// Modbus RTU: slave address, PDU, CRC-16 low byte first. Read, Write and DiscardInBuffer are
+    /// bound to the port's own class, so a port class that hides SerialPort's with its own (the
+    /// SDK's MySerialPort on a pseudo-terminal) is used through them.
     /// </summary>
     public class ModbusRtuTransport : ModbusTransport
     {
-        private readonly dynamic _port;
+        private readonly SerialPort _port;
+        private readonly Func<byte[], int, int, int> _read;
+        private readonly Action<byte[], int, int> _write;
+        private readonly Action _discardInBuffer;
 
         public ModbusRtuTransport(SerialPort port)
         {
             _port = port;
+            _read = Bind<Func<byte[], int, int, int>>("Read", typeof(byte[]), typeof(int), typeof(int));
+            _write = Bind<Action<byte[], int, int>>("Write", typeof(byte[]), typeof(int), typeof(int));
+            _discardInBuffer = Bind<Action>("DiscardInBuffer");
+        }
+
+        private T Bind<T>(string name, params Type[] types) where T : class
+        {
+            return Delegate.CreateDelegate(typeof(T), _port, _port.GetType().GetMethod(name, types)) as T;
         }
 
         protected override void ApplyTimeouts()
@@ -170,16 +186,16 @@ namespace Modbus.IO
             frame[body.Length] = crc[0];
             frame[body.Length + 1] = crc[1];
 
-            _port.DiscardInBuffer();
-            _port.Write(frame, 0, frame.Length);
+            _discardInBuffer();
+            _write(frame, 0, frame.Length);
             OnWriteCompleted(frame);
 
             byte[] head = new byte[3];
-            ReadExactly((b, o, c) => (int)_port.Read(b, o, c), head, 0, 3);
+            ReadExactly(_read, head, 0, 3);
             int rest = ModbusPdu.RemainingAfterThirdByte(head[1], head[2]);
             byte[] reply = new byte[3 + rest];
             Array.Copy(head, reply, 3);
-            ReadExactly((b, o, c) => (int)_port.Read(b, o, c), reply, 3, rest);
+            ReadExactly(_read, reply, 3, rest);
             OnReadCompleted(reply);
 
             byte[] replyBody = new byte[reply.Length - 2];

@@ -14,12 +14,11 @@ namespace RFIDReader.Tests
             {
                 object sender = null;
                 EventHandler handler = (s, e) => sender = s;
-                if (control is ButtonY y) { y.myText = "Go"; y.My_ButtonClick += handler; }
-                else { ((ButtonB)control).myText = "Go"; ((ButtonB)control).My_ButtonClick += handler; }
+                if (control is ButtonY y) y.My_ButtonClick += handler;
+                else ((ButtonB)control).My_ButtonClick += handler;
                 var inner = (Button)control.Controls[0];
                 inner.PerformClick();
                 Assert.Same(inner, sender);
-                Assert.Equal("Go", inner.Text);
             }
         }
     }

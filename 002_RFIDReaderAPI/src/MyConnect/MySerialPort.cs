@@ -55,8 +55,12 @@ namespace RFIDReaderAPI.MyConnect
             {
                 base.Open();
             }
-            catch (IOException) when (Environment.OSVersion.Platform == PlatformID.Unix)
+            catch (IOException)
             {
+                if (Environment.OSVersion.Platform != PlatformID.Unix)
+                {
+                    throw;
+                }
                 int fd = open(PortName, O_RDWR | O_NOCTTY);
                 if (fd < 0)
                 {

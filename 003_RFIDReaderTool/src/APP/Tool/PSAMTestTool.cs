@@ -1,7 +1,7 @@
 using System;
-using System.Globalization;
 using RFID7206.Resource;
 using RFIDReaderAPI;
+using RFIDReaderAPI.MyHelper;
 using RFIDReaderTool.MyForm.BaseForm;
 
 namespace RFIDReaderTool.APP.Tool
@@ -32,14 +32,22 @@ namespace RFIDReaderTool.APP.Tool
 
         private void btn_Send_Click(object sender, EventArgs e)
         {
-            byte[] apdu = ParseHex(tb_APDU.Text);
-            if (apdu == null)
+            byte[] apdu;
+            try
+            {
+                apdu = MyString.StringToByte(tb_APDU.Text);
+            }
+            catch (FormatException)
+            {
+                apdu = new byte[0];
+            }
+            if (apdu.Length == 0)
             {
                 Program.ShowMessage(_RC.GetString("PSAM_HexError"), this);
                 return;
             }
             byte[] reply = RFIDReader._ReaderConfig.PSAMAPDU(ConnID, cb_Slot.SelectedIndex, apdu);
-            AddLine(cb_Slot.Text + " APDU " + ToHex(apdu), reply);
+            AddLine(cb_Slot.Text + " APDU " + MyString.ByteToString(apdu, " ").TrimEnd(), reply);
         }
 
         /// <summary>
@@ -48,33 +56,7 @@ namespace RFIDReaderTool.APP.Tool
         /// </summary>
         private void AddLine(string request, byte[] reply)
         {
-            tb_Result.AppendText(request + " : " + (reply == null ? _RC.GetString("PSAM_NoReply") : ToHex(reply)) + Environment.NewLine);
-        }
-
-        private static string ToHex(byte[] data)
-        {
-            return BitConverter.ToString(data).Replace('-', ' ');
-        }
-
-        /// <summary>
-        /// Hex digits, spaces allowed ("00 84 00 00 08"); null when empty, of odd length or not hex.
-        /// </summary>
-        private static byte[] ParseHex(string text)
-        {
-            string hex = text.Replace(" ", "");
-            if (hex.Length == 0 || hex.Length % 2 != 0)
-            {
-                return null;
-            }
-            byte[] data = new byte[hex.Length / 2];
-            for (int i = 0; i < data.Length; i++)
-            {
-                if (!byte.TryParse(hex.Substring(i * 2, 2), NumberStyles.AllowHexSpecifier, null, out data[i]))
-                {
-                    return null;
-                }
-            }
-            return data;
+            tb_Result.AppendText(request + " : " + (reply == null ? _RC.GetString("PSAM_NoReply") : MyString.ByteToString(reply, " ").TrimEnd()) + Environment.NewLine);
         }
     }
 }
