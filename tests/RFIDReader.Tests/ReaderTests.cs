@@ -327,6 +327,30 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
+        public void ThreeReadersReadFromTheirFirstCommandWhileThePoolIsBusy()
+        {
+            using (var a = new Simulator())
+            using (var b = new Simulator())
+            using (var c = new Simulator())
+            {
+                // As in a fresh process, where Mono adds a pool thread only every half second, no
+                // pool thread is free.
+                var busy = new System.Threading.ManualResetEvent(false);
+                for (int i = 0; i < 64; i++) System.Threading.ThreadPool.QueueUserWorkItem(_ => busy.WaitOne());
+                try
+                {
+                    foreach (var sim in new[] { a, b, c })
+                    {
+                        Assert.True(Api.CreateTcpConn(sim.Conn, calls));
+                        Assert.Equal(0, Api._Tag6C.GetEPC(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead));
+                        Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + sim.Conn));
+                    }
+                }
+                finally { busy.Set(); }
+            }
+        }
+
+        [Fact]
         public void ListReadPollsEachReaderInTurn()
         {
             using (var a = new Simulator())

@@ -18,15 +18,6 @@ namespace RFIDReader.Tests
     public sealed class Simulator : IDisposable
     {
         public static readonly string Root = FindRoot();
-        static Simulator()
-        {
-            // The library runs each connection's receive, parse and callback loops on pool threads,
-            // and Mono adds a pool thread only every half second: start some before the first test.
-            ThreadPool.SetMinThreads(64, 64);
-            var all = new CountdownEvent(16);
-            for (int i = 0; i < 16; i++) ThreadPool.QueueUserWorkItem(_ => { all.Signal(); all.Wait(); });
-            all.Wait();
-        }
         public readonly int Port;
         public string Conn { get { return "127.0.0.1:" + Port; } }
         private readonly Process _p;

@@ -210,7 +210,7 @@ namespace RFIDReaderAPI.MyConnect
             // out of order.
             for (int i = 0; i < PROCESS_THREAD_COUNT; i++)
             {
-                ThreadPool.QueueUserWorkItem(delegate(object o)
+                new Thread(delegate(object o)
                 {
                     // The loop ends only after IsStartReceive is false and the worker wakes,
                     // either from Monitor.Wait or from a pass through the loop.
@@ -324,7 +324,7 @@ namespace RFIDReaderAPI.MyConnect
                             }
                         }
                     }
-                });
+                }) { IsBackground = true }.Start();
             }
         }
         /// <summary>
@@ -795,7 +795,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public void ProcessCallBack()
         {
-            ThreadPool.QueueUserWorkItem(delegate(object o)
+            new Thread(delegate(object o)
             {
                 while (this.IsStartReceive)
                 {
@@ -832,7 +832,7 @@ namespace RFIDReaderAPI.MyConnect
                         }
                     }
                 }
-            }, new object());
+            }) { IsBackground = true }.Start();
         }
         #endregion
         #endregion

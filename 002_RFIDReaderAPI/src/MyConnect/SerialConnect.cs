@@ -146,7 +146,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public override void StartReceive()
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback((o) =>
+            new Thread((o) =>
             {
                 int len;
                 while (IsStartReceive)
@@ -183,7 +183,7 @@ namespace RFIDReaderAPI.MyConnect
                         }
                     }
                 }
-            }));
+            }) { IsBackground = true }.Start();
         }
     }
 }

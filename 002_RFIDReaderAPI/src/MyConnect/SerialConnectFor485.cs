@@ -186,7 +186,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public override void StartReceive()
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback((o) =>
+            new Thread((o) =>
             {
                 int len;
                 while (IsStartReceive)
@@ -221,7 +221,7 @@ namespace RFIDReaderAPI.MyConnect
                         this.WriteDebugMsg("...");
                     }
                 }
-            }));
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace RFIDReaderAPI.MyConnect
         {
             for (int i = 0; i < 1; i++)
             {
-                ThreadPool.QueueUserWorkItem(new WaitCallback((o) =>
+                new Thread((o) =>
                 {
                     while (IsStartReceive)
                     {
@@ -364,7 +364,7 @@ namespace RFIDReaderAPI.MyConnect
 
                         }
                     }
-                }));
+                }) { IsBackground = true }.Start();
             }
         }
 
@@ -577,7 +577,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public void ProcessCallBack()
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback((o) =>
+            new Thread((o) =>
             {
                 while (IsStartReceive)//回调队列一直开启
                 {
@@ -612,7 +612,7 @@ namespace RFIDReaderAPI.MyConnect
                     }
                 }
 
-            }), new object());
+            }) { IsBackground = true }.Start();
         }
         #endregion
 

@@ -183,7 +183,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public override void StartReceive()
         {
-            ThreadPool.QueueUserWorkItem(o =>
+            new Thread(o =>
             {
                 int receiveCount;
                 while (IsStartReceive)
@@ -236,7 +236,7 @@ namespace RFIDReaderAPI.MyConnect
                         continue;
                     }
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
         #endregion
         /// <summary>

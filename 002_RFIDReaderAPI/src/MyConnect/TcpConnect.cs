@@ -148,7 +148,7 @@ namespace RFIDReaderAPI.MyConnect
         }
         public override void StartReceive()
         {
-            ThreadPool.QueueUserWorkItem((o) =>
+            new Thread((o) =>
             {
                 SocketError errorCode;
                 while (IsStartReceive)
@@ -195,7 +195,7 @@ namespace RFIDReaderAPI.MyConnect
                         break;
                     }
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
 
         public void StartReConnect(object o)

@@ -157,7 +157,7 @@ namespace RFIDReaderAPI.MyConnect
             // Does not read the socket. It is a watchdog that pings every 3 s plus up to 800 ms of
             // ping timeout. StartReConnect blocks this loop until a reconnect succeeds or the
             // flags are cleared.
-            ThreadPool.QueueUserWorkItem(delegate(object o)
+            new Thread(delegate(object o)
             {
                 while (this.IsStartReceive)
                 {
@@ -208,7 +208,7 @@ namespace RFIDReaderAPI.MyConnect
                     }
                     Thread.Sleep(3000);
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace RFIDReaderAPI.MyConnect
         /// </summary>
         public override void StartReceive()
         {
-            ThreadPool.QueueUserWorkItem((o) =>
+            new Thread((o) =>
             {
                 byte[] report = new byte[_inReportLen];
                 while (IsStartReceive)
@@ -245,7 +245,7 @@ namespace RFIDReaderAPI.MyConnect
                         break;
                     }
                 }
-            });
+            }) { IsBackground = true }.Start();
         }
     }
 }
