@@ -18,8 +18,10 @@ namespace RFIDReader.Tests
     public class Calls : IAsynchronousMessage, ISearchDevice, IAsynBarCodeMessage
     {
         public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+        public readonly ConcurrentQueue<Tag_Model> Tags = new ConcurrentQueue<Tag_Model>();
         public bool Saw(string start, int ms = 5000) { return Until(() => Lines.Any(l => l.StartsWith(start)), ms); }
-        public void OutPutTags(Tag_Model t) { Lines.Enqueue("tag " + t.EPC + " " + t.TID + " ant" + t.ANT_NUM + " " + t.ReaderName); }
+        public bool SawTag(Func<Tag_Model, bool> match) { return Until(() => Tags.Any(match)); }
+        public void OutPutTags(Tag_Model t) { Tags.Enqueue(t); Lines.Enqueue("tag " + t.EPC + " " + t.TID + " ant" + t.ANT_NUM + " " + t.ReaderName); }
         public void OutPutTagsOver() { Lines.Enqueue("over"); }
         public void GPIControlMsg(GPI_Model g) { Lines.Enqueue("gpi " + g.GpiIndex + " " + g.GpiState + " " + g.GGpiIndex + " " + g.GGpiEPC); }
         public void EventUpload(CallBackEnum type, object p) { Lines.Enqueue("event " + type + " " + p); }
@@ -102,6 +104,21 @@ namespace RFIDReader.Tests
                 Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 0, "1122"));
                 sim.Send("tags");
                 Assert.True(sim.WaitFor("6B ant 1 EPC E004000000000006 TID E004000000000006 USER 1122"));
+            }
+        }
+
+        [Fact]
+        public void UserReservedAndEpcBankDataReachTheCaller()
+        {
+            using (var sim = Connected())
+            {
+                Assert.StartsWith("0", Api._Tag6C.WriteUserData(sim.Conn, eAntennaNo._1, "12345678", 0));
+                Assert.Equal(0, Api._Tag6C.GetEPC_UserData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 2));
+                Assert.True(calls.SawTag(t => t.UserData == "12345678"));
+                Assert.Equal(0, Api._Tag6C.GetEPC_ReservedData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 4));
+                Assert.True(calls.SawTag(t => t.ReservedData == "0000000000000000"));
+                Assert.Equal(0, Api._Tag6C.GetEPC_EpcData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 2, 16));
+                Assert.True(calls.SawTag(t => t.EPCData.StartsWith(t.EPC)));
             }
         }
 

@@ -24,13 +24,15 @@ namespace RFIDReaderAPI.Models
     ///   0x20 Result, 1 byte: 0 = the requested data was read, else the failure code
     ///   0x21 serial number of a tag from the reader's breakpoint cache: the host acknowledges
     ///        it with Frame_0001_1D(serial number) (IsContinue = 1)
-    /// Ids this class does not keep (user, reserved, EPC-bank and sensor data) are skipped by
-    /// their length, as are unknown ids.
+    /// Ids this class does not keep (sensor data) are skipped by their length, as are unknown ids.
     /// Example, EPC 3000 1234, PC 3000, antenna 2, TID E200: 00 04 30 00 12 34 30 00 02 02 00 02 E2 00
     /// </summary>
     public class Tag_Model
     {
         private const byte PID_TID = 0x02;
+        private const byte PID_USER = 0x03;
+        private const byte PID_RESERVED = 0x04;
+        private const byte PID_EPCDATA = 0x09;
         private const byte PID_RESULT = 0x20;
         private const byte PID_SERIALNO = 0x21;
 
@@ -46,6 +48,18 @@ namespace RFIDReaderAPI.Models
         /// TID，16进制，未读取时为空
         /// </summary>
         public string TID { get; set; }
+        /// <summary>
+        /// 用户区数据，16进制，未读取时为空
+        /// </summary>
+        public string UserData { get; set; }
+        /// <summary>
+        /// 保留区数据，16进制，未读取时为空
+        /// </summary>
+        public string ReservedData { get; set; }
+        /// <summary>
+        /// EPC区数据，16进制，未读取时为空
+        /// </summary>
+        public string EPCData { get; set; }
         /// <summary>
         /// 读取结果，0成功
         /// </summary>
@@ -103,6 +117,9 @@ namespace RFIDReaderAPI.Models
         {
             EPC = "";
             TID = "";
+            UserData = "";
+            ReservedData = "";
+            EPCData = "";
         }
 
         /// <summary>
@@ -148,6 +165,15 @@ namespace RFIDReaderAPI.Models
                 {
                     case PID_TID:
                         TID = MyString.ByteToString(value);
+                        break;
+                    case PID_USER:
+                        UserData = MyString.ByteToString(value);
+                        break;
+                    case PID_RESERVED:
+                        ReservedData = MyString.ByteToString(value);
+                        break;
+                    case PID_EPCDATA:
+                        EPCData = MyString.ByteToString(value);
                         break;
                     case PID_RESULT:
                         Result = len > 0 ? value[0] : (byte)0;
