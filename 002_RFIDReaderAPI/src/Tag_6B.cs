@@ -218,9 +218,8 @@ namespace RFIDReaderAPI
             int num = -1;
             try
             {
-                // Unlike the read methods, the antenna is not passed through ConvertToNewParam,
-                // and the start index is written in hex without zero padding: 5 becomes "5".
-                string str = ((int)antNum) + "|" + sTID + "|" + ((byte)startIndex).ToString("x") + "|";
+                // Unlike the read methods, the antenna is not passed through ConvertToNewParam.
+                string str = ((int)antNum) + "|" + sTID + "|" + ((byte)startIndex) + "|";
                 str = str + sWriteData;
                 string str2 = this.RFID_OPTION.Write6B(ConnID, str);
                 num = this.GetReturn(str2);

@@ -101,9 +101,9 @@ namespace RFIDReader.Tests
                 Assert.True(calls.Saw("tag E004000000000006"));
                 Api._Tag6B.Get6B(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID);
                 Assert.Equal(0, Api._Tag6C.Stop(sim.Conn));
-                Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 0, "1122"));
-                sim.Send("tags");
-                Assert.True(sim.WaitFor("6B ant 1 EPC E004000000000006 TID E004000000000006 USER 1122"));
+                Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 16, "1122"));
+                Assert.Equal(0, Api._Tag6B.Get6B_UserData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID_UserData, 16, 2));
+                Assert.True(calls.SawTag(t => t.EPC == "E004000000000006" && t.UserData == "1122"));
             }
         }
 
