@@ -46,7 +46,8 @@ namespace RFIDReaderAPI
 
         /// <summary>
         /// Sends frame on the connection connID and waits up to timeout ms for the reply of type T
-        /// (matched by category and MID); returns the reply's GetReturnData().
+        /// (matched by category and MID); returns the reply's GetReturnData(). On a shared RS-485
+        /// bus the frame goes to the address of connID.
         /// </summary>
         protected string SendParam<T>(BaseFrame frame, string connID, int timeout) where T : BaseFrame, new()
         {
@@ -54,7 +55,15 @@ namespace RFIDReaderAPI
             try
             {
                 BaseConnect conn = RFIDReader.DIC_CONNECT[connID];
-                conn.SendSingleFrame(frame);
+                SerialConnectFor485 bus = conn as SerialConnectFor485;
+                if (bus != null)
+                {
+                    bus.SendSingleFrame(frame, connID);
+                }
+                else
+                {
+                    conn.SendSingleFrame(frame);
+                }
                 T resFrame = conn.WaitResponse<T>(timeout);
                 if (resFrame != null)
                 {

@@ -498,6 +498,15 @@ namespace RFIDReader.Tests
                 Assert.True(calls5.Saw("barcode 3032"));
                 Assert.True(Api.CheckConnect(id3));
                 Assert.DoesNotContain(calls.Lines, l => l.StartsWith("barcode"));
+                // Each address reads on its own command; its tags reach its own caller under its id.
+                Assert.Equal(0, Api._Tag6C.GetEPC(id5, eAntennaNo._2, eReadType.InventoryAndRead));
+                Assert.Equal(0, Api._Tag6C.GetEPC(id3, eAntennaNo._1, eReadType.InventoryAndRead));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + id3));
+                Assert.True(calls5.Saw("tag E20000000000000000000003  ant2 " + id5));
+                Assert.Equal(0, Api._Tag6C.Stop(id3));
+                Assert.Equal(0, Api._Tag6C.Stop(id5));
+                Assert.DoesNotContain(calls.Lines, l => l.StartsWith("tag") && !l.EndsWith("ant1 " + id3));
+                Assert.DoesNotContain(calls5.Lines, l => l.StartsWith("tag") && !l.EndsWith("ant2 " + id5));
             }
         }
 

@@ -181,6 +181,18 @@ namespace RFIDReaderAPI.MyConnect
         }
 
         /// <summary>
+        /// 向连接ID中的485地址发送: the address is the first ':' field of connID.
+        /// </summary>
+        public bool SendSingleFrame(BaseFrame frame, string connID)
+        {
+            lock (_485MacLock)
+            {
+                _485Mac = byte.Parse(connID.Split(':')[0]);
+                return SendSingleFrame(frame);
+            }
+        }
+
+        /// <summary>
         /// Producer loop: copies bytes from the port into receiveBufferManager under
         /// LockReceiveBuffer, and blocks while adding them would go past MAX_BUFFER_LEN.
         /// </summary>
@@ -378,6 +390,7 @@ namespace RFIDReaderAPI.MyConnect
             lock (_485MacLock)
             {
                 _485Mac = bf.Serial_Mac;
+                ConnectName = _485Mac + ConnectName.Substring(ConnectName.IndexOf(':'));
 
                 if (bf.CW.CW_MID == 0 && bf.CW.CW_8_11.Equals("0010"))//6c tag
                 {
@@ -431,15 +444,15 @@ namespace RFIDReaderAPI.MyConnect
                 }
                 else if (bf.CW.CW_MID == 1 && bf.CW.CW_8_11.Equals("0010"))//6c 盘存一轮扫完
                 {
-                    this.AddCallBack(CallBackEnum.TagOver, new Object());
+                    this.AddCallBack(CallBackEnum.TagOver, bf.Serial_Mac);
                 }
                 else if (bf.CW.CW_MID == 33 && bf.CW.CW_8_11.Equals("0010"))//6b 盘存一轮扫完
                 {
-                    this.AddCallBack(CallBackEnum.TagOver, new Object());
+                    this.AddCallBack(CallBackEnum.TagOver, bf.Serial_Mac);
                 }
                 else if (bf.CW.CW_MID == 49 && bf.CW.CW_8_11.Equals("0010"))//6c6b 盘存一轮扫完
                 {
-                    this.AddCallBack(CallBackEnum.TagOver, new Object());
+                    this.AddCallBack(CallBackEnum.TagOver, bf.Serial_Mac);
                 }
                 else if (bf.CW.CW_MID == 18 && bf.CW.CW_8_11.Equals("0001"))
                 {//心跳              
@@ -528,44 +541,43 @@ namespace RFIDReaderAPI.MyConnect
         }
 
         /// <summary>
-        /// 回调(这里可以通过GPI控制回调)将GPI的触发加锁
+        /// 回调: a tag goes to the caller of the address in its name, a round's end to that of
+        /// its address. It takes no _485MacLock: it runs under CallBackQueueLock, which
+        /// ProcessUploadMsg asks for while it holds _485MacLock.
         /// </summary>
         /// <param name="callBack"></param>
         public void CallBack(CallBackModel callBack)
         {      
-            lock (_485MacLock)
+            if (callBack.CallBackType == CallBackEnum.Tag)
             {
-                if (callBack.CallBackType == CallBackEnum.Tag)
+                Tag_Model tag = callBack.CallBackParam as Tag_Model;
+                if (tag != null)
                 {
-                    Tag_Model tag = callBack.CallBackParam as Tag_Model;
-                    if (tag != null)
-                    {
 
-                        logs[_485Mac].OutPutTags(tag);
-                    }
-
+                    logs[byte.Parse(tag.ReaderName.Split(':')[0])].OutPutTags(tag);
                 }
-                else if (callBack.CallBackType == CallBackEnum.TagOver)
-                {
-                    lock (_6B_6CLock)
-                    {
-                        // Wakes a thread waiting on _6B_6CLock for the end of an inventory round.
-                        Monitor.Pulse(_6B_6CLock);
-                    }
-                   
-                    logs[_485Mac].OutPutTagsOver();
 
-                }
-                else if (callBack.CallBackType == CallBackEnum.CommandRec)
+            }
+            else if (callBack.CallBackType == CallBackEnum.TagOver)
+            {
+                lock (_6B_6CLock)
                 {
-                    BaseFrame bf = callBack.CallBackParam as BaseFrame;
-                    if (bf != null)
+                    // Wakes a thread waiting on _6B_6CLock for the end of an inventory round.
+                    Monitor.Pulse(_6B_6CLock);
+                }
+               
+                logs[(byte)callBack.CallBackParam].OutPutTagsOver();
+
+            }
+            else if (callBack.CallBackType == CallBackEnum.CommandRec)
+            {
+                BaseFrame bf = callBack.CallBackParam as BaseFrame;
+                if (bf != null)
+                {
+                    lock (LastProcessFrameLock)
                     {
-                        lock (LastProcessFrameLock)
-                        {
-                            this.LastProcessFrame = bf;
-                            Monitor.Pulse(LastProcessFrameLock);
-                        }
+                        this.LastProcessFrame = bf;
+                        Monitor.Pulse(LastProcessFrameLock);
                     }
                 }
             }
