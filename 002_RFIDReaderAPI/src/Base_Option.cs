@@ -47,7 +47,8 @@ namespace RFIDReaderAPI
         /// <summary>
         /// Sends frame on the connection connID and waits up to timeout ms for the reply of type T
         /// (matched by category and MID); returns the reply's GetReturnData(). On a shared RS-485
-        /// bus the frame goes to the address of connID.
+        /// bus the frame goes to the address of connID, and the wait is the bus's own, which
+        /// RFIDReader.SetTimeOut sets.
         /// </summary>
         protected string SendParam<T>(BaseFrame frame, string connID, int timeout) where T : BaseFrame, new()
         {
@@ -64,7 +65,7 @@ namespace RFIDReaderAPI
                 {
                     conn.SendSingleFrame(frame);
                 }
-                T resFrame = conn.WaitResponse<T>(timeout);
+                T resFrame = bus != null ? bus.WaitResponse<T>() : conn.WaitResponse<T>(timeout);
                 if (resFrame != null)
                 {
                     result = resFrame.GetReturnData();

@@ -593,7 +593,8 @@ namespace RFIDReaderAPI
         }
 
         /// <summary>
-        /// Sets a static value shared by all connections and always reports success.
+        /// Sets how long a command on a shared RS-485 bus (Create485sConn) waits for its reply, for
+        /// all such buses, and always reports success.
         /// </summary>
         public static string SetTimeOut(int time)
         {

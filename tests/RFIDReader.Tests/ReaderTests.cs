@@ -511,6 +511,25 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
+        public void SetTimeOutGovernsTheWaitForAnAddressOnASharedBus()
+        {
+            string[] pts;
+            using (PtyPair(out pts))
+            {
+                string id = "7:" + pts[0] + ":115200";
+                Assert.True(Api.Create485sConn(id, calls));
+                Api.SetTimeOut(100);
+                try
+                {
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    Assert.StartsWith("-2|", new Param_Option().GetReaderUTC(id));
+                    Assert.InRange(watch.ElapsedMilliseconds, 0, 1000);
+                }
+                finally { Api.SetTimeOut(3000); }
+            }
+        }
+
+        [Fact]
         public void TcpClientReconnectsWhenTheReaderComesBack()
         {
             string port = FreePort().ToString();
