@@ -18,8 +18,10 @@ namespace RFIDReader.Tests
     public class Calls : IAsynchronousMessage, ISearchDevice, IAsynBarCodeMessage
     {
         public readonly ConcurrentQueue<string> Lines = new ConcurrentQueue<string>();
+        public readonly ConcurrentQueue<Tag_Model> Tags = new ConcurrentQueue<Tag_Model>();
         public bool Saw(string start, int ms = 5000) { return Until(() => Lines.Any(l => l.StartsWith(start)), ms); }
-        public void OutPutTags(Tag_Model t) { Lines.Enqueue("tag " + t.EPC + " " + t.TID + " ant" + t.ANT_NUM + " " + t.ReaderName); }
+        public bool SawTag(Func<Tag_Model, bool> match) { return Until(() => Tags.Any(match)); }
+        public void OutPutTags(Tag_Model t) { Tags.Enqueue(t); Lines.Enqueue("tag " + t.EPC + " " + t.TID + " ant" + t.ANT_NUM + " " + t.ReaderName); }
         public void OutPutTagsOver() { Lines.Enqueue("over"); }
         public void GPIControlMsg(GPI_Model g) { Lines.Enqueue("gpi " + g.GpiIndex + " " + g.GpiState + " " + g.GGpiIndex + " " + g.GGpiEPC); }
         public void EventUpload(CallBackEnum type, object p) { Lines.Enqueue("event " + type + " " + p); }
@@ -99,9 +101,24 @@ namespace RFIDReader.Tests
                 Assert.True(calls.Saw("tag E004000000000006"));
                 Api._Tag6B.Get6B(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID);
                 Assert.Equal(0, Api._Tag6C.Stop(sim.Conn));
-                Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 0, "1122"));
-                sim.Send("tags");
-                Assert.True(sim.WaitFor("6B ant 1 EPC E004000000000006 TID E004000000000006 USER 1122"));
+                Assert.Equal(0, Api._Tag6B.Write6B(sim.Conn, eAntennaNo._1, "E004000000000006", 16, "1122"));
+                Assert.Equal(0, Api._Tag6B.Get6B_UserData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, e6BReaderContent.TID_UserData, 16, 2));
+                Assert.True(calls.SawTag(t => t.EPC == "E004000000000006" && t.UserData == "1122"));
+            }
+        }
+
+        [Fact]
+        public void UserReservedAndEpcBankDataReachTheCaller()
+        {
+            using (var sim = Connected())
+            {
+                Assert.StartsWith("0", Api._Tag6C.WriteUserData(sim.Conn, eAntennaNo._1, "12345678", 0));
+                Assert.Equal(0, Api._Tag6C.GetEPC_UserData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 2));
+                Assert.True(calls.SawTag(t => t.UserData == "12345678"));
+                Assert.Equal(0, Api._Tag6C.GetEPC_ReservedData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 4));
+                Assert.True(calls.SawTag(t => t.ReservedData == "0000000000000000"));
+                Assert.Equal(0, Api._Tag6C.GetEPC_EpcData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 2, 16));
+                Assert.True(calls.SawTag(t => t.EPCData.StartsWith(t.EPC)));
             }
         }
 
@@ -327,6 +344,30 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
+        public void ThreeReadersReadFromTheirFirstCommandWhileThePoolIsBusy()
+        {
+            using (var a = new Simulator())
+            using (var b = new Simulator())
+            using (var c = new Simulator())
+            {
+                // As in a fresh process, where Mono adds a pool thread only every half second, no
+                // pool thread is free.
+                var busy = new System.Threading.ManualResetEvent(false);
+                for (int i = 0; i < 64; i++) System.Threading.ThreadPool.QueueUserWorkItem(_ => busy.WaitOne());
+                try
+                {
+                    foreach (var sim in new[] { a, b, c })
+                    {
+                        Assert.True(Api.CreateTcpConn(sim.Conn, calls));
+                        Assert.Equal(0, Api._Tag6C.GetEPC(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead));
+                        Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + sim.Conn));
+                    }
+                }
+                finally { busy.Set(); }
+            }
+        }
+
+        [Fact]
         public void ListReadPollsEachReaderInTurn()
         {
             using (var a = new Simulator())
@@ -457,6 +498,34 @@ namespace RFIDReader.Tests
                 Assert.True(calls5.Saw("barcode 3032"));
                 Assert.True(Api.CheckConnect(id3));
                 Assert.DoesNotContain(calls.Lines, l => l.StartsWith("barcode"));
+                // Each address reads on its own command; its tags reach its own caller under its id.
+                Assert.Equal(0, Api._Tag6C.GetEPC(id5, eAntennaNo._2, eReadType.InventoryAndRead));
+                Assert.Equal(0, Api._Tag6C.GetEPC(id3, eAntennaNo._1, eReadType.InventoryAndRead));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + id3));
+                Assert.True(calls5.Saw("tag E20000000000000000000003  ant2 " + id5));
+                Assert.Equal(0, Api._Tag6C.Stop(id3));
+                Assert.Equal(0, Api._Tag6C.Stop(id5));
+                Assert.DoesNotContain(calls.Lines, l => l.StartsWith("tag") && !l.EndsWith("ant1 " + id3));
+                Assert.DoesNotContain(calls5.Lines, l => l.StartsWith("tag") && !l.EndsWith("ant2 " + id5));
+            }
+        }
+
+        [Fact]
+        public void SetTimeOutGovernsTheWaitForAnAddressOnASharedBus()
+        {
+            string[] pts;
+            using (PtyPair(out pts))
+            {
+                string id = "7:" + pts[0] + ":115200";
+                Assert.True(Api.Create485sConn(id, calls));
+                Api.SetTimeOut(100);
+                try
+                {
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    Assert.StartsWith("-2|", new Param_Option().GetReaderUTC(id));
+                    Assert.InRange(watch.ElapsedMilliseconds, 0, 1000);
+                }
+                finally { Api.SetTimeOut(3000); }
             }
         }
 
