@@ -481,7 +481,7 @@ namespace RFIDReaderAPI
 
                 strParam += "|2,0006&";
 
-                strParam = strParam + "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x");
+                strParam = strParam + "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0');
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword, IsJoharTemp);
 
@@ -523,7 +523,7 @@ namespace RFIDReaderAPI
 
                 strParam += "|2,0006&";
 
-                strParam = strParam + "4," + GetHexStringByUInt16((ushort)ReservedReadStart) + ((byte)ReservedReadLen).ToString("x");
+                strParam = strParam + "4," + GetHexStringByUInt16((ushort)ReservedReadStart) + ((byte)ReservedReadLen).ToString("x").PadLeft(2, '0');
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
 
@@ -561,9 +561,9 @@ namespace RFIDReaderAPI
 
                 strParam += "|2,0006&";
 
-                strParam = strParam + "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x");
+                strParam = strParam + "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0');
 
-                strParam = strParam + "&4," + GetHexStringByUInt16((ushort)ReservedReadStart) + ((byte)ReservedReadLen).ToString("x");
+                strParam = strParam + "&4," + GetHexStringByUInt16((ushort)ReservedReadStart) + ((byte)ReservedReadLen).ToString("x").PadLeft(2, '0');
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
 
@@ -619,7 +619,7 @@ namespace RFIDReaderAPI
 
                 strParam += "|2,0006&";
 
-                strParam += "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x") + "&";
+                strParam += "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0') + "&";
 
                 strParam += "&" + g2v2.G2V2Authenticate();
 
@@ -840,7 +840,7 @@ namespace RFIDReaderAPI
 
                 // The trailing '&' and the one added on the next line produce "&&" between the
                 // user-area and option 16 segments.
-                strParam += "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x") + "&";
+                strParam += "3," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0') + "&";
                 strParam += "&16,01" + MyString.ByteToString((byte)fdm);
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
@@ -908,7 +908,7 @@ namespace RFIDReaderAPI
 
                 strParam += "|";
 
-                strParam = strParam + "9," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x");
+                strParam = strParam + "9," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0');
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
 
@@ -941,7 +941,7 @@ namespace RFIDReaderAPI
 
                 strParam += "|2,0006&";
 
-                strParam = strParam + "9," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x");
+                strParam = strParam + "9," + GetHexStringByUInt16((ushort)readStart) + ((byte)readLen).ToString("x").PadLeft(2, '0');
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
 

@@ -117,8 +117,8 @@ namespace RFIDReader.Tests
                 Assert.True(calls.SawTag(t => t.UserData == "12345678"));
                 Assert.Equal(0, Api._Tag6C.GetEPC_ReservedData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 4));
                 Assert.True(calls.SawTag(t => t.ReservedData == "0000000000000000"));
-                Assert.Equal(0, Api._Tag6C.GetEPC_EpcData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 2, 16));
-                Assert.True(calls.SawTag(t => t.EPCData.StartsWith(t.EPC)));
+                Assert.Equal(0, Api._Tag6C.GetEPC_EpcData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 2, 6));
+                Assert.True(calls.SawTag(t => t.EPCData == t.EPC && t.EPC != ""));
             }
         }
 
