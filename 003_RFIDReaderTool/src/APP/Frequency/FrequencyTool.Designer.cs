@@ -2,8 +2,12 @@ namespace RFIDReaderTool.APP.Frequency
 {
     partial class FrequencyTool
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        #region 组件设计器生成的代码
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox cb_Region;
         private System.Windows.Forms.CheckBox cb_Auto;
@@ -13,6 +17,10 @@ namespace RFIDReaderTool.APP.Frequency
         private MyControl.ButtonBlue btn_Get;
         private MyControl.ButtonBlue btn_Set;
 
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -131,5 +139,7 @@ namespace RFIDReaderTool.APP.Frequency
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

@@ -2,8 +2,12 @@ namespace RFIDReaderTool.APP.Frequency
 {
     partial class StandingWaveTool
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        #region 组件设计器生成的代码
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox tb_Ant;
         private System.Windows.Forms.ListView lv_Ratio;
@@ -11,6 +15,10 @@ namespace RFIDReaderTool.APP.Frequency
         private System.Windows.Forms.ColumnHeader ch_Ratio;
         private MyControl.ButtonBlue btn_Get;
 
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -99,5 +107,7 @@ namespace RFIDReaderTool.APP.Frequency
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }
