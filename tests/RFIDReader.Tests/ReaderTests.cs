@@ -298,12 +298,68 @@ namespace RFIDReader.Tests
             }
         }
 
-        [Fact]
-        public void UsbHidListsWithoutADeviceAndRefusesAMissingPath()
+        /// <summary>
+        /// A CH9329 HID bridge before the reader stand-in: the stream bytes of each output report
+        /// [ID 0][n][n bytes] go to the stand-in over TCP, and its bytes come back in input reports
+        /// of the same form.
+        /// </summary>
+        private class Ch9329Bridge : HidSharp.HidStream
         {
-            Assert.NotNull(Api.GetUsbHidDeviceList());
-            Assert.False(Api.CreateUsbConn("/dev/hidraw-none", IntPtr.Zero, calls));
-            Assert.Empty(Api.DIC_CONNECT);
+            private readonly Socket _reader;
+            public Ch9329Bridge(Socket reader) : base(new Ch9329Device()) { _reader = reader; }
+            public override int ReadTimeout { get; set; }
+            public override int WriteTimeout { get; set; }
+            public override void GetFeature(byte[] b, int o, int c) { throw new NotSupportedException(); }
+            public override void SetFeature(byte[] b, int o, int c) { throw new NotSupportedException(); }
+            public override void Write(byte[] b, int o, int c) { _reader.Send(b, o + 2, b[o + 1], SocketFlags.None); }
+            public override int Read(byte[] b, int o, int c)
+            {
+                if (!_reader.Poll(ReadTimeout * 1000, SelectMode.SelectRead)) throw new TimeoutException();
+                Array.Clear(b, o, c);
+                b[o + 1] = (byte)_reader.Receive(b, o + 2, c - 2, SocketFlags.None);
+                return c;
+            }
+        }
+
+        private class Ch9329Device : HidSharp.HidDevice
+        {
+            public override string DevicePath { get { return "/dev/hidraw9"; } }
+            public override int VendorID { get { return 0x1A86; } }
+            public override int ProductID { get { return 0xE429; } }
+            public override int ReleaseNumberBcd { get { return 0; } }
+            public override int GetMaxInputReportLength() { return 16; }
+            public override int GetMaxOutputReportLength() { return 16; }
+            public override int GetMaxFeatureReportLength() { return 0; }
+            public override string GetFileSystemName() { return DevicePath; }
+            protected override HidSharp.DeviceStream OpenDeviceDirectly(HidSharp.OpenConfiguration c) { throw new NotSupportedException(); }
+        }
+
+        /// <summary>The library's CH9329 link on the bridge, started as OpenConnect starts it on a device.</summary>
+        private class BridgedHid : RFIDReaderAPI.MyConnect.CH9329HidConnect
+        {
+            public BridgedHid(Socket reader) : this(new Ch9329Bridge(reader)) { }
+            private BridgedHid(Ch9329Bridge s) : base(GetDevicePath(s.Device), IntPtr.Zero)
+            {
+                _stream = s;
+                _inReportLen = s.Device.GetMaxInputReportLength();
+                _outReportLen = s.Device.GetMaxOutputReportLength();
+            }
+            public override bool OpenConnect() { _stream.ReadTimeout = 200; StartReceive(); StartProcess(); ProcessCallBack(); return true; }
+        }
+
+        [Fact]
+        public void UsbHidLinkCarriesFramesAcrossReportsBothWays()
+        {
+            using (var sim = new Simulator())
+            using (var tcp = new TcpClient("127.0.0.1", sim.Port))
+            {
+                var hid = new BridgedHid(tcp.Client) { log = calls };
+                string id = hid.ConnectName;
+                Assert.True(hid.OpenConnect());
+                Api.DIC_CONNECT[id] = hid;
+                Assert.Equal(0, Api._Tag6C.GetEPC(id, eAntennaNo._1, eReadType.InventoryAndRead));
+                Assert.True(calls.Saw("tag E20000000000000000000001  ant1 " + id));
+            }
         }
 
         [Fact]
