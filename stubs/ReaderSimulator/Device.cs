@@ -54,6 +54,12 @@ namespace ReaderSimulator
         private readonly List<byte> _whiteData = new List<byte>();
         private uint _whiteNext;
         public List<string> WhiteList = new List<string>();
+        /// <summary>Levels of the four GPI inputs (0-based ports), as the gpi lines set them.</summary>
+        private readonly byte[] _gpi = new byte[4];
+        /// <summary>The registers 0x05/0x48 reads; the reg lines set them.</summary>
+        private readonly ushort[] _regs = new ushort[0x10000];
+        /// <summary>Upgrade packets received so far, by the packet's command key (4_00, 4_01, 4_E0).</summary>
+        private readonly Dictionary<string, List<byte[]>> _upgrade = new Dictionary<string, List<byte[]>>();
 
         public Device(List<Tag> tags) { Tags = tags; }
 
@@ -92,16 +98,29 @@ namespace ReaderSimulator
             {"1_02", "1_03"},  // baud rate index / its query
             {"1_04", "1_05"},  // IP, mask, gateway [+ options]
             {"1_07", "1_08"},  // host (client-mode server) address
-            {"1_09", "1_0A"},  // port parameters "key,value&..."
             {"1_0B", "1_0C"},  // GPI trigger parameters
             {"1_0D", "1_0E"},  // Wiegand
             {"1_10", "1_11"},  // reader time
+            {"1_13", "1_06"},  // MAC
+            {"1_15", "1_16"},  // RS-485 address [01 x]; the get answers address, x
+            {"1_17", "1_18"},  // breakpoint upload switch
+            {"1_1E", "1_55"},  // buzzer switch
             {"1_23", "1_24"},  // white-list tag action: relay, hold time (U16), switch, data type [+ behaviours]
+            {"1_2D", "1_2E"},  // self-check: switch [IP]; the get puts the tag 01 before the IP
+            {"1_2F", "1_30"},  // DHCP switch
             {"1_33", "1_34"},  // Wi-Fi join: SSID (U16 length + text) [+ options]; the get answers the SSID
-            {"1_35", "1_36"},  // Wi-Fi IP, mask, gateway [+ options]
+            {"1_35", "1_36"},  // Wi-Fi IP, mask, gateway [+ options: 01 DNS]
             {"1_37", "1_38"},  // Wi-Fi switch (1 on)
-            {"1_62", "1_63"},  // GPIO state / level
-            {"1_65", "1_66"},  // auto-upload mode
+            {"1_3F", "1_40"},  // alarm parameters
+            {"1_48", "1_49"},  // heartbeat setting
+            {"1_5C", "1_5D"},  // UDP upload: port (U16), IP
+            {"1_5F", "1_5E"},  // custom code (U16 length + text)
+            {"1_62", "1_61"},  // default connection type
+            {"1_64", "1_63"},  // NTP: switch [01 IP | A1 U16 length + host name]
+            {"1_65", "1_66"},  // state LED: switch [01 time (U16)]
+            {"1_67", "1_68"},  // power-on auto reading
+            {"1_69", "1_6A"},  // GGPI trigger
+            {"1_6B", "1_6C"},  // GPI cache upload
             {"2_01", "2_02"},  // antenna power "ant,power&..."
             {"2_03", "2_04"},  // frequency region code (the get answers the stored byte alone)
             {"2_05", "2_06"},  // frequency channels
@@ -113,11 +132,13 @@ namespace ReaderSimulator
             {"2_E2", "2_E3"},
             {"5_01", "5_02"},  // antenna switch
             {"5_03", "5_04"},  // GPIO port parameters
-            {"5_06", "5_07"},  // carrier state
-            {"5_35", "5_36"},  // temperature curve interval
-            {"5_39", "5_3A"}, {"5_3B", "5_3C"}, {"5_3D", "5_3E"}, {"5_3F", "5_40"},
-            {"5_58", "5_59"}, {"5_5A", "5_5B"}, {"5_5C", "5_5D"}, {"5_5E", "5_5F"},
-            {"5_60", "5_61"}, {"5_62", "5_63"}, {"5_E0", "5_E1"},
+            {"5_06", "5_07"},  // carrier state: two bytes; the get answers them as one, high|low nibble
+            {"5_34", "5_33"},  // serial number (ASCII)
+            {"5_35", "5_36"},  // frequency band mask
+            {"5_37", "5_38"},  // air-interface protocol mask
+            {"5_39", "5_3A"}, {"5_3B", "5_3C"}, {"5_3D", "5_3E"}, {"5_3F", "5_40"}, {"5_43", "5_44"},
+            {"5_56", "5_57"}, {"5_58", "5_59"}, {"5_5A", "5_5B"}, {"5_5C", "5_5D"}, {"5_5E", "5_5F"},
+            {"5_60", "5_61"}, {"5_62", "5_63"}, {"5_64", "5_65"}, {"5_E0", "5_E1"},
         };
 
         /// <summary>What a get answers before its set was ever sent (a freshly started reader).</summary>
@@ -125,22 +146,26 @@ namespace ReaderSimulator
         {
             {"1_03", "04"},
             {"1_05", "7F0000 01 FF000000 7F000001"},
+            {"1_06", "020000000001"},  // the MAC the device search announces
             {"1_08", "00 0000 7F000001 2382"},
-            {"1_0A", "0100"},
             {"1_0C", "00 0004 00000001 00 0000"},
             {"1_0E", "000000"},
+            {"1_16", "01 00"},
             {"1_1B", "00"},
             {"1_24", "00 0000 00 00"},
             {"1_34", "0000"},
-            {"1_36", "C0A80164 FFFFFF00 C0A80101"},
+            {"1_36", "C0A80164 FFFFFF00 C0A80101 01 08080808"},
             {"1_38", "00"},
-            {"1_49", "00"},
+            {"1_40", "00 00 0000 0000 0000"},
+            {"1_49", "0000 0000"},
             {"1_54", "000000001E"},
-            {"1_5D", "0001 0100"},
+            {"1_5D", "0000 00000000"},
+            {"1_5E", "0000"},
             {"1_60", "00"},
             {"1_61", "00"},
             {"1_63", "00"},
             {"1_66", "00"},
+            {"1_68", "0000"},
             {"2_00", "00 21 04 0004 00010203 0001 00"},
             {"2_02", "011E 021E 031E 041E"},
             {"2_04", "00 00 00000000 0004 01 00"},
@@ -156,7 +181,9 @@ namespace ReaderSimulator
             {"5_04", "0000"},
             {"5_07", "00"},
             {"5_30", "0100"},
-            {"5_33", "56312E302E30"},  // "V1.0.0"
+            {"5_33", "FFFF"},      // no serial number written yet
+            {"5_38", "07"},        // 6C, 6B and GB, the tags it reads
+            {"5_3A", "04 21 00"},  // 4 antennas, 33 dBm at most, 0 at least, as 0x10/0x00 says
         };
 
         /// <summary>Turns a set's stored DATA into the get's reply where the two layouts differ.</summary>
@@ -214,6 +241,12 @@ namespace ReaderSimulator
                     }
                 case "1_11":
                     return TimeBytes();
+                case "1_16":   // set: address [01 x]; get: address, x
+                    return new[] { set[0], set.Length > 2 ? set[2] : (byte)0 };
+                case "1_2E":   // set: switch [IP (4)]; get: switch [01 IP]
+                    return set.Length > 1 ? new[] { set[0], (byte)1 }.Concat(set.Skip(1)).ToArray() : set;
+                case "5_07":   // set: two bytes; get: one, the first in the high nibble
+                    return new[] { (byte)(set[0] << 4 | set[1] & 0x0F) };
             }
             return set;
         }
@@ -231,21 +264,17 @@ namespace ReaderSimulator
         }
 
         /// <summary>
-        /// Status byte that a frame's own DIC_RESPONSE_CODE gives to "not supported" (or, where the
-        /// table has no such entry, to its general error) for commands this stand-in doesn't know.
-        /// </summary>
-        /// <summary>
-        /// Status byte for commands this stand-in doesn't carry out: the code that the frame's own
-        /// DIC_RESPONSE_CODE gives to "not supported" or, lacking one, to "reader command error" or
-        /// "other error"; 1 (the first error code of every table) where not listed.
+        /// Status byte for set commands this stand-in doesn't carry out: the code that the frame's own
+        /// DIC_RESPONSE_CODE gives to "not supported" or, lacking one, to "reader command error",
+        /// "other error" or its first error. Any other command it doesn't carry gets a reply with no
+        /// data, which no get frame reads as a value.
         /// </summary>
         private static readonly Dictionary<string, byte> NotSupported = new Dictionary<string, byte>
         {
-            {"1_3F", 2}, {"1_48", 2}, {"2_05", 3}, {"2_0D", 2}, {"2_10", 6}, {"2_11", 11}, {"2_12", 11}, {"2_13", 8},
-            {"2_14", 9}, {"2_20", 7}, {"2_21", 9}, {"2_2F", 6}, {"2_50", 5}, {"2_51", 13}, {"2_52", 13}, {"2_53", 10},
-            {"2_80", 9}, {"5_35", 2}, {"5_37", 2}, {"5_39", 2}, {"5_3B", 2}, {"5_3D", 2}, {"5_3F", 2}, {"B_80", 4},
-            {"B_83", 6}, {"B_84", 3}, {"B_86", 6}, {"B_90", 6}, {"B_91", 3}, {"B_92", 3}, {"B_93", 4}, {"B_A0", 3},
-            {"B_A2", 3}, {"B_A3", 3}, {"B_A4", 3},
+            {"1_1C", 1}, {"1_1F", 1}, {"1_27", 1}, {"1_2A", 1}, {"1_56", 1}, {"1_6E", 1}, {"1_75", 1}, {"1_76", 1},
+            {"1_B0", 1}, {"2_14", 9}, {"2_20", 7}, {"2_21", 9}, {"2_2F", 6}, {"2_42", 1}, {"2_55", 1}, {"2_80", 9},
+            {"2_E4", 1}, {"2_F0", 1}, {"5_00", 1}, {"B_83", 6}, {"B_84", 3}, {"B_86", 6}, {"B_90", 6}, {"B_91", 3},
+            {"B_92", 3}, {"B_93", 4}, {"B_A2", 3}, {"B_A3", 3}, {"B_A4", 3}, {"B_B0", 1},
         };
         #endregion
 
@@ -254,6 +283,9 @@ namespace ReaderSimulator
             if (f.Upload)
             {
                 // Host answers to uploads: heartbeat echo 0x11/0x12, tag ack 0x11/0x1D, GPI ack 0x11/0x6F.
+                // The one command the SDK sends with the upload bit, ChangeHub (0x12/0x54, Frame_0010_54),
+                // waits for a plain reply with the same MID: status 0.
+                if (f.Key == "2_54") Reply(link, f, 0);
                 return;
             }
             string key = f.Key;
@@ -273,12 +305,12 @@ namespace ReaderSimulator
                             Reply(link, f, new byte[] { 0, 1, 0, 0, 0 }.Concat(Hex.U16(text.Length)).Concat(text).ToArray());
                             return;
                         }
-                    case "1_5E":
-                        {
-                            var text = Encoding.UTF8.GetBytes("SIM-READER");
-                            Reply(link, f, Hex.U16(text.Length).Concat(text).ToArray());
-                            return;
-                        }
+                    case "1_09":  // GPO outputs: "gpo,state" pairs; no command reads them back
+                        Reply(link, f, 0);
+                        return;
+                    case "1_0A":  // GPI state: port (0-based), level, for each input, as the gpi lines set them
+                        Reply(link, f, _gpi.SelectMany((level, port) => new[] { (byte)port, level }).ToArray());
+                        return;
                     case "1_10":
                         if (f.Data.Length >= 8)
                         {
@@ -303,13 +335,23 @@ namespace ReaderSimulator
                     case "5_31":  // authorization state: 1 = not authorized (the reader's licence stays in force)
                         Reply(link, f, 1);
                         return;
+                    case "5_5E":  // filter and cut-off settings need an authorized reader: 1 (AuthorizeForm
+                    case "5_60":  // reads it as "needs authorization"), and nothing is stored
+                        Reply(link, f, 1);
+                        return;
+                    case "5_48":  // registers: start (U16), count (U16); one U16 value a register
+                        {
+                            int start = Hex.GetU16(f.Data, 0), count = Math.Min(Hex.GetU16(f.Data, 2), 512);
+                            Reply(link, f, Enumerable.Range(start, count).SelectMany(a => Hex.U16(_regs[a & 0xFFFF])).ToArray());
+                            return;
+                        }
                     case "5_32":  // licence write: refused, "parameter save failed"
                         Reply(link, f, 1);
                         return;
                     case "4_00":
                     case "4_01":
-                    case "4_E0":  // upgrade packet: echo the packet index, status 0
-                        Reply(link, f, f.Data.Take(4).Concat(new byte[] { 0 }).ToArray());
+                    case "4_E0":
+                        Reply(link, f, Upgrade(key, f.Data));
                         return;
                     case "1_31":  // Wi-Fi search: only with Wi-Fi switched on, else 1 (not supported)
                         {
@@ -368,10 +410,14 @@ namespace ReaderSimulator
                         Reply(link, f, 0);
                         StopJob(link, f.Address, true);
                         return;
-                    case "2_11": Reply(link, f, Write6C(f.Data)); return;
-                    case "2_12": Reply(link, f, Lock6C(f.Data)); return;
+                    case "2_11": Reply(link, f, WriteTag(f.Data, "6C")); return;
+                    case "2_12": Reply(link, f, LockTag(f.Data, "6C")); return;
                     case "2_13": Reply(link, f, Kill6C(f.Data)); return;
                     case "2_41": Reply(link, f, Write6B(f.Data)); return;
+                    case "2_51": Reply(link, f, WriteTag(f.Data, "GB")); return;
+                    case "2_52": Reply(link, f, LockTag(f.Data, "GB")); return;
+                    case "2_53": Reply(link, f, KillGB(f.Data)); return;
+                    case "2_FE": Reply(link, f, (byte)(_jobs.ContainsKey(Tuple.Create(link, f.Address)) ? 1 : 0)); return;
                 }
                 if (Pairs.ContainsKey(key))
                 {
@@ -384,12 +430,42 @@ namespace ReaderSimulator
                     string setKey = Pairs.FirstOrDefault(p => p.Value == key).Key;
                     byte[] stored;
                     byte[] data = setKey != null && _store.TryGetValue(setKey, out stored) ? Shape(key, stored) : Get(key, "00");
+                    if (key == "1_16" && !_store.ContainsKey(setKey) && link.Addrs.Count > 0)
+                        data[0] = f.Address.HasValue && f.Address != 0xFF ? f.Address.Value : link.Addrs[0];
                     Reply(link, f, data);
                     return;
                 }
                 byte code;
-                Reply(link, f, NotSupported.TryGetValue(key, out code) ? code : (byte)1);
+                if (NotSupported.TryGetValue(key, out code)) Reply(link, f, code);
+                else Reply(link, f);
             }
+        }
+
+        /// <summary>
+        /// Upgrade packet (0x04/0x00 application, 0x01 baseband, 0xE0 chip firmware): index (4), length
+        /// (U16), data. As the SDK's callers send them (SoftUpdate), packets count from 0 and the last
+        /// carries the index FFFFFFFF; a packet out of that order gets status 1 and drops the file.
+        /// The reply echoes the index with the status; the whole file's size and CRC are logged.
+        /// </summary>
+        private byte[] Upgrade(string key, byte[] d)
+        {
+            uint i = (uint)(Hex.GetU16(d, 0) << 16 | Hex.GetU16(d, 2));
+            List<byte[]> packets;
+            if (i == 0 || !_upgrade.TryGetValue(key, out packets)) _upgrade[key] = packets = new List<byte[]>();
+            if (i != packets.Count && i != 0xFFFFFFFF)
+            {
+                Log.Write("upgrade " + key + ": packet " + i + " out of order, " + packets.Count + " expected");
+                _upgrade.Remove(key);
+                return d.Take(4).Concat(new byte[] { 1 }).ToArray();
+            }
+            packets.Add(Tag.Sub(d, 6, Hex.GetU16(d, 4)));
+            if (i == 0xFFFFFFFF)
+            {
+                var file = packets.SelectMany(p => p).ToArray();
+                Log.Write("upgrade " + key + " received: " + file.Length + " bytes, CRC " + Crc.Compute(file, 0, file.Length).ToString("X4"));
+                _upgrade.Remove(key);
+            }
+            return d.Take(4).Concat(new byte[] { 0 }).ToArray();
         }
 
         /// <summary>What the reader's Wi-Fi search finds: two networks, as iwlist prints a scan.</summary>
@@ -421,8 +497,11 @@ namespace ReaderSimulator
             public byte[] Uid;                              // 6B: UID to match
         }
 
-        /// <summary>Reads "PID value" options; stops at a PID whose length it doesn't know.</summary>
-        private static Options ParseOptions(byte[] d, int pos, int antMask, Dictionary<int, int> fixedLens)
+        /// <summary>
+        /// Reads "PID value" options; stops at a PID whose length it doesn't know. In a write, lock or
+        /// kill (access) option 2 is the access password and 3 or 4 the antennas 9-24.
+        /// </summary>
+        private static Options ParseOptions(byte[] d, int pos, int antMask, Dictionary<int, int> fixedLens, bool access = false)
         {
             var o = new Options { AntMask = antMask };
             while (pos < d.Length)
@@ -442,6 +521,12 @@ namespace ReaderSimulator
                 int n;
                 if (!fixedLens.TryGetValue(pid, out n) || pos + n > d.Length) break;
                 var val = Tag.Sub(d, pos, n); pos += n;
+                if (access)
+                {
+                    if (pid == 2) o.Password = val;
+                    else if (n == 2 && (pid == 3 || pid == 4)) o.AntMask |= Hex.GetU16(val, 0) << 8;
+                    continue;
+                }
                 switch (pid)
                 {
                     case 2: o.TidMode = val[0]; o.TidWords = val[1]; break;
@@ -628,21 +713,20 @@ namespace ReaderSimulator
 
         private static bool Eq(byte[] a, byte[] b) { return a != null && b != null && a.SequenceEqual(b); }
 
-        /// <summary>0x10/0x11: ant, area, start word (U16), length (U16), data, options. Codes of Frame_0010_11.</summary>
-        private byte Write6C(byte[] d)
+        /// <summary>
+        /// 0x10/0x11 (6C) and 0x10/0x51 (GB): ant, area (0 reserved, 1 EPC, 2 TID, 3 user), start word
+        /// (U16), length (U16), data, options. Codes of Frame_0010_11 and Frame_0010_51 (a lost tag
+        /// 10 and 12).
+        /// </summary>
+        private byte WriteTag(byte[] d, string proto)
         {
             if (d.Length < 6) return 3;
             int area = d[1], start = Hex.GetU16(d, 2), len = Hex.GetU16(d, 4);
             if (d.Length < 6 + len || area > 3) return 3;
             var data = Tag.Sub(d, 6, len);
-            var o = ParseOptions(d, 6 + len, d[0], WriteLens);
-            if (o.Password == null && d.Length > 6 + len)
-            {
-                // option 2 is the access password in a write
-                for (int p = 6 + len; p + 4 < d.Length; p++) if (d[p] == 2) { o.Password = Tag.Sub(d, p + 1, 4); break; }
-            }
-            var t = Target(o);
-            if (t == null) return 0x0A;
+            var o = AccessOptions(d, 6 + len, proto);
+            var t = Target(o, proto);
+            if (t == null) return (byte)(proto == "GB" ? 0x0C : 0x0A);
             int lockArea = area == 0 ? 1 : area + 1;
             bool secured = o.Password != null && Eq(o.Password, t.AccessPassword);
             if (o.Password != null && !secured && t.AccessPassword.Any(b => b != 0)) return 8;
@@ -658,27 +742,69 @@ namespace ReaderSimulator
             return 0;
         }
 
-        /// <summary>0x10/0x12: ant, lock area, lock action, options. Codes of Frame_0010_12.</summary>
-        private byte Lock6C(byte[] d)
+        /// <summary>
+        /// 0x10/0x12 (6C: ant, lock area 0 kill password, 1 access password, 2 EPC, 3 TID, 4 user) and
+        /// 0x10/0x52 (GB: ant, area as in a write), then the action (0 unlock, 1 lock, 2 permanent
+        /// unlock, 3 permanent lock), options. Codes of Frame_0010_12 and Frame_0010_52.
+        /// </summary>
+        private byte LockTag(byte[] d, string proto)
         {
-            if (d.Length < 3 || d[1] > 4 || d[2] > 3) return 3;
-            var o = ParseOptions(d, 3, d[0], WriteLens);
-            var t = Target(o);
-            if (t == null) return 0x0A;
+            bool gb = proto == "GB";
+            if (d.Length < 3 || d[1] > (gb ? 3 : 4) || d[2] > 3) return 3;
+            var o = AccessOptions(d, 3, proto);
+            var t = Target(o, proto);
+            if (t == null) return (byte)(gb ? 0x0C : 0x0A);
+            int area = !gb ? d[1] : d[1] == 0 ? 1 : d[1] + 1;
             if (t.AccessPassword.Any(b => b != 0) && !Eq(o.Password, t.AccessPassword)) return 8;
-            if (t.Locks[d[1]] >= 2) return 7;
-            t.Locks[d[1]] = d[2];
+            if (t.Locks[area] >= 2) return 7;
+            t.Locks[area] = d[2];
             return 0;
+        }
+
+        /// <summary>
+        /// Options of a write, lock or kill: Tag_6C's (2 access password, 3 or 4 antennas 9-24), or the
+        /// GB frames' (1 the password with a U16 length, 2 one byte or, in a kill, with a U16 length,
+        /// 3 one byte, F0 two bytes).
+        /// </summary>
+        private static Options AccessOptions(byte[] d, int pos, string proto, bool kill = false)
+        {
+            if (proto != "GB") return ParseOptions(d, pos, d[0], WriteLens, true);
+            var o = new Options { AntMask = d[0] };
+            while (pos < d.Length)
+            {
+                int pid = d[pos++];
+                if ((pid == 1 || pid == 2 && kill) && pos + 2 <= d.Length)
+                {
+                    var v = Tag.Sub(d, pos + 2, Hex.GetU16(d, pos));
+                    if (pid == 1) o.Password = v;
+                    pos += 2 + v.Length;
+                }
+                else pos += pid == 0xF0 ? 2 : 1;
+            }
+            return o;
         }
 
         /// <summary>0x10/0x13: ant, kill password (4), options. Codes of Frame_0010_13.</summary>
         private byte Kill6C(byte[] d)
         {
             if (d.Length < 5) return 6;
-            var o = ParseOptions(d, 5, d[0], new Dictionary<int, int> { {2, 1}, {3, 2} });
+            var o = ParseOptions(d, 5, d[0], new Dictionary<int, int> { {2, 1}, {3, 2} }, true);
             var t = Target(o);
             if (t == null) return 7;
             if (!Eq(Tag.Sub(d, 1, 4), t.KillPassword)) return 5;
+            Tags.Remove(t);
+            Log.Write("killed: " + t);
+            return 0;
+        }
+
+        /// <summary>0x10/0x53: ant, 4 mode bytes, options (1 the kill password). Codes of Frame_0010_53.</summary>
+        private byte KillGB(byte[] d)
+        {
+            if (d.Length < 5) return 0x0A;
+            var o = AccessOptions(d, 5, "GB", true);
+            var t = Target(o, "GB");
+            if (t == null) return 9;
+            if (!Eq(o.Password ?? new byte[4], t.KillPassword)) return 5;
             Tags.Remove(t);
             Log.Write("killed: " + t);
             return 0;
@@ -720,6 +846,7 @@ namespace ReaderSimulator
                         // UTC seconds (4), microseconds (4), 0, serial number (4).
                         int port = a.Length > 1 && int.TryParse(a[1], out n) ? n : 1;
                         bool high = a.Length < 3 || a[2].ToLower() == "high" || a[2] == "1";
+                        lock (_lock) if (port >= 1 && port <= _gpi.Length) _gpi[port - 1] = (byte)(high ? 1 : 0);
                         var utc = TimeBytes();
                         var data = new List<byte> { (byte)(port - 1), (byte)(high ? 1 : 0) };
                         data.AddRange(utc);
@@ -764,6 +891,10 @@ namespace ReaderSimulator
                         Broadcast(new Frame(1, 0x76, Hex.U16(i).Concat(Hex.U16(o)).Concat(new[] { (byte)(i - o) }).ToArray()));
                         return "camera sent";
                     }
+                case "reg":
+                    if (a.Length < 3) break;
+                    lock (_lock) _regs[Convert.ToUInt16(a[1], 16)] = Convert.ToUInt16(a[2], 16);
+                    return "reg set";
                 case "tags":
                     lock (_lock) return string.Join(Environment.NewLine, Tags.Select(t => t.ToString()));
                 case "add":
@@ -781,7 +912,7 @@ namespace ReaderSimulator
                     Environment.Exit(0);
                     return null;
             }
-            return "commands: gpi PORT high|low, trigger PORT EVENT, barcode TEXT, heartbeat, antprotect ANT, camera IN OUT, tags, add EPC [TID [USER [ANT [6C|6B|GB]]]], remove EPC, clear, quit";
+            return "commands: gpi PORT high|low, trigger PORT EVENT, barcode TEXT, heartbeat, antprotect ANT, camera IN OUT, reg ADDR VALUE (hex), tags, add EPC [TID [USER [ANT [6C|6B|GB]]]], remove EPC, clear, quit";
         }
         #endregion
     }

@@ -1,6 +1,10 @@
 // Stand-in for the UHF RFID reader device's Modbus side (not the product's firmware): a register
 // map answered over Modbus TCP and Modbus RTU, functions 0x03, 0x06 and 0x10; an address outside
 // the map gets exception 0x02 (illegal data address), another function exception 0x01.
+// Module tags (RFID_Option's M-tag methods, UHF layout): the data to write sits at 0x0300 on
+// (PrepareWriteMTag); writing area, start word and word count to 0x0250 (WriteMTag) writes it into
+// the first 6C tag in the field, and writing them to 0x0240 (ReadMTag) reads the tag into 0x2001 on
+// with the word count at 0x2000 (GetMTagBlockCount); with no tag in the field, exception 0x04.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,11 +96,33 @@ namespace ReaderSimulator
                             if (count < 1 || pdu.Length < 6 + count * 2) return Error(fc, 3);
                             if (!Exists(start, count)) return Error(fc, 2);
                             for (int i = 0; i < count; i++) _regs[start + i] = (ushort)Hex.GetU16(pdu, 6 + i * 2);
+                            if ((start == 0x0240 || start == 0x0250) && !TagCommand(start)) return Error(fc, 4);
                             return pdu.Take(5).ToArray();
                         }
                 }
                 return Error(fc, 1);
             }
+        }
+
+        /// <summary>Runs the module tag write (0x0250) or read (0x0240) whose area, start word and words were written.</summary>
+        private bool TagCommand(int at)
+        {
+            var tag = _device.Tags.FirstOrDefault(t => t.Protocol == "6C");
+            int area = _regs[at], word = _regs[at + 1], words = Math.Min((int)_regs[at + 2], 0xFF);
+            if (tag == null || area > 3 || at == 0x0250 && area == 2) return false;
+            if (at == 0x0240)
+            {
+                var data = tag.Read(area, word, words);
+                _regs[0x2000] = (ushort)words;
+                for (int i = 0; i < words; i++) _regs[0x2001 + i] = (ushort)Hex.GetU16(data, i * 2);
+                return true;
+            }
+            var bank = tag.Bank(area);
+            if (bank.Length < (word + words) * 2) Array.Resize(ref bank, (word + words) * 2);
+            for (int i = 0; i < words; i++) { bank[(word + i) * 2] = (byte)(_regs[0x0300 + i] >> 8); bank[(word + i) * 2 + 1] = (byte)_regs[0x0300 + i]; }
+            tag.SetBank(area, bank);
+            Log.Write("written: " + tag);
+            return true;
         }
 
         private static byte[] Error(byte fc, byte code) { return new[] { (byte)(fc | 0x80), code }; }

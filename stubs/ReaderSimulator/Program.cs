@@ -6,8 +6,9 @@
 //                       [--udp [HOST]] [--modbus-tcp [HOST:]PORT] [--modbus-rtu PATH] [--modbus-addr N]
 //                       [--tags FILE] [--tag EPC[:TID[:USER[:ANT[:6C|6B|GB]]]]]... [--quiet]
 //
-// Lines on standard input start device uploads (gpi, trigger, barcode, heartbeat, antprotect,
-// camera) or list and change the tags (tags, add, remove, clear); "help" lists them.
+// Lines on standard input start device uploads (gpi, which also sets the input's level, trigger,
+// barcode, heartbeat, antprotect, camera), set registers (reg) or list and change the tags (tags,
+// add, remove, clear); "help" lists them.
 using System;
 using System.Collections.Generic;
 using System.IO;

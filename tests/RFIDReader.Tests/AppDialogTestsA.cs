@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RFID7206.Resource;
+using RFIDReaderAPI.MyHelper;
 using RFIDReaderTool;
 using RFIDReaderTool.APP.UpgradeAPP;
 using RFIDReaderTool.APP.WhiteList;
@@ -85,7 +86,8 @@ namespace RFIDReader.Tests
         public void SoftUpdateSendsTheFileInPacketsOnAWorker()
         {
             string file = Path.Combine(Path.GetTempPath(), "AppDialogTestsA_baseband.bin");
-            File.WriteAllBytes(file, new byte[2500]);
+            byte[] data = Enumerable.Range(0, 2500).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(file, data);
             using (var form = Shown(new SoftUpdate(main.ConnID)))
             {
                 Get<ComboBox>(form, "cbo_Type").SelectedIndex = 1;
@@ -96,8 +98,7 @@ namespace RFIDReader.Tests
                 Assert.True(Simulator.Until(() => { Application.DoEvents(); return start.Enabled; }, 30000));
                 Assert.Equal(_RC.GetString("Upgrade_Success"), Get<Label>(form, "lb_Result").Text);
                 Assert.Equal(3, Get<ProgressBar>(form, "progressBar1").Value);
-                Assert.True(sim.WaitFor("-> 04/01 [0000000103E8"));
-                Assert.True(sim.WaitFor("-> 04/01 [FFFFFFFF01F4"));
+                Assert.True(sim.WaitFor("upgrade 4_01 received: 2500 bytes, CRC " + MyString.ByteToString(Helper_Protocol.CRC16_8005(data, data.Length))));
             }
         }
     }

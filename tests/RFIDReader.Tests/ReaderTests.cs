@@ -8,6 +8,7 @@ using RFIDReaderAPI;
 using RFIDReaderAPI.Custom;
 using RFIDReaderAPI.Interface;
 using RFIDReaderAPI.Models;
+using RFIDReaderAPI.MyHelper;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
 using static RFIDReader.Tests.Simulator;
@@ -82,11 +83,16 @@ namespace RFIDReader.Tests
                 sim.Send("clear");
                 sim.Send("add 300000000000000000000001");
                 Assert.True(sim.WaitFor("added"));
-                Assert.StartsWith("0", Api._Tag6C.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000ABCD"));
-                Assert.Equal(0, Api._Tag6C.Lock(sim.Conn, eAntennaNo._1, eLockArea.EPC, eLockType.PermaLock));
-                Assert.StartsWith("7", Api._Tag6C.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000FFFF"));
-                Assert.Equal(0, Api._Tag6C.Destroy(sim.Conn, eAntennaNo._1, "00000000"));
-                Assert.True(sim.WaitFor("killed: 6C ant 1 EPC E2000000000000000000ABCD"));
+                var tag = Api._Tag6C;
+                Assert.StartsWith("0", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000ABCD"));
+                Assert.StartsWith("0", tag.WriteAccessPassWord(sim.Conn, eAntennaNo._1, "11223344"));
+                Assert.Equal(0, tag.Lock(sim.Conn, eAntennaNo._1, eLockArea.EPC, eLockType.Lock, "11223344"));
+                Assert.StartsWith("7", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000FFFF"));
+                Assert.StartsWith("0", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000EEEE", accessPassword: "11223344"));
+                Assert.Equal(0, tag.Lock(sim.Conn, eAntennaNo._1, eLockArea.EPC, eLockType.PermaLock, "11223344"));
+                Assert.StartsWith("7", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000FFFF", accessPassword: "11223344"));
+                Assert.Equal(0, tag.Destroy(sim.Conn, eAntennaNo._1, "00000000"));
+                Assert.True(sim.WaitFor("killed: 6C ant 1 EPC E2000000000000000000EEEE"));
             }
         }
 
@@ -110,8 +116,11 @@ namespace RFIDReader.Tests
         {
             using (var sim = Connected())
             {
-                Assert.StartsWith("0", new RFID_Option().GetGB(sim.Conn, "1|1"));
-                Assert.True(calls.Saw("tag A0000000000000000000000B"));
+                var gb = new RFID_Option();
+                // Area 1 from word 2: the EPC after its CRC and PC words.
+                Assert.Equal("0|OK", gb.WriteGB(sim.Conn, "1|1|2|A0000000000000000000BEEF"));
+                Assert.StartsWith("0", gb.GetGB(sim.Conn, "1|1"));
+                Assert.True(calls.Saw("tag A0000000000000000000BEEF"));
             }
         }
 
@@ -151,6 +160,25 @@ namespace RFIDReader.Tests
                 Assert.Equal(eBaudrate._19200bps, cfg.GetReaderSerialPortParam(sim.Conn));
                 Assert.Equal(0, cfg.SetReaderUTC(sim.Conn, "2024.05.06 07:08:09.000"));
                 Assert.StartsWith("2024.05.06 07:08", cfg.GetReaderUTC(sim.Conn));
+                Assert.Equal(0, cfg.SetDHCP(sim.Conn, true));
+                Assert.True(cfg.GetDHCP(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderMacParam(sim.Conn, "02-11-22-33-44-55"));
+                Assert.Equal("02-11-22-33-44-55", cfg.GetReaderMacParam(sim.Conn));
+                Assert.Equal(0, cfg.SetReader485(sim.Conn, "7"));
+                Assert.Equal("7", cfg.GetReader485(sim.Conn));
+                Assert.Equal(0, cfg.SetBreakPointUpload(sim.Conn, true));
+                Assert.Equal("Open", cfg.GetBreakPointUpload2(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderSelfNTP(sim.Conn, true, "pool.ntp.org"));
+                Assert.Equal("Open|pool.ntp.org", cfg.GetReaderNTP(sim.Conn));
+                Assert.Equal("0|OK", cfg.SetUDPParams(sim.Conn, "9091|192.168.1.5"));
+                Assert.Equal("9091|192.168.1.5", cfg.GetUDPParams(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderSelfCheck(sim.Conn, true, "10.0.0.9"));
+                Assert.Equal("Open|10.0.0.9", cfg.GetReaderSelfCheck(sim.Conn));
+                Assert.Equal(0, cfg.SetReaderDefaultConnType(sim.Conn, eConnType._WAN));
+                Assert.Equal(eConnType._WAN, cfg.GetReaderDefaultConnType(sim.Conn));
+                var test = new Test_Option();
+                Assert.Equal("0|OK", test.Set_0101_06(sim.Conn, "1|2"));
+                Assert.Equal("1|2", test.Get_0101_07(sim.Conn));
             }
         }
 
@@ -180,6 +208,7 @@ namespace RFIDReader.Tests
                 Assert.Equal("High level|Single Antenna read EPC|Delay|10", Api._ReaderConfig.GetReaderGPIParam(sim.Conn, eGPI._2));
                 sim.Send("gpi 2 high");
                 Assert.True(calls.Saw("gpi 2 1"));
+                Assert.Equal("0,Low&1,High&2,Low&3,Low", Api._ReaderConfig.GetReaderGPIState(sim.Conn));
                 sim.Send("trigger 3 2");
                 Assert.True(calls.Saw("gpi 0 0 3 E20000000000000000000001"));
                 Assert.True(sim.WaitFor("-> 01/6F"));
@@ -203,12 +232,26 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
-        public void FirmwareUpgradePacketsAreAcknowledged()
+        public void FirmwareUpgradeDeliversTheWholeFile()
         {
             using (var sim = Connected())
             {
-                Assert.Equal("1|0", new Upgrade_Option().UpdateApplication(sim.Conn, 1, new byte[] { 1, 2, 3, 4 }));
-                Assert.True(sim.WaitFor("-> 04/00 [00000001"));
+                // Packets count from 0; the last carries the index FFFFFFFF.
+                var upgrade = new Upgrade_Option();
+                Assert.Equal("0|0", upgrade.UpdateApplication(sim.Conn, 0, new byte[] { 1, 2, 3, 4 }));
+                Assert.Equal("4294967295|0", upgrade.UpdateApplication(sim.Conn, 0xFFFFFFFF, new byte[] { 5, 6, 7 }));
+                string crc = MyString.ByteToString(Helper_Protocol.CRC16_8005(new byte[] { 1, 2, 3, 4, 5, 6, 7 }, 7));
+                Assert.True(sim.WaitFor("upgrade 4_00 received: 7 bytes, CRC " + crc));
+            }
+        }
+
+        [Fact]
+        public void ChangeHubSentWithTheUploadBitIsAnswered()
+        {
+            using (var sim = Connected())
+            {
+                Assert.Equal("00", Api.ChangeHub(sim.Conn, "2"));
+                Assert.True(sim.WaitFor("-> 12/54 [02]"));
             }
         }
 
@@ -220,7 +263,6 @@ namespace RFIDReader.Tests
                 var test = new Test_Option();
                 Assert.StartsWith("1", test.Get_0101_31(sim.Conn));
                 Assert.StartsWith("1", test.Set_0101_32(sim.Conn, "0011223344556677"));
-                Assert.StartsWith("V1.0.0", test.Get_0101_33(sim.Conn));
             }
         }
 
@@ -323,6 +365,24 @@ namespace RFIDReader.Tests
                     Assert.Equal("0|OK", opt.SetMReaderANT(id, id == tcp ? "5" : "3"));
                     Assert.Equal(id == tcp ? "0005" : "0003", opt.GetMReaderANT(id));
                 }
+            }
+        }
+
+        [Fact]
+        public void ModuleTagWrittenOverModbusIsReadBack()
+        {
+            int port = FreePort();
+            using (new Simulator("--modbus-tcp", "127.0.0.1:" + port))
+            {
+                string id = "1:127.0.0.1:" + port;
+                Assert.True(Api.CreateMTcpConn(id, calls));
+                var opt = new RFID_Option();
+                // The data first, then area 3 (user) from word 0, 4 words: written, then read.
+                Assert.Equal("0|OK", opt.PrepareWriteMTag(id, "0", "1122334455667788"));
+                Assert.Equal("0|OK", opt.WriteMTag(id, "3", "0", "4", "", "UHF"));
+                Assert.Equal("0|OK", opt.ReadMTag(id, "3", "0", "4", "", "", "UHF"));
+                Assert.Equal("4", opt.GetMTagBlockCount(id));
+                Assert.Equal("1122334455667788", opt.GetMTagBlockCount(id, "4"));
             }
         }
 

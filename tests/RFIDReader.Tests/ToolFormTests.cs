@@ -12,6 +12,7 @@ using RFIDReaderTool.APP.WiFi;
 using RFIDReaderTool.MyForm.HidenForm;
 using RFIDReaderTool.MyForm.SettingForms;
 using RFIDReaderTool.MyForm.SubForm;
+using RFIDReaderTool.MyFormTemplet;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
 
@@ -119,7 +120,8 @@ namespace RFIDReader.Tests
         {
             using (var form = Shown(new AuthorizeForm(main.ConnID, main.readF)))
             {
-                Assert.Equal("V1.0.0", Get<TextBox>(form, "txt_SN").Text);
+                // A fresh reader has a table too: no "not supported" box.
+                Click(form, "btn_AntGet");
                 Fill(form, "txt_ANTNum", "8", "txt_MaxPower", "33", "txt_MinPower", "5");
                 Click(form, "btn_AntSet");
                 Fill(form, "txt_ANTNum", "", "txt_MaxPower", "", "txt_MinPower", "");
@@ -127,6 +129,65 @@ namespace RFIDReader.Tests
                 Assert.Equal(new[] { "8", "33", "5" }, Texts(form, "txt_ANTNum", "txt_MaxPower", "txt_MinPower"));
                 Assert.Equal(new[] { "0|OK" }, Boxes);
             }
+        }
+
+        [Fact]
+        public void AuthorizeFormWritesTheSerialNumberAndAirProtocols()
+        {
+            using (var form = Shown(new AuthorizeForm(main.ConnID, main.readF)))
+            {
+                Fill(form, "txt_SN", "SN-0042");
+                Click(form, "btn_0010_09_Set");
+                var air = Get<CheckedComboBox>(form, "cb_AirIA");
+                air.SetItemChecked(0, false);
+                air.SetItemChecked(1, true);
+                air.SetItemChecked(3, true);
+                Click(form, "buttonS1");
+            }
+            // A new form reads the serial number as it opens.
+            using (var form = Shown(new AuthorizeForm(main.ConnID, main.readF)))
+            {
+                Assert.Equal("SN-0042", Get<TextBox>(form, "txt_SN").Text);
+                Click(form, "btn_AirIAGet");
+                var air = Get<CheckedComboBox>(form, "cb_AirIA");
+                Assert.Equal(new[] { false, true, false, true }, Enumerable.Range(0, 4).Select(air.GetItemChecked));
+            }
+            Assert.Equal(new[] { "0|OK", "0|OK" }, Boxes);
+        }
+
+        [Fact]
+        public void AuthorizeFormListsTheValueOfEachRegisterRead()
+        {
+            sim.Send("reg 11 ABCD");
+            Assert.True(sim.WaitFor("reg set"));
+            using (var form = Shown(new AuthorizeForm(main.ConnID, main.readF)))
+            {
+                Fill(form, "tb_0101_48_00", "10", "tb_0101_48_01", "3");
+                Click(form, "btn_RegGet");
+                var address = Get<ComboBox>(form, "cb_jcqAdd");
+                Assert.Equal(new[] { "10", "11", "12" }, address.Items.Cast<string>());
+                address.SelectedIndex = 1;
+                Assert.Equal("ABCD", Get<TextBox>(form, "tb_Value").Text);
+            }
+        }
+
+        [Fact]
+        public void AuthorizeFormFilterSettingsAskForAuthorization()
+        {
+            using (var form = Shown(new AuthorizeForm(main.ConnID, main.readF)))
+            {
+                Fill(form, "tb_0101_5E_00", "3");
+                Click(form, "btn_0101_5E");
+                Get<ComboBox>(form, "cbo_0101_60_00").SelectedIndex = 1;
+                Get<ComboBox>(form, "cbo_0101_60_01").SelectedIndex = 1;
+                Click(form, "btn_0101_60_Set");
+                // Neither setting was taken.
+                Click(form, "btn_0101_5F");
+                Click(form, "btn_0101_61_Get");
+                Assert.NotEqual("3", Get<TextBox>(form, "tb_0101_5E_00").Text);
+                Assert.NotEqual(1, Get<ComboBox>(form, "cbo_0101_60_00").SelectedIndex);
+            }
+            Assert.Equal(new[] { _RC.GetString("Test_Option_UNAuthed"), "需要授权" }, Boxes);
         }
 
         [Fact]
@@ -169,11 +230,11 @@ namespace RFIDReader.Tests
             {
                 Click(form, "btn_StartUpdate");
                 Assert.Equal(new[] { "", "192.168.1.100", "255.255.255.0", "192.168.1.1" }, Texts(form, "tb_SSID", "tb_ip", "tb_mask", "tb_gateway"));
-                Fill(form, "tb_ip", "192.168.1.150");
+                Fill(form, "tb_ip", "192.168.1.150", "tb_dns", "9.9.9.9");
                 Click(form, "button1");
-                Fill(form, "tb_ip", "");
+                Fill(form, "tb_ip", "", "tb_dns", "");
                 Click(form, "btn_StartUpdate");
-                Assert.Equal("192.168.1.150", Get<Control>(form, "tb_ip").Text);
+                Assert.Equal(new[] { "192.168.1.150", "9.9.9.9" }, Texts(form, "tb_ip", "tb_dns"));
             }
             Assert.Equal(new[] { _RC.GetString("Main_Success") }, Boxes);
         }
