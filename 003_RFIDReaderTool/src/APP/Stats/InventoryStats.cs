@@ -39,7 +39,15 @@ namespace RFIDReaderTool.APP.Stats
             // true.
             System.Threading.ThreadPool.QueueUserWorkItem(new WaitCallback(o =>
             {
-                this.AutoRun();
+                try
+                {
+                    this.AutoRun();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The form was closed during a round: its handle is gone, so nothing more can
+                    // be shown on it.
+                }
             }), new object());
         }
         #region 参数设置
@@ -474,7 +482,7 @@ namespace RFIDReaderTool.APP.Stats
                         // This resets thisRunStart at the start of each round. The interval slept
                         // in SuspendRead is therefore not counted in the next round's time or
                         // timeout.
-                        EmptyReadInfo();
+                        this.Invoke((MethodInvoker)EmptyReadInfo);
                         lbReadCount = i;
                         //超时判断
                         bool IsCheckout = true;
@@ -542,7 +550,6 @@ namespace RFIDReaderTool.APP.Stats
                             SetrichTextBox(RFID7206.Resource._RC.GetString("Inventory_LongestTime") + " " + longestTime + "ms," + RFID7206.Resource._RC.GetString("Inventory_ShortestTime") + " " + minimumTime + "ms," + RFID7206.Resource._RC.GetString("Inventory_AvgTime") + " " + lbTotalTime / tbStatsNum + "ms," + RFID7206.Resource._RC.GetString("Inventory_TotalTime") + " " + lbTotalTime + "ms");
                             StopRead();
                         }
-                        System.Windows.Forms.Application.DoEvents();
                     }
                 }
             }
@@ -555,7 +562,7 @@ namespace RFIDReaderTool.APP.Stats
                 // This waits about one refresh period, so the labels read below hold the round's
                 // final figures before isFlush freezes them.
                 Thread.Sleep(100);//标签读取时间  
-                richTextBox1.SelectionFont = new System.Drawing.Font("微软雅黑", 13f);
+                richTextBox1.BeginInvoke((MethodInvoker)(() => richTextBox1.SelectionFont = new System.Drawing.Font("微软雅黑", 13f)));
                 // This freezes the per-round labels while the round is printed and exported.
                 isFlush = false;
                 SetrichTextBox(RFID7206.Resource._RC.GetString("Inventory_Round") + lbReadCount + RFID7206.Resource._RC.GetString("Inventory_Second"));
@@ -603,7 +610,7 @@ namespace RFIDReaderTool.APP.Stats
             }
             catch (Exception ex)
             {
-                new ShowBox(RFID7206.Resource._RC.GetString("msg003"), "PrintInfoError(" + ex.Message + ")").ShowDialog(this);
+                this.BeginInvoke((MethodInvoker)(() => new ShowBox(RFID7206.Resource._RC.GetString("msg003"), "PrintInfoError(" + ex.Message + ")").ShowDialog(this)));
             }
         }
 
@@ -692,7 +699,7 @@ namespace RFIDReaderTool.APP.Stats
                 //停止读写器
                 this.RFID_OPTION.StopReader(this.ConnID);
                 //已关闭盘点
-                this.ParameterEnabled_Open();
+                this.BeginInvoke((MethodInvoker)this.ParameterEnabled_Open);
             }
         }
         /// <summary>
@@ -716,7 +723,7 @@ namespace RFIDReaderTool.APP.Stats
                     //读取失败原因
                     if (res != 0)
                     {
-                        new ShowBox(RFID7206.Resource._RC.GetString("msg003"), "Error(" + res + ")").ShowDialog(this);
+                        this.BeginInvoke((MethodInvoker)(() => new ShowBox(RFID7206.Resource._RC.GetString("msg003"), "Error(" + res + ")").ShowDialog(this)));
                         return;
                     }
                 }
@@ -727,7 +734,7 @@ namespace RFIDReaderTool.APP.Stats
                 // otherwise. Its loop also ends as soon as isRead goes false.
                 this.isFlush = true;
                 //打开盘点
-                this.ParameterEnabled_Close();
+                this.BeginInvoke((MethodInvoker)this.ParameterEnabled_Close);
                 //开启刷新
                 this.StartFlush();
             }
@@ -747,7 +754,7 @@ namespace RFIDReaderTool.APP.Stats
                     // ms.
                     if (count % 2 == 0)
                     {
-                        this.RefreshState();
+                        this.Invoke((MethodInvoker)this.RefreshState);
                     }
                     count++;
                     System.Threading.Thread.Sleep(50);
@@ -791,23 +798,20 @@ namespace RFIDReaderTool.APP.Stats
         /// </summary>
         private void SetrichTextBox(string value)
         {
-            // Each call starts its own thread and marshals onto the UI thread with Invoke. Worker
-            // threads can call it without waiting on the UI.
-            new System.Threading.Thread(new System.Threading.ThreadStart(delegate
+            // Each call queues the line on the UI thread with BeginInvoke, so lines keep the order
+            // of the calls. Worker threads can call it without waiting on the UI.
+            this.richTextBox1.BeginInvoke((System.Windows.Forms.MethodInvoker)(() =>
             {
-                this.richTextBox1.Invoke((System.Windows.Forms.MethodInvoker)(() =>
+                // The log is cleared once it passes 10000 lines, which bounds its size.
+                if (richTextBox1.Lines.Length > 10000)
                 {
-                    // The log is cleared once it passes 10000 lines, which bounds its size.
-                    if (richTextBox1.Lines.Length > 10000)
-                    {
-                        richTextBox1.Clear();
-                    }
-                    this.richTextBox1.Focus();//获取焦点
-                    this.richTextBox1.Select(richTextBox1.TextLength, 0);//光标定位到文本最后
-                    this.richTextBox1.ScrollToCaret();//滚动到光标处
-                    this.richTextBox1.AppendText(value + Environment.NewLine);
-                }));
-            })).Start();
+                    richTextBox1.Clear();
+                }
+                this.richTextBox1.Focus();//获取焦点
+                this.richTextBox1.Select(richTextBox1.TextLength, 0);//光标定位到文本最后
+                this.richTextBox1.ScrollToCaret();//滚动到光标处
+                this.richTextBox1.AppendText(value + Environment.NewLine);
+            }));
         }
         /// <summary>
         /// 窗体日志打印
@@ -936,11 +940,11 @@ namespace RFIDReaderTool.APP.Stats
             }
             if (deficitEPC.Count > 0)
             {
-                this.richTextBox1.SelectionColor = System.Drawing.Color.DarkOrange;
+                this.richTextBox1.BeginInvoke((MethodInvoker)(() => this.richTextBox1.SelectionColor = System.Drawing.Color.DarkOrange));
                 this.SetrichTextBox(RFID7206.Resource._RC.GetString("Inventory_Loss"));
                 foreach (var item in deficitEPC.ToArray())
                 {
-                    this.richTextBox1.SelectionColor = System.Drawing.Color.DarkOrange;
+                    this.richTextBox1.BeginInvoke((MethodInvoker)(() => this.richTextBox1.SelectionColor = System.Drawing.Color.DarkOrange));
                     this.SetrichTextBox(item.EPC);
                 }
             }
