@@ -94,9 +94,18 @@ namespace RFIDReaderTool
             string address = tb_Address.Text.Trim();
             int colon = address.LastIndexOf(':');
             IPAddress ip;
-            bool ok = colon > 0 && IPAddress.TryParse(address.Substring(0, colon), out ip)
-                ? RFIDReader.CreateTcpConn(address, readF)
-                : RFIDReader.CreateSerialConn(address, readF);
+            bool ok;
+            try
+            {
+                ok = colon > 0 && IPAddress.TryParse(address.Substring(0, colon), out ip)
+                    ? RFIDReader.CreateTcpConn(address, readF)
+                    : RFIDReader.CreateSerialConn(address, readF);
+            }
+            catch (Exception)
+            {
+                // The library throws for an address it cannot parse, such as "hello" or "host:abc".
+                ok = false;
+            }
             if (ok)
             {
                 ConnID = address;

@@ -164,6 +164,20 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
+        public void ABadReaderAddressEndsInTheConnectionFailedLine()
+        {
+            main = Shown(new SingleMainForm());
+            // A serial address without a baud rate, and a TCP address without a port number.
+            foreach (string address in new[] { "hello", "127.0.0.1:abc" })
+            {
+                Field<TextBox>(main, "tb_Address").Text = address;
+                Click(main, "btn_Connect");
+                Assert.EndsWith(_RC.GetString("Main_ConnectFailed") + address + Environment.NewLine, Field<TextBox>(main.readF, "tb_Log").Text);
+            }
+            Assert.Null(main.ConnID);
+        }
+
+        [Fact]
         public void AuthorizeGpiAndGpoSetSendEachAddedEntry()
         {
             Connect();
