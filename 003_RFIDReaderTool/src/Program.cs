@@ -15,8 +15,11 @@ namespace RFIDReaderTool
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Tag and log callbacks arrive on the library's threads and update controls directly.
+            // Library callbacks and form workers change controls only through Invoke or
+            // BeginInvoke; InventoryStats' workers still read its label and box texts.
             Control.CheckForIllegalCrossThreadCalls = false;
+            // An exception thrown in a form's handler is shown, and the tool goes on.
+            Application.ThreadException += (sender, e) => ShowMessage(e.Exception.Message);
             Application.Run(new SingleMainForm(args.Length > 0 ? args[0] : null));
         }
 
