@@ -94,7 +94,7 @@ namespace RFIDReader.Tests
         {
             var lv = Get<ListView>(main.readF, "lv_Tags");
             Click(main.readF, "btn_Start");
-            Assert.True(Pump(() => lv.Items.Count == 2 && lv.Items[0].SubItems[3].Text != "1"));
+            Assert.True(Pump(() => lv.Items.Count == 2 && lv.Items[0].SubItems[2].Text != "1"));
             Click(main.readF, "btn_Stop");
             Assert.Equal(new[] { "E20000000000000000000001", "E20000000000000000000002" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(e => e));
             Assert.True(sim.WaitFor("-> 02/FF"));

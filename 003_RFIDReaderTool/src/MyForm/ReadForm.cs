@@ -122,12 +122,12 @@ namespace RFIDReaderTool.MyForm
                 ListViewItem row;
                 if (rows.TryGetValue(key, out row))
                 {
-                    row.SubItems[3].Text = (Convert.ToInt64(row.SubItems[3].Text) + 1).ToString();
-                    row.SubItems[2].Text = tag.ANT_NUM.ToString();
+                    row.SubItems[2].Text = (Convert.ToInt64(row.SubItems[2].Text) + 1).ToString();
+                    row.SubItems[1].Text = tag.ANT_NUM.ToString();
                 }
                 else
                 {
-                    row = new ListViewItem(new[] { tag.EPC, tag.TID, tag.ANT_NUM.ToString(), "1" });
+                    row = new ListViewItem(new[] { tag.EPC, tag.ANT_NUM.ToString(), "1" });
                     rows.Add(key, row);
                     lv_Tags.Items.Add(row);
                 }
