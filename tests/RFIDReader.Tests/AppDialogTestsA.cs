@@ -2,21 +2,20 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using RFID7206.Resource;
 using RFIDReaderAPI.MyHelper;
 using RFIDReaderTool;
 using RFIDReaderTool.APP.UpgradeAPP;
 using RFIDReaderTool.APP.WhiteList;
-using RFIDReaderTool.APP.WiFi;
 using RFIDReaderTool.Helper;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
+using static RFIDReader.Tests.Forms;
 
 namespace RFIDReader.Tests
 {
-    /// <summary>The white list, Wi-Fi and upgrade dialogs of AppForm, each driving its job against the simulator.</summary>
+    /// <summary>The white list and upgrade dialogs of AppForm, each driving its job against the simulator.</summary>
     public class AppDialogTestsA : IDisposable
     {
         private readonly Simulator sim = new Simulator();
@@ -24,9 +23,7 @@ namespace RFIDReader.Tests
 
         public AppDialogTestsA()
         {
-            main = new SingleMainForm(sim.Conn);
-            main.Show();
-            Assert.True(Simulator.Until(() => { Application.DoEvents(); return main.ConnID != null; }));
+            main = Connected(sim);
         }
 
         public void Dispose()
@@ -34,18 +31,6 @@ namespace RFIDReader.Tests
             main.Dispose();
             Api.CloseAllConnect();
             sim.Dispose();
-        }
-
-        private static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static T Shown<T>(T form) where T : Form
-        {
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         [Fact]
@@ -66,19 +51,6 @@ namespace RFIDReader.Tests
                 Get<Button>(form, "btn_Load").PerformClick();
                 Assert.True(sim.WaitFor("white list: 2 entries E2000001 E2000002"));
                 Assert.Equal(_RC.GetString("WhiteList_Loaded") + 2, Get<Label>(form, "lb_Result").Text);
-            }
-        }
-
-        [Fact]
-        public void WiFiSearchSwitchesWiFiOnAndListsTheNetworks()
-        {
-            using (var form = Shown(new WiFiSearch(main.ConnID)))
-            {
-                Get<Button>(form, "btn_Search").PerformClick();
-                var items = Get<ListView>(form, "lv_WiFi").Items.Cast<ListViewItem>().ToList();
-                Assert.Equal(new[] { "SimOffice", "SimGuest" }, items.Select(i => i.Text));
-                Assert.Equal("WPA2", items[0].SubItems[3].Text);
-                Assert.Equal(1, Api._ReaderConfig.GetWiFiSwitchState(main.ConnID));
             }
         }
 

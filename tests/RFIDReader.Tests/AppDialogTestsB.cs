@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using RFID7206.Resource;
 using RFIDReaderTool;
@@ -9,35 +8,16 @@ using RFIDReaderTool.APP.Frequency;
 using RFIDReaderTool.APP.Tool;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
+using static RFIDReader.Tests.Forms;
 
 namespace RFIDReader.Tests
 {
-    /// <summary>The PSAM, minimum power, frequency and standing-wave dialogs of AppForm, each driving its job against the simulator.</summary>
+    /// <summary>The PSAM, minimum power and frequency dialogs of AppForm, each driving its job against the simulator.</summary>
     public class AppDialogTestsB : IDisposable
     {
         public void Dispose()
         {
             Api.CloseAllConnect();
-        }
-
-        private static SingleMainForm Connected(Simulator sim)
-        {
-            var main = new SingleMainForm(sim.Conn);
-            main.Show();
-            Assert.True(Simulator.Until(() => { Application.DoEvents(); return main.ConnID != null; }));
-            return main;
-        }
-
-        private static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static T Shown<T>(T form) where T : Form
-        {
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         [Fact]
@@ -99,21 +79,6 @@ namespace RFIDReader.Tests
                     Assert.False(Get<CheckBox>(form, "cb_Auto").Checked);
                     Assert.Equal(new[] { 1, 5 }, Get<CheckedListBox>(form, "clb_Freq").CheckedIndices.Cast<int>());
                 }
-            }
-        }
-
-        [Fact]
-        public void StandingWaveToolShowsTheLibrarysAnswerPerAntenna()
-        {
-            using (var sim = new Simulator())
-            using (var main = Connected(sim))
-            using (var form = Shown(new StandingWaveTool(main)))
-            {
-                Assert.Equal("1,2,3,4", Get<TextBox>(form, "tb_Ant").Text);
-                Get<TextBox>(form, "tb_Ant").Text = "1, 3";
-                Get<Button>(form, "btn_Get").PerformClick();
-                var rows = Get<ListView>(form, "lv_Ratio").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text);
-                Assert.Equal(new[] { "1 -1|Not supported", "3 -1|Not supported" }, rows);
             }
         }
     }

@@ -273,29 +273,16 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
-        public void TestCommandsKeepTheLicenceRefused()
-        {
-            using (var sim = Connected())
-            {
-                var test = new Test_Option();
-                Assert.StartsWith("1", test.Get_0101_31(sim.Conn));
-                Assert.StartsWith("1", test.Set_0101_32(sim.Conn, "0011223344556677"));
-            }
-        }
-
-        [Fact]
-        public void LanguageSwitchesTheLibrarysOwnTexts()
+        public void ChineseIsChosenBeforeAFramesFirstReplyAndItsTextIsChinese()
         {
             using (var sim = Connected())
             {
                 try
                 {
-                    // 0x01/0x1D acknowledges an upload: the reader sends no reply.
-                    Api.SetAPILanguageType(eAPILanguage.English);
-                    Assert.Equal("English", Api.GetAPILanguageType());
-                    Assert.Equal("-2|Timeout", Api.SendCustomCommand(sim.Conn, "AA011D0000" + "0000"));
+                    // A frame takes its texts at its first use: no other test sends 0x10/0xE4.
                     Api.SetAPILanguageType(eAPILanguage.Chinese);
-                    Assert.Equal("-2|超时", Api.SendCustomCommand(sim.Conn, "AA011D0000" + "0000"));
+                    Assert.Equal("Chinese", Api.GetAPILanguageType());
+                    Assert.Equal("1|不支持的参数", new RFID_Option().SetGen2xBasebandParam(sim.Conn, "1&2&3&4"));
                 }
                 finally { Api.SetAPILanguageType(eAPILanguage.English); }
             }

@@ -15,6 +15,7 @@ using RFIDReaderTool.MyForm.SubForm;
 using RFIDReaderTool.MyFormTemplet;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
+using static RFIDReader.Tests.Forms;
 
 namespace RFIDReader.Tests
 {
@@ -31,9 +32,7 @@ namespace RFIDReader.Tests
 
         public ToolFormTests()
         {
-            main = new SingleMainForm(sim.Conn);
-            main.Show();
-            Assert.True(Pump(() => main.ConnID == sim.Conn));
+            main = Connected(sim);
             closer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
@@ -55,24 +54,6 @@ namespace RFIDReader.Tests
             sim.Dispose();
         }
 
-        private static bool Pump(Func<bool> done, int ms = 5000)
-        {
-            return Simulator.Until(() => { Application.DoEvents(); return done(); }, ms);
-        }
-
-        private static T Get<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>Clicks a button, or the inner button of a ButtonG/ButtonS.</summary>
-        private static void Click(Form form, string name)
-        {
-            var c = Get<Control>(form, name);
-            ((c as Button) ?? c.Controls.OfType<Button>().First()).PerformClick();
-            Application.DoEvents();
-        }
-
         private static void Fill(Form form, params string[] nameValue)
         {
             for (int i = 0; i < nameValue.Length; i += 2) Get<Control>(form, nameValue[i]).Text = nameValue[i + 1];
@@ -81,13 +62,6 @@ namespace RFIDReader.Tests
         private static string[] Texts(Form form, params string[] names)
         {
             return names.Select(n => Get<Control>(form, n).Text).ToArray();
-        }
-
-        private static T Shown<T>(T form) where T : Form
-        {
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         [Fact]
@@ -207,20 +181,6 @@ namespace RFIDReader.Tests
                 Assert.Equal(new[] { "2", "15", "Mode 3", "TID", "Type 2", "3" },
                     Texts(form, "txt_RelayNo", "txt_time", "cb_swith", "cb_dataType", "cbo_macthType", "txt_Relay2No"));
             Assert.Equal(new[] { "OK!" }, Boxes);
-        }
-
-        [Fact]
-        public void WiFiConnectJoinsTheNetworkWithThePassword()
-        {
-            using (var form = Shown(new WiFiConnect(main.ConnID, "SimOffice", "WPA2")))
-            {
-                Fill(form, "textBox1", " secret ");
-                Click(form, "btn_StartUpdate");
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-            }
-            Assert.Equal("SimOffice", Api._ReaderConfig.GetWifiConnectInfo(main.ConnID));
-            // SSID "SimOffice", 1: the trimmed password "secret", 2: WPA2.
-            Assert.True(sim.WaitFor("-> 01/33 [0009" + "53696D4F6666696365" + "010006" + "736563726574" + "0202"));
         }
 
         [Fact]

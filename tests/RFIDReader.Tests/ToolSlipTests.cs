@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RFID7206.Resource;
@@ -14,6 +13,7 @@ using RFIDReaderTool.APP.WiFi;
 using RFIDReaderTool.MyForm.HidenForm;
 using Xunit;
 using Api = RFIDReaderAPI.RFIDReader;
+using static RFIDReader.Tests.Forms;
 using Timer = System.Windows.Forms.Timer;
 
 namespace RFIDReader.Tests
@@ -35,13 +35,13 @@ namespace RFIDReader.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    var dialog = box.GetType().Name == "DialogForm" ? Field<FileDialog>(box, "owner") : null;
+                    var dialog = box.GetType().Name == "DialogForm" ? Get<FileDialog>(box, "owner") : null;
                     if (dialog == null) { box.Close(); continue; }
                     // The user picks the last file type and types the path.
-                    var type = Field<ComboBox>(dialog, "fileTypeComboBox");
+                    var type = Get<ComboBox>(dialog, "fileTypeComboBox");
                     type.SelectedIndex = type.Items.Count - 1;
-                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
-                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                    Get<ComboBox>(dialog, "fileNameComboBox").Text = Files.Dequeue();
+                    Get<Button>(dialog, "openSaveButton").PerformClick();
                 }
             };
             closer.Start();
@@ -58,36 +58,7 @@ namespace RFIDReader.Tests
         private void Connect(params string[] tags)
         {
             sim = new Simulator(new[] { "--tcp", "127.0.0.1:" + Simulator.FreePort() }.Concat(tags).ToArray());
-            main = new SingleMainForm(sim.Conn);
-            main.Show();
-            Assert.True(Pump(() => main.ConnID == sim.Conn));
-        }
-
-        private static bool Pump(Func<bool> done, int ms = 5000)
-        {
-            return Simulator.Until(() => { Application.DoEvents(); return done(); }, ms);
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            var t = o.GetType();
-            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
-            return (T)t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        /// <summary>Clicks a button, or the inner button of a ButtonG/ButtonS.</summary>
-        private static void Click(Form form, string name)
-        {
-            var c = Field<Control>(form, name);
-            ((c as Button) ?? c.Controls.OfType<Button>().First()).PerformClick();
-            Application.DoEvents();
-        }
-
-        private static T Shown<T>(T form) where T : Form
-        {
-            form.Show();
-            Application.DoEvents();
-            return form;
+            main = Connected(sim);
         }
 
         /// <summary>Rounds of inventory statistics to the end of the session; the form's log.</summary>
@@ -99,7 +70,7 @@ namespace RFIDReader.Tests
             main.tbStatsTime = 100;
             Shown(form);
             Click(form, "btn_Start");
-            var log = Field<RichTextBox>(form, "richTextBox1");
+            var log = Get<RichTextBox>(form, "richTextBox1");
             Assert.True(Pump(() => log.Text.Contains(_RC.GetString("Inventory_End")), 20000));
             return log.Text;
         }
@@ -126,8 +97,8 @@ namespace RFIDReader.Tests
                 Assert.True(File.Exists(file));
                 Files.Enqueue(file);
                 Click(form, "btn_Import");
-                Assert.Equal("InventoryData.xlsx", Field<Label>(form, "lb_ExcelName").Text);
-                Assert.Equal(new[] { 1, 2 }, Field<List<Tag_Model>>(form, "importDataList").Select(t => t.ANT_NUM).OrderBy(a => a));
+                Assert.Equal("InventoryData.xlsx", Get<Label>(form, "lb_ExcelName").Text);
+                Assert.Equal(new[] { 1, 2 }, Get<List<Tag_Model>>(form, "importDataList").Select(t => t.ANT_NUM).OrderBy(a => a));
                 Directory.Delete(dir, true);
             }
         }
@@ -170,9 +141,9 @@ namespace RFIDReader.Tests
             // A serial address without a baud rate, and a TCP address without a port number.
             foreach (string address in new[] { "hello", "127.0.0.1:abc" })
             {
-                Field<TextBox>(main, "tb_Address").Text = address;
+                Get<TextBox>(main, "tb_Address").Text = address;
                 Click(main, "btn_Connect");
-                Assert.EndsWith(_RC.GetString("Main_ConnectFailed") + address + Environment.NewLine, Field<TextBox>(main.readF, "tb_Log").Text);
+                Assert.EndsWith(_RC.GetString("Main_ConnectFailed") + address + Environment.NewLine, Get<TextBox>(main.readF, "tb_Log").Text);
             }
             Assert.Null(main.ConnID);
         }
@@ -185,9 +156,9 @@ namespace RFIDReader.Tests
             {
                 foreach (string v in new[] { "ABCD", "1234" })
                 {
-                    Field<Control>(form, "txt_GPIData").Text = v;
+                    Get<Control>(form, "txt_GPIData").Text = v;
                     Click(form, "btn_GPIAdd");
-                    Field<Control>(form, "txt_GPOData").Text = v;
+                    Get<Control>(form, "txt_GPOData").Text = v;
                     Click(form, "btn_AddGPO");
                 }
                 // Added entries, sent without a Get first: "2|1,ABCD&2,1234".
@@ -205,17 +176,19 @@ namespace RFIDReader.Tests
             using (var search = Shown(new WiFiSearch(main.ConnID)))
             {
                 Click(search, "btn_Search");
-                var rows = Field<ListView>(search, "lv_WiFi").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[3].Text);
+                var rows = Get<ListView>(search, "lv_WiFi").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[3].Text);
                 Assert.Equal(new[] { "-40 dBm WPA2", "-69 dBm WPA" }, rows);
+                Assert.Equal(1, Api._ReaderConfig.GetWiFiSwitchState(main.ConnID));
             }
             // WiFiSearch hands a network with several IE lines over as "WPA2/WPA".
             using (var join = Shown(new WiFiConnect(main.ConnID, "SimOffice", "WPA2/WPA")))
             {
-                Field<Control>(join, "textBox1").Text = "secret";
+                Get<Control>(join, "textBox1").Text = "secret";
                 Click(join, "btn_StartUpdate");
                 // SSID, then 1 password, 2 authentication (2 = WPA2), 3 encryption.
                 Assert.True(sim.WaitFor("-> 01/33 [000953696D4F666669636501000673656372657402020300]"));
             }
+            Assert.Equal("SimOffice", Api._ReaderConfig.GetWifiConnectInfo(main.ConnID));
         }
     }
 }
