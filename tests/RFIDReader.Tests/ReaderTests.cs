@@ -193,6 +193,8 @@ namespace RFIDReader.Tests
                 Assert.Equal("Open|10.0.0.9", cfg.GetReaderSelfCheck(sim.Conn));
                 Assert.Equal(0, cfg.SetReaderDefaultConnType(sim.Conn, eConnType._WAN));
                 Assert.Equal(eConnType._WAN, cfg.GetReaderDefaultConnType(sim.Conn));
+                Assert.StartsWith("0", cfg.SetHeartbeatSetting(sim.Conn, "80|300"));
+                Assert.Equal("80|300", cfg.GetHeartbeatSetting(sim.Conn));
                 var test = new Test_Option();
                 Assert.Equal("0|OK", test.Set_0101_06(sim.Conn, "1|2"));
                 Assert.Equal("1|2", test.Get_0101_07(sim.Conn));

@@ -26,8 +26,8 @@ namespace RFIDReaderAPI.Protocol
         }
 
         /// <summary>
-        /// The first value joins bytes 0 and 1. After that each even index writes a '|' and each
-        /// odd index adds its byte as the next value. For example, {00,01,00,02} gives "1|2".
+        /// Each value is a big-endian U16 (bytes 0-1, 2-3, ...), as Frame_0001_48 sends it, and the
+        /// values are joined by '|'. For example, {00,50,01,2C} gives "80|300".
         /// </summary>
         public override string GetReturnData()
         {
@@ -39,18 +39,19 @@ namespace RFIDReaderAPI.Protocol
                 if (i == 0)
                 {
                     i++;
-                    tmp = b.ToString("X");
+                    tmp = b.ToString("X2");
                     continue;
                 }
                 if (i % 2 == 1)
                 {
-                    tmp += b.ToString("X");
+                    tmp += b.ToString("X2");
                     str += Convert.ToInt32(tmp, 16);
                     tmp = "";
                 }
                 if (i % 2 == 0 && i != 0)
                 {
                     str += "|";
+                    tmp = b.ToString("X2");
                 }
                 i++;
             }
