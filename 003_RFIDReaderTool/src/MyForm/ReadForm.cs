@@ -15,7 +15,7 @@ namespace RFIDReaderTool.MyForm
     /// the library's messages. Library callbacks arrive on other threads and are marshalled to
     /// the form's thread.
     /// </summary>
-    public partial class ReadForm : Form, IAsynchronousMessage
+    public partial class ReadForm : BaseForm.BaseForms, IAsynchronousMessage
     {
         private readonly SingleMainForm main;
         private readonly RFID_Option RFID_OPTION = new RFID_Option();
@@ -62,22 +62,6 @@ namespace RFIDReaderTool.MyForm
             rows.Clear();
             lv_Tags.Items.Clear();
             tb_Log.Clear();
-        }
-
-        private void OnUI(Action action)
-        {
-            if (IsDisposed)
-            {
-                return;
-            }
-            if (InvokeRequired)
-            {
-                BeginInvoke(action);
-            }
-            else
-            {
-                action();
-            }
         }
 
         #region IAsynchronousMessage

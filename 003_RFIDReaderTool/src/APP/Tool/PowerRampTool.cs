@@ -119,22 +119,6 @@ namespace RFIDReaderTool.APP.Tool
             OnUI(() => tb_Log.AppendText(line + Environment.NewLine));
         }
 
-        private void OnUI(Action action)
-        {
-            if (IsDisposed)
-            {
-                return;
-            }
-            if (InvokeRequired)
-            {
-                BeginInvoke(action);
-            }
-            else
-            {
-                action();
-            }
-        }
-
         #region IAsynchronousMessage
         public void WriteDebugMsg(string msg)
         {

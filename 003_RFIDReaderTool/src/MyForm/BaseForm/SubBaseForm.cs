@@ -11,7 +11,7 @@ namespace RFIDReaderTool.MyForm.BaseForm
     /// moves the form. A derived form lays out pl_title and lb_FormTitle from its own resources;
     /// when only one of Text and lb_FormTitle.Text is set, Load copies it to the other.
     /// </summary>
-    public class SubBaseForm : Form
+    public class SubBaseForm : BaseForms
     {
         protected Panel pl_title;
         protected Label lb_FormTitle;
