@@ -6,6 +6,12 @@ namespace RFIDReaderTool
 {
     partial class SingleMainForm
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region 组件设计器生成的代码
         private Panel pl_Conn;
         private Label lb_Address;
         private TextBox tb_Address;
@@ -15,6 +21,19 @@ namespace RFIDReaderTool
         private TabControl tc_Main;
         private TabPage tp_Read;
         private TabPage tp_App;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         private void InitializeComponent()
         {
@@ -71,5 +90,7 @@ namespace RFIDReaderTool
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

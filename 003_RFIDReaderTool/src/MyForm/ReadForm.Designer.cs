@@ -6,6 +6,12 @@ namespace RFIDReaderTool.MyForm
 {
     partial class ReadForm
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region 组件设计器生成的代码
         private Panel pl_Tool;
         private Label lb_Ant;
         private ComboBox cb_Ant;
@@ -15,6 +21,19 @@ namespace RFIDReaderTool.MyForm
         private ListView lv_Tags;
         private TextBox tb_Log;
         private Splitter splitter1;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         private void InitializeComponent()
         {
@@ -86,5 +105,7 @@ namespace RFIDReaderTool.MyForm
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

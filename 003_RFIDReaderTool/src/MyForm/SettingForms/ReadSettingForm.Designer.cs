@@ -6,6 +6,12 @@ namespace RFIDReaderTool.MyForm.SettingForms
 {
     partial class ReadSettingForm
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region 组件设计器生成的代码
         private TextBox tb_ip;
         private TextBox tb_mask;
         private TextBox tb_gateway;
@@ -13,6 +19,19 @@ namespace RFIDReaderTool.MyForm.SettingForms
         private Button btn_Get;
         private Button btn_IPv6;
         private Button btn_Set;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         private void InitializeComponent()
         {
@@ -63,5 +82,7 @@ namespace RFIDReaderTool.MyForm.SettingForms
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }
