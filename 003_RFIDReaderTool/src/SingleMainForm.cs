@@ -10,6 +10,7 @@ using RFIDReaderTool.MyForm.SettingForms;
 namespace RFIDReaderTool
 {
     /// <summary>
+    /// 主窗体
     /// Main window for one reader. The address box takes "ip:port" (TCP) or "port:baud"
     /// (serial); the address is the connection's key, ConnID. The read page (readF) receives the
     /// connection's messages; the applications page is AppForm. Ctrl+Shift+A opens the hidden
@@ -18,6 +19,7 @@ namespace RFIDReaderTool
     public partial class SingleMainForm : Form
     {
         /// <summary>
+        /// 设备标识
         /// Key of the open connection in RFIDReader.DIC_CONNECT; null while not connected.
         /// </summary>
         public string ConnID { get; private set; }
@@ -42,6 +44,7 @@ namespace RFIDReaderTool
         }
 
         /// <summary>
+        /// 构造函数
         /// A non-empty address is filled in and connected to once the window is shown.
         /// </summary>
         public SingleMainForm(string address)
@@ -65,6 +68,9 @@ namespace RFIDReaderTool
             UpdateState();
         }
 
+        /// <summary>
+        /// 窗体显示事件
+        /// </summary>
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
@@ -75,6 +81,9 @@ namespace RFIDReaderTool
             }
         }
 
+        /// <summary>
+        /// 连接/断开事件
+        /// </summary>
         private void btn_Connect_Click(object sender, EventArgs e)
         {
             if (ConnID == null)
@@ -89,6 +98,9 @@ namespace RFIDReaderTool
             }
         }
 
+        /// <summary>
+        /// 连接读写器
+        /// </summary>
         private void Connect()
         {
             string address = tb_Address.Text.Trim();
@@ -119,6 +131,7 @@ namespace RFIDReaderTool
         }
 
         /// <summary>
+        /// 连接已断开
         /// The library closed the connection (the reader went away).
         /// </summary>
         internal void ConnectionClosed(string connID)
@@ -130,6 +143,9 @@ namespace RFIDReaderTool
             }
         }
 
+        /// <summary>
+        /// 更新连接状态
+        /// </summary>
         private void UpdateState()
         {
             bool connected = ConnID != null;
@@ -140,11 +156,17 @@ namespace RFIDReaderTool
             lb_State.Text = connected ? _RC.GetString("Main_Connected") + ConnID : "";
         }
 
+        /// <summary>
+        /// 网络设置事件
+        /// </summary>
         private void btn_NetSetting_Click(object sender, EventArgs e)
         {
             new ReadSettingForm(ConnID).ShowDialog(this);
         }
 
+        /// <summary>
+        /// 快捷键事件
+        /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == (Keys.Control | Keys.Shift | Keys.A))
@@ -163,6 +185,7 @@ namespace RFIDReaderTool
         }
 
         /// <summary>
+        /// 打印信息
         /// Writes a line to the read page's log; safe from any thread.
         /// </summary>
         public void WriteDebugMsg(string msg)
@@ -170,6 +193,9 @@ namespace RFIDReaderTool
             readF.WriteDebugMsg(msg);
         }
 
+        /// <summary>
+        /// 窗体关闭事件
+        /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (ConnID != null)

@@ -10,6 +10,7 @@ using RFIDReaderAPI.Models;
 namespace RFIDReaderTool.MyForm
 {
     /// <summary>
+    /// 读取标签
     /// The main window's read page and the connection's message sink: it reads EPCs on the
     /// chosen antenna (antParam) until Stop, lists each tag once with its read count, and logs
     /// the library's messages. Library callbacks arrive on other threads and are marshalled to
@@ -23,6 +24,7 @@ namespace RFIDReaderTool.MyForm
         private readonly Dictionary<string, ListViewItem> rows = new Dictionary<string, ListViewItem>();
 
         /// <summary>
+        /// 天线
         /// Antenna used by Start and by the inventory statistics.
         /// </summary>
         public eAntennaNo antParam = eAntennaNo._1;
@@ -38,11 +40,17 @@ namespace RFIDReaderTool.MyForm
             cb_Ant.SelectedIndex = 0;
         }
 
+        /// <summary>
+        /// 天线选择事件
+        /// </summary>
         private void cb_Ant_SelectedIndexChanged(object sender, EventArgs e)
         {
             antParam = (eAntennaNo)Enum.Parse(typeof(eAntennaNo), "_" + cb_Ant.SelectedItem);
         }
 
+        /// <summary>
+        /// 开始读取事件
+        /// </summary>
         private void btn_Start_Click(object sender, EventArgs e)
         {
             int result = RFIDReader._Tag6C.GetEPC(main.ConnID, antParam, eReadType.InventoryAndRead);
@@ -52,11 +60,17 @@ namespace RFIDReaderTool.MyForm
             }
         }
 
+        /// <summary>
+        /// 停止读取事件
+        /// </summary>
         private void btn_Stop_Click(object sender, EventArgs e)
         {
             WriteDebugMsg(RFID_OPTION.StopReader(main.ConnID));
         }
 
+        /// <summary>
+        /// 清空事件
+        /// </summary>
         private void btn_Clear_Click(object sender, EventArgs e)
         {
             rows.Clear();
@@ -65,6 +79,9 @@ namespace RFIDReaderTool.MyForm
         }
 
         #region IAsynchronousMessage
+        /// <summary>
+        /// 调试信息
+        /// </summary>
         public void WriteDebugMsg(string msg)
         {
             OnUI(() =>
@@ -78,22 +95,34 @@ namespace RFIDReaderTool.MyForm
             });
         }
 
+        /// <summary>
+        /// 日志
+        /// </summary>
         public void WriteLog(string msg)
         {
             WriteDebugMsg(msg);
         }
 
+        /// <summary>
+        /// 读写器连入（服务器模式）
+        /// </summary>
         public void PortConnecting(string connID)
         {
             WriteDebugMsg(_RC.GetString("Main_Connected") + connID);
         }
 
+        /// <summary>
+        /// 读写器断开
+        /// </summary>
         public void PortClosing(string connID)
         {
             WriteDebugMsg("Closed: " + connID);
             OnUI(() => main.ConnectionClosed(connID));
         }
 
+        /// <summary>
+        /// 实时输出标签
+        /// </summary>
         public void OutPutTags(Tag_Model tag)
         {
             if (tag == null || tag.Result != 0)
@@ -118,15 +147,27 @@ namespace RFIDReaderTool.MyForm
             });
         }
 
+        /// <summary>
+        /// 读取结束
+        /// </summary>
         public void OutPutTagsOver()
         {
             WriteDebugMsg("Read over");
         }
 
+        /// <summary>
+        /// GPI事件
+        /// </summary>
         public void GPIControlMsg(GPI_Model gpi_model) { }
 
+        /// <summary>
+        /// 其他上传事件（如天线保护）
+        /// </summary>
         public void EventUpload(CallBackEnum type, object param) { }
 
+        /// <summary>
+        /// 相机抓拍
+        /// </summary>
         public void CameraMsg(Camera_Model camera_model) { }
         #endregion
     }

@@ -7,6 +7,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.Frequency
 {
     /// <summary>
+    /// 频率分布表
     /// The reader's frequency table: its region (DIC_RANGE) and working channels. The channels
     /// listed are the region's frequencies (ReaderConfig.getDicRf), and channel n is item n.
     /// Automatic lets the reader choose; otherwise it uses the checked channels. The form opens
@@ -27,11 +28,17 @@ namespace RFIDReaderTool.APP.Frequency
             this.cb_Region.Items.AddRange(DIC_RANGE.ToArray());
         }
 
+        /// <summary>
+        /// 窗体加载事件
+        /// </summary>
         private void FrequencyTool_Load(object sender, EventArgs e)
         {
             btn_Get_Click(sender, e);
         }
 
+        /// <summary>
+        /// 频段选择事件
+        /// </summary>
         private void cb_Region_SelectedIndexChanged(object sender, EventArgs e)
         {
             clb_Freq.Items.Clear();
@@ -42,12 +49,16 @@ namespace RFIDReaderTool.APP.Frequency
             }
         }
 
+        /// <summary>
+        /// 自动跳频选择事件
+        /// </summary>
         private void cb_Auto_CheckedChanged(object sender, EventArgs e)
         {
             clb_Freq.Enabled = !cb_Auto.Checked;
         }
 
         /// <summary>
+        /// 查询频率事件
         /// The region is the first field of the reply, the working frequencies come as
         /// "mode|ch,ch,..." where mode 0 means the listed channels and any other mode automatic.
         /// </summary>
@@ -77,6 +88,9 @@ namespace RFIDReaderTool.APP.Frequency
             lb_Status.Text = "";
         }
 
+        /// <summary>
+        /// 设置频率事件
+        /// </summary>
         private void btn_Set_Click(object sender, EventArgs e)
         {
             if (cb_Region.SelectedIndex < 0)

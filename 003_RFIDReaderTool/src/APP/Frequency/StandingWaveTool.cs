@@ -8,6 +8,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.Frequency
 {
     /// <summary>
+    /// 驻波参数限制
     /// The antennas' standing-wave ratio as the library reports it (RFIDConfig.
     /// GetAntennaStandingWaveRatio, the query behind Reader.ParamGet's
     /// ReaderAntennaStandingWaveRatio), one row per antenna. The library holds no command that
@@ -26,6 +27,9 @@ namespace RFIDReaderTool.APP.Frequency
             this.Text = RFID7206.Resource._RC.GetString("App_StandingWave");
         }
 
+        /// <summary>
+        /// 窗体加载事件
+        /// </summary>
         private void StandingWaveTool_Load(object sender, EventArgs e)
         {
             List<string> ants = new List<string>();
@@ -36,6 +40,9 @@ namespace RFIDReaderTool.APP.Frequency
             tb_Ant.Text = string.Join(",", ants.ToArray());
         }
 
+        /// <summary>
+        /// 查询驻波比事件
+        /// </summary>
         private void btn_Get_Click(object sender, EventArgs e)
         {
             List<int> ants = new List<int>();

@@ -7,6 +7,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.Tool
 {
     /// <summary>
+    /// PSAM测试
     /// Test of the reader's PSAM card slots: Reset resets the chosen slot and its card and shows
     /// the card's answer; Send passes a hex APDU to the card and shows its reply. Slot PSAMn is
     /// index n-1 of ReaderConfig.PSAMReset / PSAMAPDU.
@@ -24,12 +25,18 @@ namespace RFIDReaderTool.APP.Tool
             this.cb_Slot.SelectedIndex = 0;
         }
 
+        /// <summary>
+        /// PSAM复位事件
+        /// </summary>
         private void btn_Reset_Click(object sender, EventArgs e)
         {
             byte[] reply = RFIDReader._ReaderConfig.PSAMReset(ConnID, cb_Slot.SelectedIndex);
             AddLine(cb_Slot.Text + " " + _RC.GetString("PSAM_Reset"), reply);
         }
 
+        /// <summary>
+        /// 发送APDU事件
+        /// </summary>
         private void btn_Send_Click(object sender, EventArgs e)
         {
             byte[] apdu;
@@ -51,6 +58,7 @@ namespace RFIDReaderTool.APP.Tool
         }
 
         /// <summary>
+        /// 打印结果
         /// Adds "request: reply" in hex. The library gives null when the reader does not answer or
         /// answers for another slot.
         /// </summary>

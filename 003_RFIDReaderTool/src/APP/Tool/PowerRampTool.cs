@@ -11,6 +11,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.Tool
 {
     /// <summary>
+    /// 最小功率测试
     /// Search of the lowest antenna power at which tags are still read. On the main form's
     /// antenna (readF.antParam) it sets the power from the start value up to the end value in
     /// steps, runs one single inventory at each step and stops at the first step that reads a
@@ -20,6 +21,7 @@ namespace RFIDReaderTool.APP.Tool
     public partial class PowerRampTool : SubBaseForm, IAsynchronousMessage
     {
         /// <summary>
+        /// 单次盘点
         /// Read type 0: one inventory pass that ends with the read-over upload (field 2 of the read
         /// command; eReadType names only 1, reading until stopped).
         /// </summary>
@@ -40,6 +42,9 @@ namespace RFIDReaderTool.APP.Tool
             RFIDReader.DIC_CONNECT[ConnID].log = this;
         }
 
+        /// <summary>
+        /// 窗体关闭事件
+        /// </summary>
         private void PowerRampTool_FormClosed(object sender, FormClosedEventArgs e)
         {
             closed = true;
@@ -50,6 +55,7 @@ namespace RFIDReaderTool.APP.Tool
         }
 
         /// <summary>
+        /// 天线号
         /// The antenna's number, n for the mask bit 2^(n-1).
         /// </summary>
         private int AntennaNumber()
@@ -57,6 +63,9 @@ namespace RFIDReaderTool.APP.Tool
             return Convert.ToString((int)singF.readF.antParam, 2).Length;
         }
 
+        /// <summary>
+        /// 开始测试事件
+        /// </summary>
         private void btn_Start_Click(object sender, EventArgs e)
         {
             int start, end, step;
@@ -72,6 +81,9 @@ namespace RFIDReaderTool.APP.Tool
             ThreadPool.QueueUserWorkItem(o => Ramp(start, end, step));
         }
 
+        /// <summary>
+        /// 逐级测试功率
+        /// </summary>
         private void Ramp(int start, int end, int step)
         {
             int ant = AntennaNumber();
@@ -114,26 +126,44 @@ namespace RFIDReaderTool.APP.Tool
             });
         }
 
+        /// <summary>
+        /// 打印日志
+        /// </summary>
         private void AddLog(string line)
         {
             OnUI(() => tb_Log.AppendText(line + Environment.NewLine));
         }
 
         #region IAsynchronousMessage
+        /// <summary>
+        /// 调试信息
+        /// </summary>
         public void WriteDebugMsg(string msg)
         {
             singF.WriteDebugMsg(msg);
         }
 
+        /// <summary>
+        /// 日志
+        /// </summary>
         public void WriteLog(string msg) { }
 
+        /// <summary>
+        /// 读写器连入（服务器模式）
+        /// </summary>
         public void PortConnecting(string connID) { }
 
+        /// <summary>
+        /// 读写器断开
+        /// </summary>
         public void PortClosing(string connID)
         {
             singF.readF.PortClosing(connID);
         }
 
+        /// <summary>
+        /// 实时输出标签
+        /// </summary>
         public void OutPutTags(Tag_Model tag)
         {
             if (tag != null && tag.Result == 0)
@@ -142,15 +172,27 @@ namespace RFIDReaderTool.APP.Tool
             }
         }
 
+        /// <summary>
+        /// 读取结束
+        /// </summary>
         public void OutPutTagsOver()
         {
             readOver.Set();
         }
 
+        /// <summary>
+        /// GPI事件
+        /// </summary>
         public void GPIControlMsg(GPI_Model gpi_model) { }
 
+        /// <summary>
+        /// 其他上传事件（如天线保护）
+        /// </summary>
         public void EventUpload(CallBackEnum type, object param) { }
 
+        /// <summary>
+        /// 相机抓拍
+        /// </summary>
         public void CameraMsg(Camera_Model camera_model) { }
         #endregion
     }

@@ -9,6 +9,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.UpgradeAPP
 {
     /// <summary>
+    /// 软件升级
     /// Upgrade of the reader's application, baseband and chip firmware. The chosen file goes to
     /// the reader in packets of at most 1000 bytes (the frames' limit) on a worker thread.
     /// Packets count from 0 and the last one carries the index FFFFFFFF, as in the reader's other
@@ -29,6 +30,9 @@ namespace RFIDReaderTool.APP.UpgradeAPP
             this.cbo_Type.SelectedIndex = 0;
         }
 
+        /// <summary>
+        /// 选择文件事件
+        /// </summary>
         private void btn_Browse_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
@@ -38,6 +42,9 @@ namespace RFIDReaderTool.APP.UpgradeAPP
             }
         }
 
+        /// <summary>
+        /// 开始升级事件
+        /// </summary>
         private void btn_Start_Click(object sender, EventArgs e)
         {
             string path = tb_File.Text.Trim();
@@ -57,7 +64,10 @@ namespace RFIDReaderTool.APP.UpgradeAPP
             worker.Start();
         }
 
-        /// <summary>Sends the file; part 0 is the application, 1 the baseband, 2 the chip firmware.</summary>
+        /// <summary>
+        /// 上传升级文件
+        /// Sends the file; part 0 is the application, 1 the baseband, 2 the chip firmware.
+        /// </summary>
         private void Upload(int part, byte[] data)
         {
             Upgrade_Option upgrade = new Upgrade_Option();
@@ -86,6 +96,9 @@ namespace RFIDReaderTool.APP.UpgradeAPP
             }));
         }
 
+        /// <summary>
+        /// 窗体关闭事件
+        /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (worker != null && worker.IsAlive)

@@ -13,6 +13,7 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.WhiteList
 {
     /// <summary>
+    /// 白名单
     /// The reader's white list. A list of employees (EmployeesModel) or vehicles (CarNumModel) is
     /// imported from an Excel file, its columns in the order of the model's properties under a
     /// header row, and shown in the grid. Load sends the tag data of every record (EmpNo or
@@ -24,7 +25,10 @@ namespace RFIDReaderTool.APP.WhiteList
     public partial class WhiteListForm : SubBaseForm
     {
         private SingleMainForm singF;
-        /// <summary>The records shown in the grid (EmployeesModel or CarNumModel).</summary>
+        /// <summary>
+        /// 名单记录
+        /// The records shown in the grid (EmployeesModel or CarNumModel).
+        /// </summary>
         private List<object> records = new List<object>();
 
         public WhiteListForm(SingleMainForm singF)
@@ -37,6 +41,9 @@ namespace RFIDReaderTool.APP.WhiteList
             this.cbo_Type.SelectedIndex = 0;
         }
 
+        /// <summary>
+        /// 选择文件事件
+        /// </summary>
         private void btn_Browse_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
@@ -47,6 +54,9 @@ namespace RFIDReaderTool.APP.WhiteList
             }
         }
 
+        /// <summary>
+        /// 导入名单事件
+        /// </summary>
         private void btn_Import_Click(object sender, EventArgs e)
         {
             string path = tb_File.Text.Trim();
@@ -87,13 +97,19 @@ namespace RFIDReaderTool.APP.WhiteList
             lb_Result.Text = _RC.GetString("WhiteList_Imported") + records.Count;
         }
 
-        /// <summary>The tag data of a record: the employee number or the vehicle tag's EPC.</summary>
+        /// <summary>
+        /// 标签数据
+        /// The tag data of a record: the employee number or the vehicle tag's EPC.
+        /// </summary>
         private static string TagData(object record)
         {
             EmployeesModel employee = record as EmployeesModel;
             return employee != null ? employee.EmpNo : ((CarNumModel)record).TagEPC;
         }
 
+        /// <summary>
+        /// 下载名单事件
+        /// </summary>
         private void btn_Load_Click(object sender, EventArgs e)
         {
             if (records.Count == 0)
@@ -145,6 +161,9 @@ namespace RFIDReaderTool.APP.WhiteList
             lb_Result.Text = result != "" ? result : _RC.GetString("WhiteList_Loaded") + records.Count;
         }
 
+        /// <summary>
+        /// 标签动作设置事件
+        /// </summary>
         private void btn_Setting_Click(object sender, EventArgs e)
         {
             new WriteListSetting(ConnID).ShowDialog(this);

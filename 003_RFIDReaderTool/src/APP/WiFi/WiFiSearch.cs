@@ -10,13 +10,17 @@ using RFIDReaderTool.MyForm.BaseForm;
 namespace RFIDReaderTool.APP.WiFi
 {
     /// <summary>
+    /// WiFi搜索
     /// Search of the Wi-Fi networks the reader sees, and joining one. Search switches the
     /// reader's Wi-Fi on, lets it scan, fetches the scan into a text file and lists the networks
     /// read from it. For the chosen network, Connect opens WiFiConnect and Details WiFiDetailInfo.
     /// </summary>
     public partial class WiFiSearch : SubBaseForm
     {
-        /// <summary>File the reader's scan text is fetched into.</summary>
+        /// <summary>
+        /// WiFi列表文件
+        /// File the reader's scan text is fetched into.
+        /// </summary>
         private readonly string scanFile = Path.Combine(Path.GetTempPath(), "RFIDReaderTool_WiFi.txt");
 
         public WiFiSearch(string connID)
@@ -27,6 +31,9 @@ namespace RFIDReaderTool.APP.WiFi
             this.Text = _RC.GetString("App_WiFi");
         }
 
+        /// <summary>
+        /// 搜索WiFi事件
+        /// </summary>
         private void btn_Search_Click(object sender, EventArgs e)
         {
             lv_WiFi.Items.Clear();
@@ -62,7 +69,10 @@ namespace RFIDReaderTool.APP.WiFi
             lb_State.Text = _RC.GetString("WiFi_Found") + list.Count;
         }
 
-        /// <summary>The network chosen in the list; null, after a message, when there is none.</summary>
+        /// <summary>
+        /// 选中的WiFi
+        /// The network chosen in the list; null, after a message, when there is none.
+        /// </summary>
         private WiFiEntityInfo Selected()
         {
             if (lv_WiFi.SelectedItems.Count == 0)
@@ -73,6 +83,9 @@ namespace RFIDReaderTool.APP.WiFi
             return (WiFiEntityInfo)lv_WiFi.SelectedItems[0].Tag;
         }
 
+        /// <summary>
+        /// 连接WiFi事件
+        /// </summary>
         private void btn_Connect_Click(object sender, EventArgs e)
         {
             WiFiEntityInfo wifi = Selected();
@@ -87,6 +100,9 @@ namespace RFIDReaderTool.APP.WiFi
             }
         }
 
+        /// <summary>
+        /// WiFi详情事件
+        /// </summary>
         private void btn_Detail_Click(object sender, EventArgs e)
         {
             WiFiEntityInfo wifi = Selected();

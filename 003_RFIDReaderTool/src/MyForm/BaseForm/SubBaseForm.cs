@@ -6,6 +6,7 @@ using System.Windows.Forms;
 namespace RFIDReaderTool.MyForm.BaseForm
 {
     /// <summary>
+    /// 子窗体基类
     /// Base of the tool's dialogs: a borderless form whose title bar is the panel pl_title, with
     /// the title in lb_FormTitle and a close button at its right end. Dragging the title bar
     /// moves the form. A derived form lays out pl_title and lb_FormTitle from its own resources;
@@ -19,11 +20,13 @@ namespace RFIDReaderTool.MyForm.BaseForm
         private Point dragStart;
 
         /// <summary>
+        /// 设备标识
         /// Key of the reader connection in RFIDReader.DIC_CONNECT.
         /// </summary>
         public string ConnID { get; set; }
 
         /// <summary>
+        /// 频段列表
         /// The frequency regions in the reader's code order: item i is region code i and bit i of
         /// the region mask (see Reader.GetRF and ReaderConfig.InitDIC_RF).
         /// </summary>
@@ -91,6 +94,7 @@ namespace RFIDReaderTool.MyForm.BaseForm
         }
 
         /// <summary>
+        /// 更新窗体图标
         /// Sets the window icon to the tool's logo.
         /// </summary>
         protected void UpdateIcon()
@@ -98,6 +102,9 @@ namespace RFIDReaderTool.MyForm.BaseForm
             this.Icon = RFIDReaderTool.Properties.Resources.logo32;
         }
 
+        /// <summary>
+        /// 窗体加载事件
+        /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             if (string.IsNullOrEmpty(lb_FormTitle.Text))
@@ -118,6 +125,9 @@ namespace RFIDReaderTool.MyForm.BaseForm
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 窗体绘制事件
+        /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -125,6 +135,9 @@ namespace RFIDReaderTool.MyForm.BaseForm
             ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle, pl_title.BackColor, ButtonBorderStyle.Solid);
         }
 
+        /// <summary>
+        /// 标题栏鼠标按下事件
+        /// </summary>
         private void Title_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
@@ -133,6 +146,9 @@ namespace RFIDReaderTool.MyForm.BaseForm
             }
         }
 
+        /// <summary>
+        /// 标题栏拖动事件
+        /// </summary>
         private void Title_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 namespace RFIDReaderTool.MyForm.Dialog
 {
     /// <summary>
+    /// 用户登录
     /// Login to the licence web service (UserLogin.Login). AuthorizeForm shows it before it asks
     /// for a licence while no login is valid. A refused login shows the service's reply (Login's
     /// own ShowBox) and closes the dialog with DialogResult.Cancel.
@@ -14,6 +15,7 @@ namespace RFIDReaderTool.MyForm.Dialog
     public class LoginForm : Form
     {
         /// <summary>
+        /// 授权服务地址
         /// The service address, from the LicenceServiceUrl setting in App.config
         /// (RFIDReaderTool.exe.config). Login posts to "{url}login".
         /// </summary>
@@ -39,6 +41,9 @@ namespace RFIDReaderTool.MyForm.Dialog
             btn_Login.Click += btn_Login_Click;
         }
 
+        /// <summary>
+        /// 登录事件
+        /// </summary>
         private void btn_Login_Click(object sender, EventArgs e)
         {
             try
@@ -54,6 +59,7 @@ namespace RFIDReaderTool.MyForm.Dialog
         }
 
         /// <summary>
+        /// 检查登录
         /// True when a login is valid, after asking for one when there is none.
         /// </summary>
         public static bool CheckLogin(IWin32Window owner)

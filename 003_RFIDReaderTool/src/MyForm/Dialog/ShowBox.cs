@@ -5,6 +5,7 @@ using System.Windows.Forms;
 namespace RFIDReaderTool.MyForm.Dialog
 {
     /// <summary>
+    /// 提示框
     /// Message box of the tool: a title, a message and an OK button.
     /// </summary>
     public class ShowBox : Form
@@ -14,6 +15,7 @@ namespace RFIDReaderTool.MyForm.Dialog
         private Button btn_OK;
 
         /// <summary>
+        /// 构造函数
         /// For ShowDialog: OK closes the box with DialogResult.OK.
         /// </summary>
         public ShowBox(string title, string msg) : this(title, msg, true)
@@ -21,6 +23,7 @@ namespace RFIDReaderTool.MyForm.Dialog
         }
 
         /// <summary>
+        /// 构造函数
         /// isDialog false is for a box opened with Show(): OK then simply closes it.
         /// </summary>
         public ShowBox(string title, string msg, bool isDialog)
@@ -58,6 +61,9 @@ namespace RFIDReaderTool.MyForm.Dialog
             this.btn_OK.Location = new Point((this.ClientSize.Width - this.btn_OK.Width) / 2, this.ClientSize.Height - 44);
         }
 
+        /// <summary>
+        /// 确定按钮事件
+        /// </summary>
         private void btn_OK_Click(object sender, EventArgs e)
         {
             if (isDialog)

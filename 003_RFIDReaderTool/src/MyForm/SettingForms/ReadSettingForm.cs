@@ -9,6 +9,7 @@ using RFIDReaderTool.MyForm.SubForm;
 namespace RFIDReaderTool.MyForm.SettingForms
 {
     /// <summary>
+    /// 网络设置
     /// The reader's Ethernet settings: IPv4 address, mask, gateway and DNS, plus the IPv6 values
     /// that IPv6SettingForm hands back. The reader's reply has the form
     /// "ip|mask|gateway[|1,dns&amp;96,enable&amp;97,ip&amp;98,prefix&amp;99,gateway&amp;100,dns]".
@@ -16,6 +17,7 @@ namespace RFIDReaderTool.MyForm.SettingForms
     public partial class ReadSettingForm : SubBaseForm
     {
         /// <summary>
+        /// IPv6参数
         /// The IPv6 values as "code,value" pairs (96 enable .. 100 DNS), empty when not set.
         /// </summary>
         internal string ipv6_enable = "";
@@ -30,11 +32,17 @@ namespace RFIDReaderTool.MyForm.SettingForms
             this.ConnID = connID;
         }
 
+        /// <summary>
+        /// 窗体加载事件
+        /// </summary>
         private void ReadSettingForm_Load(object sender, EventArgs e)
         {
             btn_Get_Click(sender, e);
         }
 
+        /// <summary>
+        /// 查询网络参数事件
+        /// </summary>
         private void btn_Get_Click(object sender, EventArgs e)
         {
             string result = RFIDReader._ReaderConfig.GetReaderNetworkPortParam(ConnID);
@@ -70,11 +78,17 @@ namespace RFIDReaderTool.MyForm.SettingForms
             }
         }
 
+        /// <summary>
+        /// IPv6设置事件
+        /// </summary>
         private void btn_IPv6_Click(object sender, EventArgs e)
         {
             new IPv6SettingForm(ConnID, this).ShowDialog(this);
         }
 
+        /// <summary>
+        /// 设置网络参数事件
+        /// </summary>
         private void btn_Set_Click(object sender, EventArgs e)
         {
             // The IPv6 pairs travel after the DNS entry ("dns&96,..&100,.."), so they are sent
