@@ -81,7 +81,7 @@ namespace RFIDReaderTool.MyForm
             this.lv_Tags.View = View.Details;
             this.lv_Tags.FullRowSelect = true;
             this.lv_Tags.GridLines = true;
-            this.lv_Tags.Columns.Add("EPC", 300);
+            this.lv_Tags.Columns.Add(_RC.GetString("import_EPC"), 300);
             this.lv_Tags.Columns.Add(_RC.GetString("import_Antenna"), 70);
             this.lv_Tags.Columns.Add(_RC.GetString("import_TotalCount"), 80);
 

@@ -116,7 +116,7 @@ namespace RFIDReaderTool.MyForm
         /// </summary>
         public void PortClosing(string connID)
         {
-            WriteDebugMsg("Closed: " + connID);
+            WriteDebugMsg(_RC.GetString("Read_Closed") + connID);
             OnUI(() => main.ConnectionClosed(connID));
         }
 
@@ -152,7 +152,7 @@ namespace RFIDReaderTool.MyForm
         /// </summary>
         public void OutPutTagsOver()
         {
-            WriteDebugMsg("Read over");
+            WriteDebugMsg(_RC.GetString("Read_Over"));
         }
 
         /// <summary>

@@ -80,11 +80,14 @@ namespace RFID7206.Resource
             { "Read_Stop", new[] { "停 止", "Stop" } },
             { "Read_Clear", new[] { "清 空", "Clear" } },
             { "Read_Failed", new[] { "读取失败，返回码：", "Read failed, code: " } },
+            { "Read_Closed", new[] { "已断开：", "Closed: " } },
+            { "Read_Over", new[] { "读取结束", "Read over" } },
             { "Net_IP", new[] { "IP地址：", "IP address:" } },
             { "Net_Mask", new[] { "子网掩码：", "Subnet mask:" } },
             { "Net_Gateway", new[] { "网关：", "Gateway:" } },
             { "Net_DNS", new[] { "DNS：", "DNS:" } },
             { "Net_Set", new[] { "设 置", "Apply" } },
+            { "Net_IPv6", new[] { "IPv6设置", "IPv6" } },
             { "App_WhiteList", new[] { "白名单", "White list" } },
             { "App_SoftUpdate", new[] { "软件升级", "Software upgrade" } },
             { "App_WiFi", new[] { "WiFi设置", "WiFi" } },
@@ -118,6 +121,13 @@ namespace RFID7206.Resource
             { "Upgrade_Running", new[] { "正在升级…", "Upgrading…" } },
             { "Upgrade_Success", new[] { "升级成功", "Upgrade succeeded" } },
             { "Upgrade_Failed", new[] { "升级失败，数据包 ", "Upgrade failed at packet " } },
+            // Texts of the login dialog and the message box.
+            { "Login_Title", new[] { "用户登录", "Login" } },
+            { "Login_User", new[] { "用户名", "User" } },
+            { "Login_Password", new[] { "密码", "Password" } },
+            { "Login_Login", new[] { "登 录", "Login" } },
+            { "Cancel", new[] { "取 消", "Cancel" } },
+            { "OK", new[] { "确 定", "OK" } },
         };
 
         public static string GetString(string key)

@@ -23,18 +23,18 @@ namespace RFIDReaderTool.MyForm.Dialog
 
         private TextBox tb_User = new TextBox { Location = new Point(90, 15), Width = 180 };
         private TextBox tb_Pwd = new TextBox { Location = new Point(90, 45), Width = 180, UseSystemPasswordChar = true };
-        private Button btn_Login = new Button { Text = "Login", Location = new Point(90, 80) };
-        private Button btn_Cancel = new Button { Text = "Cancel", Location = new Point(195, 80), DialogResult = DialogResult.Cancel };
+        private Button btn_Login = new Button { Text = _RC.GetString("Login_Login"), Location = new Point(90, 80) };
+        private Button btn_Cancel = new Button { Text = _RC.GetString("Cancel"), Location = new Point(195, 80), DialogResult = DialogResult.Cancel };
 
         public LoginForm()
         {
-            this.Text = "Login";
+            this.Text = _RC.GetString("Login_Title");
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterParent;
             this.MaximizeBox = this.MinimizeBox = false;
             this.ClientSize = new Size(290, 120);
-            this.Controls.Add(new Label { Text = "User", Location = new Point(15, 18), AutoSize = true });
-            this.Controls.Add(new Label { Text = "Password", Location = new Point(15, 48), AutoSize = true });
+            this.Controls.Add(new Label { Text = _RC.GetString("Login_User"), Location = new Point(15, 18), AutoSize = true });
+            this.Controls.Add(new Label { Text = _RC.GetString("Login_Password"), Location = new Point(15, 48), AutoSize = true });
             this.Controls.AddRange(new Control[] { tb_User, tb_Pwd, btn_Login, btn_Cancel });
             this.AcceptButton = btn_Login;
             this.CancelButton = btn_Cancel;

@@ -1,3 +1,4 @@
+using RFID7206.Resource;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,7 +40,7 @@ namespace RFIDReaderTool.MyForm.Dialog
             this.lb_Msg.Location = new Point(20, 20);
             this.lb_Msg.Text = msg;
 
-            this.btn_OK.Text = "OK";
+            this.btn_OK.Text = _RC.GetString("OK");
             this.btn_OK.Size = new Size(80, 28);
             this.btn_OK.Anchor = AnchorStyles.Bottom;
             this.btn_OK.Click += btn_OK_Click;

@@ -65,7 +65,7 @@ namespace RFIDReaderTool.MyForm.SettingForms
 
             this.btn_IPv6.Location = new Point(140, 230);
             this.btn_IPv6.Size = new Size(90, 30);
-            this.btn_IPv6.Text = "IPv6";
+            this.btn_IPv6.Text = _RC.GetString("Net_IPv6");
             this.btn_IPv6.Click += this.btn_IPv6_Click;
 
             this.btn_Set.Location = new Point(250, 230);
