@@ -1,3 +1,4 @@
+using RFID7206.Resource;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 namespace RFIDReaderTool.MyForm.Dialog
 {
     /// <summary>
+    /// 提示框
     /// Message box of the tool: a title, a message and an OK button.
     /// </summary>
     public class ShowBox : Form
@@ -14,6 +16,7 @@ namespace RFIDReaderTool.MyForm.Dialog
         private Button btn_OK;
 
         /// <summary>
+        /// 构造函数
         /// For ShowDialog: OK closes the box with DialogResult.OK.
         /// </summary>
         public ShowBox(string title, string msg) : this(title, msg, true)
@@ -21,6 +24,7 @@ namespace RFIDReaderTool.MyForm.Dialog
         }
 
         /// <summary>
+        /// 构造函数
         /// isDialog false is for a box opened with Show(): OK then simply closes it.
         /// </summary>
         public ShowBox(string title, string msg, bool isDialog)
@@ -36,7 +40,7 @@ namespace RFIDReaderTool.MyForm.Dialog
             this.lb_Msg.Location = new Point(20, 20);
             this.lb_Msg.Text = msg;
 
-            this.btn_OK.Text = "OK";
+            this.btn_OK.Text = _RC.GetString("OK");
             this.btn_OK.Size = new Size(80, 28);
             this.btn_OK.Anchor = AnchorStyles.Bottom;
             this.btn_OK.Click += btn_OK_Click;
@@ -58,6 +62,9 @@ namespace RFIDReaderTool.MyForm.Dialog
             this.btn_OK.Location = new Point((this.ClientSize.Width - this.btn_OK.Width) / 2, this.ClientSize.Height - 44);
         }
 
+        /// <summary>
+        /// 确定按钮事件
+        /// </summary>
         private void btn_OK_Click(object sender, EventArgs e)
         {
             if (isDialog)
