@@ -57,14 +57,7 @@ namespace RFIDReaderAPI
             {
                 BaseConnect conn = RFIDReader.DIC_CONNECT[connID];
                 SerialConnectFor485 bus = conn as SerialConnectFor485;
-                if (bus != null)
-                {
-                    bus.SendSingleFrame(frame, connID);
-                }
-                else
-                {
-                    conn.SendSingleFrame(frame);
-                }
+                conn.SendSingleFrame(frame, connID);
                 T resFrame = bus != null ? bus.WaitResponse<T>() : conn.WaitResponse<T>(timeout);
                 if (resFrame != null)
                 {
@@ -157,7 +150,7 @@ namespace RFIDReaderAPI
             {
                 BaseFrame frame = new BaseFrame(MyString.StringToByte(param));
                 BaseConnect conn = RFIDReader.DIC_CONNECT[connID];
-                conn.SendSingleFrame(frame);
+                conn.SendSingleFrame(frame, connID);
                 string key = frame.CW.CW_8_11 + "_" + frame.CW.CW_MID.ToString("X2");
                 BaseFrame resFrame = conn.WaitResponse(key, BaseConnect.DEFAULT_TIMOUT);
                 if (resFrame != null)

@@ -30,7 +30,7 @@ namespace RFIDReaderAPI
                     CreateInstance("RFIDReaderAPI.Protocol.Frame_" + commandID,//创建程序集类的实例
                     false, BindingFlags.CreateInstance, null,
                     new object[] { commandParam }, null, null);
-                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(_baseFrame);//发送读写器指令
+                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(_baseFrame, connID);//发送读写器指令
                 // Blocks up to timout milliseconds (1500 by default) for a reply carrying the same
                 // command ID.
                 BaseFrame _getFrame = RFIDReader.DIC_CONNECT[connID].WaitResponse(commandID, timout);
@@ -59,7 +59,7 @@ namespace RFIDReaderAPI
                 // command ID is passed in.
                 BaseFrame _baseFrame = (BaseFrame)Assembly.GetExecutingAssembly().
                 CreateInstance("RFIDReaderAPI.Protocol.Frame_" + commandID);
-                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(_baseFrame);
+                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(_baseFrame, connID);
                 BaseFrame _getFrame = RFIDReader.DIC_CONNECT[connID].WaitResponse(commandID, timout);
                 if (_getFrame != null)
                 {

@@ -552,7 +552,7 @@ namespace RFIDReaderAPI
                 BaseFrame frmBase = new BaseFrame(list.ToArray());
                 if (frmBase != null)
                 {
-                    DIC_CONNECT[connID].SendSingleFrame(frmBase);
+                    DIC_CONNECT[connID].SendSingleFrame(frmBase, connID);
                 }
                 // The reply is matched by a key built from the frame's CW_8_11 and its MID in
                 // upper-case hex; a wait of 1500 is used. Any failure, including an unknown connID

@@ -204,7 +204,7 @@ namespace RFIDReaderAPI
                 // The frame is sent and awaited directly on the connection instead of through
                 // SendParam, so any failure here is reported as S_EXCPTION, including an unknown
                 // connID.
-                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(frame);
+                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(frame, connID);
 
                 // Waits up to 1500 ms for a reply of the same frame type; a null result means
                 // nothing matching arrived in time.
@@ -238,7 +238,7 @@ namespace RFIDReaderAPI
             {
                 Frame_0101_57 frame = new Frame_0101_57();
 
-                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(frame);
+                RFIDReader.DIC_CONNECT[connID].SendSingleFrame(frame, connID);
 
                 Frame_0101_57 resFrame = RFIDReader.DIC_CONNECT[connID].WaitResponse<Frame_0101_57>(1500);
 

@@ -616,6 +616,29 @@ namespace RFIDReader.Tests
         }
 
         [Fact]
+        public void RawCommandsOnASharedBusGoToTheirIdsAddress()
+        {
+            string[] pts;
+            using (PtyPair(out pts))
+            using (var sim = new Simulator("--serial", pts[1], "--addr", "3,5"))
+            {
+                string id3 = "3:" + pts[0] + ":115200", id5 = "5:" + pts[0] + ":115200";
+                Assert.True(Api.Create485sConn(id3, calls));
+                Assert.True(Api.Create485sConn(id5, calls));
+                var sends = new Func<string>[] { () => Api.SendCustomCommand(id3, "AA 01 00 00 00 00 00"),
+                    () => Api.SendCustomCommand2(id3, "01000000"), () => new ConfigIOC().GetParam(id3, "0001_05"),
+                    () => Api._ReaderConfig.GetLogSwitch(id3) };
+                foreach (var send in sends)
+                {
+                    Assert.False(new Param_Option().GetReaderUTC(id5).StartsWith("-"));
+                    Assert.False(send().StartsWith("-2"));
+                    // The stand-in logs each frame it receives as "-> CW/MID @address [data]".
+                    Assert.True(Until(() => sim.Output.Split('\n').Last(l => l.Contains(" -> ")).Contains(" @3 ")), sim.Output);
+                }
+            }
+        }
+
+        [Fact]
         public void SetTimeOutGovernsTheWaitForAnAddressOnASharedBus()
         {
             string[] pts;

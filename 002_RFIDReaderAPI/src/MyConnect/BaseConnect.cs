@@ -105,6 +105,13 @@ namespace RFIDReaderAPI.MyConnect
         /// Returns false when the frame could not be handed to the transport.
         /// </summary>
         public abstract bool SendSingleFrame(BaseFrame frame);
+        /// <summary>
+        /// 向连接ID发送: a shared RS-485 bus sends to connID's address; other links send as SendSingleFrame(frame).
+        /// </summary>
+        public virtual bool SendSingleFrame(BaseFrame frame, string connID)
+        {
+            return SendSingleFrame(frame);
+        }
         public abstract void StartReceive();
         /// <summary>
         /// 连接的读头SN

@@ -183,7 +183,7 @@ namespace RFIDReaderAPI.MyConnect
         /// <summary>
         /// 向连接ID中的485地址发送: the address is the first ':' field of connID.
         /// </summary>
-        public bool SendSingleFrame(BaseFrame frame, string connID)
+        public override bool SendSingleFrame(BaseFrame frame, string connID)
         {
             lock (_485MacLock)
             {
