@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RFID7206.Resource;
@@ -146,6 +147,23 @@ namespace RFIDReader.Tests
                 Assert.EndsWith(_RC.GetString("Main_ConnectFailed") + address + Environment.NewLine, Get<TextBox>(main.readF, "tb_Log").Text);
             }
             Assert.Null(main.ConnID);
+        }
+
+        [Fact]
+        public void AConnectionClosingAfterTheWindowIsGoneIsDropped()
+        {
+            main = Shown(new SingleMainForm());
+            // Closing destroys the window handle before the form is disposed.
+            typeof(Control).GetMethod("DestroyHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+            Exception error = null;
+            var library = new Thread(() =>
+            {
+                try { main.readF.PortClosing("127.0.0.1:9090"); }
+                catch (Exception e) { error = e; }
+            });
+            library.Start();
+            library.Join();
+            Assert.Null(error);
         }
 
         [Fact]

@@ -14,11 +14,12 @@ namespace RFIDReaderTool.MyForm.BaseForm
         /// 在窗体线程上执行
         /// A control is changed on its form's thread only (under Mono, X calls from several threads
         /// deadlock): from another thread the action is posted with BeginInvoke. Once the form is
-        /// disposed the action is dropped.
+        /// disposed, or when it comes from another thread while the form has no window handle
+        /// (closing, or not yet shown), the action is dropped.
         /// </summary>
         protected void OnUI(Action action)
         {
-            if (IsDisposed)
+            if (IsDisposed || (InvokeRequired && !IsHandleCreated))
             {
                 return;
             }
