@@ -872,9 +872,9 @@ namespace RFIDReaderAPI
                                 break;
                             }
                         }
-                        // Length j + 1 includes the terminating byte when one was found within the
+                        // Length j stops before the terminating byte when one was found within the
                         // 10-byte name.
-                        string devicename = Encoding.ASCII.GetString(config.szDeviceName, 0, j + 1);
+                        string devicename = Encoding.ASCII.GetString(config.szDeviceName, 0, j);
                         if (devicename.StartsWith("ZLDEV"))
                         {
                             devicename = "--";
@@ -904,7 +904,7 @@ namespace RFIDReaderAPI
 
                         // The remote address is taken from the text field szDestString, not from
                         // bDesIP, so a domain name stored there is shown as it stands.
-                        model.RemoteIP = Encoding.ASCII.GetString(config.szDestString, 0, j + 1).Trim();
+                        model.RemoteIP = Encoding.ASCII.GetString(config.szDestString, 0, j).Trim();
 
                         model.RemotePort = Helper_Endian.SwapUInt16(config.wDestPort).ToString();
                         model.WorkingMode = (config.bWorkMode == 0) ? "SERVER" : "CLIENT";
@@ -1033,7 +1033,7 @@ namespace RFIDReaderAPI
                                 break;
                             }
                         }
-                        string devicename = Encoding.ASCII.GetString(tmp.szDeviceName, 0, j + 1);
+                        string devicename = Encoding.ASCII.GetString(tmp.szDeviceName, 0, j);
                         if (devicename.StartsWith("ZLDEV"))
                         {
                             devicename = "--";

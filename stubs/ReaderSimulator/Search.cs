@@ -161,7 +161,7 @@ namespace ReaderSimulator
             d[20] = (byte)(_client ? 1 : 0);
             Mac.CopyTo(d, 31);
             d[37] = 4;
-            Encoding.ASCII.GetBytes(_name.Substring(0, 9)).CopyTo(d, 38);
+            Encoding.ASCII.GetBytes(_name.Substring(0, 10)).CopyTo(d, 38);
             d[56] = (byte)(_dhcp ? 1 : 0);
             Encoding.ASCII.GetBytes(Ip(_remoteIp)).CopyTo(d, 66);
             _dr1007 = d;

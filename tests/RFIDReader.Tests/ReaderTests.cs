@@ -404,6 +404,8 @@ namespace RFIDReader.Tests
                 {
                     Assert.True(Api.StartSearchDevice(calls));
                     Assert.True(calls.Saw("device 02:00:00:00:00:01 127.0.0.1:" + sim.Port, 8000));
+                    // The network module's reply, whose device name fills all 10 bytes.
+                    Assert.True(calls.Saw("device 04:EE:E8:10:00:A1 127.0.0.1:" + sim.Port, 8000));
                 }
                 finally { Api.StopSearchDevice(); DeviceSearch.BroadcastIP = IPAddress.Broadcast; }
             }
