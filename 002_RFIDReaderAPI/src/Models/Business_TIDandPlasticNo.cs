@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using RFIDReaderAPI.MyHelper;
 
 namespace RFIDReaderAPI.Models
@@ -186,7 +187,7 @@ namespace RFIDReaderAPI.Models
                 // is then parsed as a double.
                 var strUtc = GetS32ByBytes(utcByte, 0) + "." + GetS32ByBytes(utcByte, 4) / 1000;
                 double utc = -1; //1590622125
-                if (double.TryParse(strUtc, out utc))
+                if (double.TryParse(strUtc, NumberStyles.Float, CultureInfo.InvariantCulture, out utc))
                 {
                     // The seconds are added to 1970-01-01 converted to local time, so the result
                     // is local time. Formatted as, for example, "20200528072845".
