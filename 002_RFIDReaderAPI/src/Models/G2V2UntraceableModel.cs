@@ -27,12 +27,12 @@ namespace RFIDReaderAPI.Models
         public string UntraceableParam()
         {
             var strEpc_header = "0";
-            if (_EPC != 0x00)
+            if (_EPC == 0x00)
                 _EPC_length = 0x00;
             else
                 strEpc_header = string.Format("{0:X}", Convert.ToInt32("000" + _EPC + Convert.ToString(_EPC_length, 2), 2));
 
-            // A non-zero _EPC leaves the header as "0", which is padded to "00" here.
+            // A zero _EPC leaves the header as "0", which is padded to "00" here.
             if (strEpc_header.Length < 2)
                 strEpc_header = strEpc_header.PadLeft(2, '0');
 
