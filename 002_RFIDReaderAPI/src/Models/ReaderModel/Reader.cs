@@ -335,15 +335,15 @@ namespace RFIDReaderAPI.Models.ReaderModel
                                 ce.Swith = arr[0];
                                 ce.OutPutFormat = arr[1];
                                 ce.OutDataType = arr[2];
-                                // Field 3 holds a length in characters 3 to 6 and the data from
+                                // Field 3 holds a length in its first 4 hex digits and the data from
                                 // index 4; the start data is taken only when that length is above
                                 // zero.
-                                var s = Convert.ToInt16(arr[3].Substring(3, 4));
+                                var s = Convert.ToInt16(arr[3].Substring(0, 4), 16);
                                 if (s > 0)
                                 {
                                     ce.StartData = arr[3].Substring(4);
                                 }
-                                var e = Convert.ToInt16(arr[6].Substring(3, 4));
+                                var e = Convert.ToInt16(arr[6].Substring(0, 4), 16);
                                 if (e > 0)
                                 {
                                     ce.EndData = arr[6].Substring(4);
@@ -351,14 +351,13 @@ namespace RFIDReaderAPI.Models.ReaderModel
                                 if (arr.Length == 8)
                                 {
                                     var buff = arr[7].Split(',')[1];
-                                    // The decimal offset and length in field 7 are printed again
-                                    // in hex; the length is then parsed back as a decimal number,
-                                    // so for example a length of 16 becomes "10" and then the
-                                    // value 10.
-                                    var len = Convert.ToInt16(string.Format("{0:X}", Convert.ToInt16(buff.Substring(4, 6))));
-                                    var start = string.Format("{0:X}", Convert.ToInt16(buff.Substring(0, 4)));
-                                    ce.DataStartByte = start;
-                                    ce.DataLen = (len).ToString();
+                                    // Field 7 holds the offset in 4 hex digits and the length in 2,
+                                    // given back in decimal as SetDataOutPutFormat takes them; for
+                                    // example a length "10" becomes 16.
+                                    var len = Convert.ToByte(buff.Substring(4, 2), 16);
+                                    var start = Convert.ToUInt16(buff.Substring(0, 4), 16);
+                                    ce.DataStartByte = start.ToString();
+                                    ce.DataLen = len.ToString();
                                 }
                                 res = ReaderResult.RT_OK;
                             }
