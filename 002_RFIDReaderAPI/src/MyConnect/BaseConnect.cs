@@ -229,9 +229,9 @@ namespace RFIDReaderAPI.MyConnect
                             try
                             {
                                 byte[] buffer = null;
-                                // At least 8 buffered bytes are needed before a header is
+                                // At least 7 buffered bytes are needed before a header is
                                 // examined.
-                                if (receiveBufferManager.DataCount <= 7)   //基本包裹最短 7个字节
+                                if (receiveBufferManager.DataCount < 7)   //基本包裹最短 7个字节
                                 {
                                     if (this.IsStartReceive == false) { return; }
                                     // Waits with no timeout. Only a Pulse on LockReceiveBuffer
@@ -806,9 +806,8 @@ namespace RFIDReaderAPI.MyConnect
             {
                 while (this.IsStartReceive)
                 {
-                    // The outer lock is still held while CallBack runs, so AddCallBack on the
-                    // parser thread blocks until the user callback returns.
-                    lock (CallBackQueueLock)
+                    // The queue lock is released before CallBack runs, so AddCallBack on the
+                    // parser thread does not wait for the user callback to return.
                     {
                         try
                         {
@@ -821,7 +820,7 @@ namespace RFIDReaderAPI.MyConnect
                                 }
                                 else
                                 {
-                                    // Monitor.Wait releases both nested holds of
+                                    // Monitor.Wait releases
                                     // CallBackQueueLock. The continue then checks IsStartReceive
                                     // again after waking.
                                     Monitor.Wait(this.CallBackQueueLock);
