@@ -19,27 +19,13 @@ namespace RFIDReaderAPI.MyConnect
             public Int32 WriteTotalTimeoutConstant;
         }
         /// <summary>
-        /// Each flag field here is a full int, so the layout does not follow the native bit-field
-        /// packing that the comments describe.
+        /// Each flag field here is a full int placed after the native fields, so only flags carries
+        /// the native bit-field packing that the comments describe.
         /// </summary>
         public struct DCB
         {
             public int DCBlength;
             public int BaudRate;
-            public int fBinary; //: 1;
-            public int fParity; //: 1;
-            public int fOutxCtsFlow; //: 1;
-            public int fOutxDsrFlow; //: 1;
-            public int fDtrControl; //: 2;
-            public int fDsrSensitivity; //: 1;
-            public int fTXContinueOnXoff; //: 1;
-            public int fOutX; //: 1;
-            public int fInX; //: 1;
-            public int fErrorChar; //: 1;
-            public int fNull; //: 1;
-            public int fRtsControl; //: 2;
-            public int fAbortOnError; //: 1;
-            public int fDummy2; //: 17;
             public uint flags;
             public UInt16 wReserved; //要求为0
             public UInt16 XonLim; //输入缓冲区中可用于接受XON字符的最小字节数
@@ -55,6 +41,20 @@ namespace RFIDReaderAPI.MyConnect
             public char EofChar;  //用来替代数据的字节
             public char EvtChar;  //要发送的事件字节
             public UInt16 wReserved1; //未使用，要求为0
+            public int fBinary; //: 1;
+            public int fParity; //: 1;
+            public int fOutxCtsFlow; //: 1;
+            public int fOutxDsrFlow; //: 1;
+            public int fDtrControl; //: 2;
+            public int fDsrSensitivity; //: 1;
+            public int fTXContinueOnXoff; //: 1;
+            public int fOutX; //: 1;
+            public int fInX; //: 1;
+            public int fErrorChar; //: 1;
+            public int fNull; //: 1;
+            public int fRtsControl; //: 2;
+            public int fAbortOnError; //: 1;
+            public int fDummy2; //: 17;
         }
         [DllImport("kernel32.dll")]
         private static extern int CreateFile(string lpFileName,
@@ -147,16 +147,15 @@ namespace RFIDReaderAPI.MyConnect
             {
                 string[] portParam_Array = portParam.Split(':');
 
-                // Parity letters are case-sensitive here, and "o" is not in the table, so odd
-                // parity throws in Init.
-                Dictionary<string, byte> dic_Parity = new Dictionary<string, byte>() { { "n", 0 }, { "e", 1 }, { "m", 2 }, { "s", 3 } };
+                // Parity letters are case-sensitive here.
+                Dictionary<string, byte> dic_Parity = new Dictionary<string, byte>() { { "n", 0 }, { "o", 1 }, { "e", 2 }, { "m", 3 }, { "s", 4 } };
 
                 PortNum = portParam_Array[0];
                 BaudRate = Int32.Parse(portParam_Array[1]);
                 Parity = dic_Parity[portParam_Array[2]];
                 ByteSize = Byte.Parse(portParam_Array[3]);
-                // StopBits is copied straight into DCB.StopBits as the number that was parsed.
-                StopBits = Byte.Parse(portParam_Array[4]);
+                // StopBits holds the DCB code: one stop bit is 0, other parsed numbers are copied as is.
+                StopBits = Byte.Parse(portParam_Array[4]) == 1 ? (Byte)0 : Byte.Parse(portParam_Array[4]);
 
             }
             catch (Exception e)
@@ -209,7 +208,7 @@ namespace RFIDReaderAPI.MyConnect
         {
             try
             {
-                Open();
+                if (!Open()) return false;
                 StartReceive();
                 StartProcess();
                 ProcessCallBack();
@@ -240,7 +239,7 @@ namespace RFIDReaderAPI.MyConnect
             COMMTIMEOUTS p_TimeOuts = new COMMTIMEOUTS();
 
             // 尝试打开通讯端口
-            hComm = CreateFile(this.PortNum, GENERIC_READ | GENERIC_WRITE, 0,
+            hComm = CreateFile("\\\\.\\" + this.PortNum, GENERIC_READ | GENERIC_WRITE, 0,
                  0, OPEN_EXISTING, 0, 0);
 
             // 打开失败，退出
