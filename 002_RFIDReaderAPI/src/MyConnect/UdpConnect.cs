@@ -27,6 +27,7 @@ namespace RFIDReaderAPI.MyConnect
         private static byte[] RdrData;
         private static string CurrentConnID;
         private static Param_Option PARAM_SET = new Param_Option();
+        private static int SendThreadStarted = 0;
 
         public UdpConnect()
         {
@@ -55,8 +56,11 @@ namespace RFIDReaderAPI.MyConnect
             // become different bytes on machines with different code pages; receivers must accept
             // both "," and "，".
             RdrData = Encoding.Default.GetBytes(RdrInfo);
-            var thread = new Thread(SendThread) { IsBackground = true };
-            thread.Start();
+            if (Interlocked.Exchange(ref SendThreadStarted, 1) == 0)
+            {
+                var thread = new Thread(SendThread) { IsBackground = true };
+                thread.Start();
+            }
         }
 
         /// <summary>
@@ -67,8 +71,8 @@ namespace RFIDReaderAPI.MyConnect
         {
             int remotePort = 9091; //默认值，可以写配置文件
             string remoteIP = InfoGroupIP;
-            // Fixed local port 5566 means a second sending thread in the same process fails to
-            // bind and throws.
+            // Fixed local port 5566: a second sending thread in the same process would fail to
+            // bind, so RdrInfoUpload starts only one.
             UdpClient udpClient = new UdpClient(5566); //指定固定端口向服务端发送信息
             if ((IPAddress.Parse(remoteIP).GetAddressBytes()[0] & 0xF0) == 0xE0) udpClient.JoinMulticastGroup(IPAddress.Parse(remoteIP));
             IPEndPoint ipEndPoint = new IPEndPoint(IPAddress.Parse(remoteIP), remotePort);
@@ -424,6 +428,10 @@ namespace RFIDReaderAPI.MyConnect
                     {
                         cnt++;
                     }
+                }
+                else
+                {
+                    cnt++;
                 }
             }
             if (cnt == 0)
