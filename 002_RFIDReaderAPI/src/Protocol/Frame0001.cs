@@ -214,8 +214,12 @@ namespace RFIDReaderAPI.Protocol
         {
             string res = "";
 
-            // Assumes at least 8 bytes. A one-byte failure reply throws here instead of being
-            // looked up in DIC_RESPONSE_CODE.
+            // A one-byte reply carries only the status and is looked up in DIC_RESPONSE_CODE;
+            // otherwise at least 8 bytes are assumed.
+            if (this.Data.Length == 1)
+            {
+                return DIC_RESPONSE_CODE[Data[0]];
+            }
             UInt16 ver = GetU16ByBytes(this.Data, 0);
             UInt16 interval = GetU16ByBytes(this.Data, 2);
             UInt16 pressTime = GetU16ByBytes(this.Data, 4);
@@ -1007,8 +1011,8 @@ namespace RFIDReaderAPI.Protocol
             while (tempCount < Data.Length)
             {
                 byte key = Data[tempCount];
-                // No default branch: an unknown tag leaves tempCount unchanged, so the loop never
-                // ends. A truncated entry throws IndexOutOfRangeException.
+                // An unknown tag ends the walk, since its size is not known. A truncated entry
+                // throws IndexOutOfRangeException.
                 switch (key)
                 {
                     case 0x01: res = res + Data[tempCount] + "," + Data[tempCount + 1] + "." + Data[tempCount + 2] + "." + Data[tempCount + 3] + "." + Data[tempCount + 4] + "&"; tempCount = tempCount + 5; break;
@@ -1017,6 +1021,7 @@ namespace RFIDReaderAPI.Protocol
                     case 0x62: res = res + Data[tempCount] + "," + Data[tempCount + 1] + "&"; tempCount = tempCount + 2; break;
                     case 0x63: res = res + Data[tempCount] + "," + MyHelper.MyString.ByteToString(Data, tempCount + 1, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 3, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 5, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 7, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 9, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 11, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 13, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 15, 2) + "&"; tempCount = tempCount + 17; break;
                     case 0x64: res = res + Data[tempCount] + "," + MyHelper.MyString.ByteToString(Data, tempCount + 1, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 3, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 5, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 7, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 9, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 11, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 13, 2) + ":" + MyHelper.MyString.ByteToString(Data, tempCount + 15, 2) + "&"; tempCount = tempCount + 17; break;
+                    default: tempCount = Data.Length; break;
                 }
             }
 
