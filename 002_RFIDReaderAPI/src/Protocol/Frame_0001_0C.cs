@@ -61,12 +61,12 @@ namespace RFIDReaderAPI.Protocol
             }
 
             // The first extra byte is output as-is. A following 16-bit value is read only if more
-            // than 2 bytes remain, and it is read 2 bytes further on.
+            // than 2 bytes remain, and it is read directly after that byte.
             _rltValue += "|" + Data[_index] + "|";
 
             if (_index < Data.Length && Data.Length - _index > 2)
             {
-                _index += 2;
+                _index += 1;
                 _rltValue += "3," + GetU16ByBytes(Data, _index);
             }
 
