@@ -53,13 +53,14 @@ namespace RFIDReaderAPI.Protocol
         {
             if (BaseFrame.LanguageType == 1)
             {
-                for (Int32 i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
+                List<Byte> keys = DIC_RESPONSE_CODE.Keys.ToList();
+                for (Int32 i = 0; i < keys.Count; i++)
                 {
                     try
                     {
-                        // Because the keys are 0, 1, 2 and 6, the (Byte)(i - 1) writes hit 255, 0
-                        // and 1, and then add key 2 again; key 6 keeps its built-in text.
-                        DIC_RESPONSE_CODE[(Byte)(i - 1)] = Properties.Resources.ResourceManager.GetString("Frame_1011_83_" + i);
+                        // The keys are 0, 1, 2 and 6, and the texts are numbered from 1 in key
+                        // order, so text 4 goes to key 6.
+                        DIC_RESPONSE_CODE[keys[i]] = Properties.Resources.ResourceManager.GetString("Frame_1011_83_" + (i + 1));
                     }
                     catch { }
                 }
