@@ -66,8 +66,11 @@ namespace RFIDReaderAPI.Protocol
                 return subStr.Substring(8, subStr.Length - 8);
 
             }
-            // Only code 0 is listed, so any other one-byte status throws KeyNotFoundException.
-            return (DIC_RESPONSE_CODE[Data[0]]);
+            // Only code 0 is listed, so any other one-byte status is returned as its number.
+            String msg;
+            if (DIC_RESPONSE_CODE.TryGetValue(Data[0], out msg))
+                return msg;
+            return Data[0].ToString();
         }
     }
 }
