@@ -85,15 +85,14 @@ namespace RFIDReaderAPI.Protocol
 
                 Byte[] MaxSaveTmp = MyString.StringToByte(param4);
 
-                // param3's bytes are counted only when param2 is present, yet they are always
-                // appended. With param2 empty and param3 set, the count covers param4 alone.
+                // The count covers the param2, param3 and param4 bytes that are appended below.
                 if (param2 != "")
                 {
                     lstTemp.AddRange(GetReverseU16((UInt16)(MaxLenTmp.Length + (MaxTempTmp == null ? 0 : MaxTempTmp.Length) + MaxSaveTmp.Length)));
                 }
                 else
                 {
-                    lstTemp.AddRange(GetReverseU16((UInt16)(MaxSaveTmp.Length)));
+                    lstTemp.AddRange(GetReverseU16((UInt16)((MaxTempTmp == null ? 0 : MaxTempTmp.Length) + MaxSaveTmp.Length)));
                 }
 
                 if (param2 != "")
