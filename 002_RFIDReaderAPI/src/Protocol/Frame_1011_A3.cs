@@ -9,8 +9,8 @@ namespace RFIDReaderAPI.Protocol
     public class Frame_1011_A3 : BaseFrame
     {
 		/// <summary>
-		/// There is no 0x02 key, so a 0x02 reply makes GetReturnData throw KeyNotFoundException
-		/// instead of returning "02|Error".
+		/// There is no 0x02 key, so for a 0x02 reply GetReturnData falls back to
+		/// returning "02|Error".
 		/// </summary>
 		public static Dictionary<byte, string> DIC_RESPONSE_CODE = new Dictionary<byte, string>()
         {
@@ -21,15 +21,15 @@ namespace RFIDReaderAPI.Protocol
 
 		static Frame_1011_A3()
 		{
-			// Same shifted (Byte)(i - 1) keying as the other frames. With three entries it writes
-			// keys 0xFF, 0x00 and 0x01 from entries 0 to 2, so 0x03 is never replaced.
+			// The texts are numbered from 1 in key order, so text 3 goes to key 0x03.
 			if (BaseFrame.LanguageType == 1)
 			{
-				for (int i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
+				List<Byte> keys = new List<Byte>(DIC_RESPONSE_CODE.Keys);
+				for (int i = 0; i < keys.Count; i++)
 				{
 					try
 					{
-						DIC_RESPONSE_CODE[(Byte)(i - 1)] = RFIDReaderAPI.Properties.Resources.ResourceManager.GetString("Frame_1011_A3_" + i);
+						DIC_RESPONSE_CODE[keys[i]] = RFIDReaderAPI.Properties.Resources.ResourceManager.GetString("Frame_1011_A3_" + (i + 1));
 					}
 					catch
 					{
@@ -95,10 +95,9 @@ namespace RFIDReaderAPI.Protocol
                 return strValue;
             }
 
-            // This branch throws for 0x02, since DIC_RESPONSE_CODE has no such key.
-            if (Data[0] == 0x02)
+            // DIC_RESPONSE_CODE has no 0x02 key, so this falls through to the generic error text.
+            if (Data[0] == 0x02 && DIC_RESPONSE_CODE.TryGetValue(Data[0], out strValue))
             {
-                strValue = DIC_RESPONSE_CODE[Data[0]];
                 return strValue;
             }
 
