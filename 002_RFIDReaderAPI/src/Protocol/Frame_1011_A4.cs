@@ -9,7 +9,7 @@ namespace RFIDReaderAPI.Protocol
     public class Frame_1011_A4 : BaseFrame
     {
 		/// <summary>
-		/// This table is the same as Frame_1011_A3's. Its 0x02 reply also throws in GetReturnData.
+		/// This table is the same as Frame_1011_A3's. It has no 0x02 entry.
 		/// </summary>
 		public static Dictionary<byte, string> DIC_RESPONSE_CODE = new Dictionary<byte, string>()
         {
@@ -20,15 +20,16 @@ namespace RFIDReaderAPI.Protocol
 
 		static Frame_1011_A4()
 		{
-			// The text is taken from the Frame_1011_A3_ resource names, not names of its own, and
-			// uses the same i - 1 key shift.
+			// The text is taken from the Frame_1011_A3_ resource names, not names of its own, in
+			// the same key order.
 			if (BaseFrame.LanguageType == 1)
 			{
-				for (int i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
+				List<Byte> keys = new List<Byte>(DIC_RESPONSE_CODE.Keys);
+				for (int i = 0; i < keys.Count; i++)
 				{
 					try
 					{
-						DIC_RESPONSE_CODE[(Byte)(i - 1)] = RFIDReaderAPI.Properties.Resources.ResourceManager.GetString("Frame_1011_A3_" + i);
+						DIC_RESPONSE_CODE[keys[i]] = RFIDReaderAPI.Properties.Resources.ResourceManager.GetString("Frame_1011_A3_" + (i + 1));
 					}
 					catch
 					{
@@ -86,7 +87,7 @@ namespace RFIDReaderAPI.Protocol
 
             if (Data[0] == 0x02)
             {
-                strValue = DIC_RESPONSE_CODE[Data[0]];
+                if (!DIC_RESPONSE_CODE.TryGetValue(Data[0], out strValue)) strValue = Data[0].ToString("X2") + "|Error";
                 return strValue;
             }
 
