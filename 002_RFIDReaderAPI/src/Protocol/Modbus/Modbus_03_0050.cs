@@ -58,10 +58,14 @@ namespace RFIDReaderAPI.Protocol.Modbus
 
             if (Data.Length > 0)
             {
-                // Only the low bytes of the first three registers are used, so this needs at least
-                // 6 bytes. The fourth is added as "1,x" only when exactly 8 bytes arrive and it is
+                // Only the low bytes of the first three registers are used; a single-register reply
+                // gives one value. The fourth is added as "1,x" only when exactly 8 bytes arrive and it is
                 // nonzero.
-                strValue = strValue + Data[1] + "|" + Data[3] + "|" + Data[5];
+                strValue = strValue + Data[1];
+                if (Data.Length >= 6)
+                {
+                    strValue = strValue + "|" + Data[3] + "|" + Data[5];
+                }
                 if (Data.Length == 8 && Data[7] != 0)
                 {
                     strValue = strValue + "|" + "1," + Data[7];
