@@ -80,7 +80,7 @@ namespace RFIDReaderAPI.Protocol.Modbus
                             }
                             else if (i >= 6 + length - 3 && i < 6 + length)
                             {
-                                ids += bytes[i].ToString("x2").ToUpper() + (num == 1 ? "" : ",");
+                                ids += (num == 1 ? "" : ",") + bytes[i].ToString("x2").ToUpper();
                                 num += 1;
                             }
                             break;
@@ -91,7 +91,7 @@ namespace RFIDReaderAPI.Protocol.Modbus
                             }
                             else if (i >= 6 + length - 3 && i < 6 + length)
                             {
-                                ids += bytes[i].ToString("x2").ToUpper() + (num == 1 ? "" : ",");
+                                ids += (num == 1 ? "" : ",") + bytes[i].ToString("x2").ToUpper();
                                 num += 1;
                             }
                             break;
