@@ -50,10 +50,10 @@ namespace RFIDReaderAPI.Protocol.Modbus
                 if (arrData.Length == 2)
                 {
                     // Only the item after the comma, the port, is encoded here; the part before it
-                    // is split off and not sent. A port above 32767 overflows Int16 and throws.
+                    // is split off and not sent. A port above 65535 overflows UInt16 and throws.
                     string[] ips = arrData[1].Split(',');
 
-                    short port = Convert.ToInt16(ips[1]);
+                    ushort port = Convert.ToUInt16(ips[1]);
                     byte[] portbytes = BitConverter.GetBytes(port);
                     Array.Reverse(portbytes);
                     listData.AddRange(portbytes);
