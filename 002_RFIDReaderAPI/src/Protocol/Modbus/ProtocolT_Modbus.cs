@@ -31,10 +31,10 @@ namespace RFIDReaderAPI.Protocol.Modbus
         public override string GetReturnData()
         {
             string Result = "";
-            // Data[0] + Data[1] adds the two bytes together and does not combine them into a
-            // 16-bit value. For example, 0x01 and 0x2C give 45, not 300. The third register is
+            // The first two registers are combined from high and low bytes into 16-bit values.
+            // For example, 0x01 and 0x2C give 300. The third register is
             // returned as two separate bytes.
-            Result += Convert.ToInt32(Data[0] + Data[1]) + "|" + Convert.ToInt32(Data[2] + Data[3]) + "|" + Data[4] + "|" + Data[5];
+            Result += Convert.ToInt32(Data[0] * 256 + Data[1]) + "|" + Convert.ToInt32(Data[2] * 256 + Data[3]) + "|" + Data[4] + "|" + Data[5];
             return Result;
         }
     }  //0080
