@@ -619,7 +619,7 @@ namespace RFIDReaderAPI.Protocol.Modbus
             {
                 FunctionCode = 0x10;
                 SlaveAddress = 0x01;
-                StartAddress = 677;
+                StartAddress = 676;
 
                 // Only the length in bytes of param2 is sent, as one register. param1 and the byte
                 // contents themselves are not written.
