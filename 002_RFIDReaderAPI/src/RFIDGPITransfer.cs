@@ -257,8 +257,11 @@ namespace RFIDReaderAPI
                             {
                                 triggerFlag = false;
 
-                                log.WriteDebugMsg("读到标签数量:" + t_Tag_Rows.Count);
-                                t_Tag_Rows.Clear();
+                                lock (t_Tag_Rows)
+                                {
+                                    log.WriteDebugMsg("读到标签数量:" + t_Tag_Rows.Count);
+                                    t_Tag_Rows.Clear();
+                                }
                                 log.WriteDebugMsg("超时！当前时间:" + DateTime.Now + ",开始时间：" + triggerStartTime + ",间隔时间：" + RFIDGPITransfer.gpi1IntervalTime);
                                 Console.WriteLine("超时");
                                 gpiInorOutStatus = "超时";
@@ -320,7 +323,7 @@ namespace RFIDReaderAPI
                                             {
                                                 t_TagUpload_Rows.Add(key, tag);
                                                 //同当前方向的标签才上传
-                                                if (intOrOut == tag.GPIInOrOut)
+                                                if (intOrOut == tag.GPIInOrOut || tag.GPIReadTime < triggerStartTime)
                                                 {
                                                     log.OutPutTags(tag);
                                                 }
@@ -342,8 +345,11 @@ namespace RFIDReaderAPI
                             {
                                 triggerFlag = false;
 
-                                log.WriteDebugMsg("读到标签数量:" + t_Tag_Rows.Count);
-                                t_Tag_Rows.Clear();
+                                lock (t_Tag_Rows)
+                                {
+                                    log.WriteDebugMsg("读到标签数量:" + t_Tag_Rows.Count);
+                                    t_Tag_Rows.Clear();
+                                }
                                 log.WriteDebugMsg("超时！当前时间:" + DateTime.Now + ",开始时间：" + triggerStartTime + ",间隔时间：" + RFIDGPITransfer.gpi1IntervalTime);
                                 Console.WriteLine("超时");
                                 gpiInorOutStatus = "超时";
@@ -530,6 +536,7 @@ namespace RFIDReaderAPI
                         gpiInorOutStatus = "出去结束";
                         RFIDGPITransfer.personOut++;
 
+                        triggerEndTime = DateTime.Now;
                         triggerFlag = false;
                         uploadFlag = true;
                     }
@@ -543,6 +550,7 @@ namespace RFIDReaderAPI
                         gpiInorOutStatus = "进入结束";
                         RFIDGPITransfer.personInto++;
 
+                        triggerEndTime = DateTime.Now;
                         triggerFlag = false;
                         uploadFlag = true;
                     }
