@@ -34,7 +34,7 @@ namespace RFIDReaderTool.MyForm.SubForm
                 string[] ip = ipSource.Split('|');
                 if (ip.Length == 4)
                 {
-                    string[] ipv6 = ip[3].Split('&');
+                    string[] ipv6 = ip[3].Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string i in ipv6)
                     {
                         string[] ii = i.Split(',');
