@@ -39,11 +39,12 @@ namespace RFIDReaderAPI.Protocol
         {
             if (BaseFrame.LanguageType == 1)
             {
-                for (Int32 i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
+                List<Byte> keys = new List<Byte>(DIC_RESPONSE_CODE.Keys);
+                for (Int32 i = 0; i < keys.Count; i++)
                 {
                     try
                     {
-                        DIC_RESPONSE_CODE[(Byte)(i - 1)] = Properties.Resources.ResourceManager.GetString("Frame_1011_83_" + i);
+                        DIC_RESPONSE_CODE[keys[i]] = Properties.Resources.ResourceManager.GetString("Frame_1011_83_" + (i + 1));
                     }
                     catch { }
                 }
