@@ -765,8 +765,8 @@ namespace RFIDReaderTool.APP.Stats
         {
             // Elapsed ms since Start, written before the isFlush check.
             TimeSpan totalTimeSpan = DateTime.Now - totalRunStart;
-            int totaaaaa = (int)totalTimeSpan.TotalMilliseconds;
-            lb_TotalTime.Text = (totaaaaa).ToString();
+            int totalMs = (int)totalTimeSpan.TotalMilliseconds;
+            lb_TotalTime.Text = (totalMs).ToString();
             // The total time label keeps updating while isFlush is false. The overall clock runs
             // through pauses between rounds, while the per-round figures stay frozen.
             if (!isFlush) return;
@@ -783,9 +783,9 @@ namespace RFIDReaderTool.APP.Stats
                 lb_ThisRate.Text = Convert.ToInt32(Math.Round((decimal)tagList.Count / tbTagNum, 2) * 100) + "%";
                 this.lbThisRate = this.lb_ThisRate.Text;
                 TimeSpan timeSpan = DateTime.Now - thisRunStart;
-                int thss = (int)timeSpan.TotalMilliseconds;
-                lb_ThisConsumeTime.Text = (thss).ToString();
-                this.lbThisConsumeTime = thss;
+                int thisRoundMs = (int)timeSpan.TotalMilliseconds;
+                lb_ThisConsumeTime.Text = (thisRoundMs).ToString();
+                this.lbThisConsumeTime = thisRoundMs;
             }
             catch (Exception ex)
             {
