@@ -1138,15 +1138,15 @@ namespace RFIDReaderAPI.Protocol.Modbus
                 // The first word of the frame comes from the first byte of the part before '|'.
                 // Only that byte is used, so any further bytes in that part are dropped.
                 list.AddRange(GetReverseU16(arrByte[0]));
-                string coner0 = "";
-                string coner1 = "";
-                string coner2 = "";
-                string coner3 = "";
-                string coner4 = "";
-                string coner5 = "";
-                string coner6 = "";
-                string coner7 = "";
-                string coner8 = "";
+                string antennaGroup0 = "";
+                string antennaGroup1 = "";
+                string antennaGroup2 = "";
+                string antennaGroup3 = "";
+                string antennaGroup4 = "";
+                string antennaGroup5 = "";
+                string antennaGroup6 = "";
+                string antennaGroup7 = "";
+                string antennaGroup8 = "";
 
                 if (str.Length == 2)
                 {
@@ -1158,34 +1158,34 @@ namespace RFIDReaderAPI.Protocol.Modbus
                     for (int i = 0; i <= 143; i++)
                     {
                         if (i <= 15 && i >= 0)
-                            coner0 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup0 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 31 && i >= 16)
-                            coner1 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup1 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 47 && i >= 32)
-                            coner2 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup2 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 63 && i >= 48)
-                            coner3 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup3 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 79 && i >= 64)
-                            coner4 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup4 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 95 && i >= 80)
-                            coner5 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup5 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 111 && i >= 96)
-                            coner6 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup6 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 127 && i >= 112)
-                            coner7 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup7 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                         if (i <= 143 && i >= 128)
-                            coner8 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
+                            antennaGroup8 += strAntennaStatus.Contains(i.ToString()) ? "1" : "0";
                     }
 
-                    list.AddRange(BinaryToHex(coner0));
-                    list.AddRange(BinaryToHex(coner1));
-                    list.AddRange(BinaryToHex(coner2));
-                    list.AddRange(BinaryToHex(coner3));
-                    list.AddRange(BinaryToHex(coner4));
-                    list.AddRange(BinaryToHex(coner5));
-                    list.AddRange(BinaryToHex(coner6));
-                    list.AddRange(BinaryToHex(coner7));
-                    list.AddRange(BinaryToHex(coner8));
+                    list.AddRange(BinaryToHex(antennaGroup0));
+                    list.AddRange(BinaryToHex(antennaGroup1));
+                    list.AddRange(BinaryToHex(antennaGroup2));
+                    list.AddRange(BinaryToHex(antennaGroup3));
+                    list.AddRange(BinaryToHex(antennaGroup4));
+                    list.AddRange(BinaryToHex(antennaGroup5));
+                    list.AddRange(BinaryToHex(antennaGroup6));
+                    list.AddRange(BinaryToHex(antennaGroup7));
+                    list.AddRange(BinaryToHex(antennaGroup8));
                 }
 
                 List<ushort> listUshort = new List<ushort>();
