@@ -3216,7 +3216,7 @@ namespace RFIDReaderAPI
             for (int ji = 0; ji < list.Count; ji++)
             {
                 sOpParam += "F" + ji + ",";
-                string sMatchTemp = MyString.ByteToString((byte)(int)list[ji].MatchType);
+                string sMatchTemp = MyString.ByteToString((byte)list[ji].MatchType);
                 sMatchTemp += MyString.ByteToString(GetReverseU16(ushort.Parse(list[ji].StartIndex.Trim())));
                 sMatchTemp += MyString.ByteToString((byte)((list[ji].MatchCode.Length) * 4));
                 sMatchTemp += list[ji].MatchCode.Trim();
