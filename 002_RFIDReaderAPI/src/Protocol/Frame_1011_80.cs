@@ -65,8 +65,8 @@ namespace RFIDReaderAPI.Protocol
         {
             if (BaseFrame.LanguageType == 1)
             {
-                // The loop starts at 0 and writes key (Byte)(i - 1), so on the first pass the key
-                // wraps to 255 and entry 4 keeps its built-in text.
+                // The texts are numbered from 1, so text i goes to key i - 1. The first pass adds a
+                // key 255 with no text, and the count it adds lets the loop reach text 5.
                 for (Int32 i = 0; i < DIC_RESPONSE_CODE.Keys.Count; i++)
                 {
                     try
