@@ -3,7 +3,6 @@ using RFIDReaderAPI.MyHelper;
 using RFIDReaderAPI.Protocol;
 using RFIDReaderAPI.Protocol.Modbus;
 using System;
-using System.Collections.Generic;
 using System.Threading;
 
 namespace RFIDReaderAPI
@@ -669,33 +668,18 @@ namespace RFIDReaderAPI
         }
         #endregion
         #region 循环读标签
-        private static readonly Dictionary<string, object> _6B_6CRunTokens = new Dictionary<string, object>();
-
-        private static bool Is6B_6CCurrent(string connID, object token)
-        {
-            lock (_6B_6CRunTokens)
-            {
-                object current;
-                return _6B_6CRunTokens.TryGetValue(connID, out current) && current == token;
-            }
-        }
-
         //循环调用数据
         private void StartRead6B_6C(string connID, string param6C, string param6B)
         {
             BaseConnect nowConnect = RFIDReader.DIC_CONNECT[connID];
             object waitObject = nowConnect._6B_6CLock;
-            object token = new object();
-            lock (_6B_6CRunTokens)
-            {
-                _6B_6CRunTokens[connID] = token;
-            }
+            object token = nowConnect._6B_6CRun = new object();
             // Polling runs on a thread-pool thread so the caller returns at once. The loop checks
             // Is6B_6C_Start only at the top of each round, so after STOP_6C_6B clears it, the
             // current 6C and 6B pair still finishes.
             ThreadPool.QueueUserWorkItem((o) =>
             {
-                while (nowConnect.Is6B_6C_Start && Is6B_6CCurrent(connID, token))
+                while (nowConnect.Is6B_6C_Start && nowConnect._6B_6CRun == token)
                 {
                     // Monitor.Wait may only be called while holding waitObject. The lock here
                     // makes that legal, and Wait releases it while waiting.
@@ -706,7 +690,7 @@ namespace RFIDReaderAPI
                         // wait early. Without one, a full round takes at least about 20 s plus
                         // both send times.
                         Monitor.Wait(waitObject, 10000);
-                        if (!Is6B_6CCurrent(connID, token))
+                        if (nowConnect._6B_6CRun != token)
                         {
                             break;
                         }

@@ -98,6 +98,10 @@ namespace RFIDReaderAPI.MyConnect
         /// Lock
         /// </summary>
         public object _6B_6CLock = new object();
+        /// <summary>
+        /// The latest 6B/6C polling run; an older run ends when it is replaced.
+        /// </summary>
+        public volatile object _6B_6CRun;
         public abstract bool IsConnected();
         public abstract bool OpenConnect();
         public abstract void CloseConnect();
