@@ -85,9 +85,8 @@ namespace RFIDReaderAPI.Protocol
                 return strValue;
             }
 
-            if (Data[0] == 0x02)
+            if (Data[0] == 0x02 && DIC_RESPONSE_CODE.TryGetValue(Data[0], out strValue))
             {
-                if (!DIC_RESPONSE_CODE.TryGetValue(Data[0], out strValue)) strValue = Data[0].ToString("X2") + "|Error";
                 return strValue;
             }
 
