@@ -86,14 +86,7 @@ namespace RFIDReaderAPI.Protocol
                 Byte[] MaxSaveTmp = MyString.StringToByte(param4);
 
                 // The count covers the param2, param3 and param4 bytes that are appended below.
-                if (param2 != "")
-                {
-                    lstTemp.AddRange(GetReverseU16((UInt16)(MaxLenTmp.Length + (MaxTempTmp == null ? 0 : MaxTempTmp.Length) + MaxSaveTmp.Length)));
-                }
-                else
-                {
-                    lstTemp.AddRange(GetReverseU16((UInt16)((MaxTempTmp == null ? 0 : MaxTempTmp.Length) + MaxSaveTmp.Length)));
-                }
+                lstTemp.AddRange(GetReverseU16((UInt16)((MaxLenTmp == null ? 0 : MaxLenTmp.Length) + (MaxTempTmp == null ? 0 : MaxTempTmp.Length) + MaxSaveTmp.Length)));
 
                 if (param2 != "")
                 {
