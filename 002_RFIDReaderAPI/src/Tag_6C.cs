@@ -354,7 +354,7 @@ namespace RFIDReaderAPI
                 }
                 else
                 {
-                    strParam = strParam + "|2,01" + (lenght > 10 ? (lenght + "") : ("0" + lenght));
+                    strParam = strParam + "|2,01" + MyString.ByteToString((byte)lenght);
                 }
 
                 string opString = GetReadOptionalParameter(matchType, matchCode, matchWordStartIndex, accessPassword);
@@ -1317,9 +1317,9 @@ namespace RFIDReaderAPI
                 else
                 {
 
-                    // Every type other than EPC is encoded as a TID match (02) here. A user-area
-                    // match type still produces 02 on the write path.
-                    slMatchData += "02";
+                    // Every type other than EPC is encoded as a TID match (02) here, except a
+                    // user-area match (03).
+                    slMatchData += matchType == eMatchCode.UserData ? "03" : "02";
                     // TID offsets are not shifted. Word 2 gives bit 32.
                     slMatchData += GetHexStringByUInt16((ushort)((matchWordStartIndex) * 16));
                     slMatchData += MyString.ByteToString((byte)((matchCode.Trim().Length) * 4));
@@ -1417,12 +1417,12 @@ namespace RFIDReaderAPI
                     param = param + ((int)num3) + "|";
                     num3 = 0;
                     // The characters before the low byte build the extra-antenna value, which is
-                    // sent as four hex digits. Each is weighted by its position from the left.
+                    // sent as four hex digits, the one next to the low byte weighted 2^0.
                     for (int k = 0; k < (bytes.Length - 8); k++)
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1499,7 +1499,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1579,7 +1579,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1655,7 +1655,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1719,7 +1719,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1793,7 +1793,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1866,7 +1866,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -1932,7 +1932,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -2005,7 +2005,7 @@ namespace RFIDReaderAPI
                     {
                         if (bytes[k] == 1)
                         {
-                            num3 += Math.Pow(2, k);
+                            num3 += Math.Pow(2, bytes.Length - 9 - k);
                         }
                     }
                     int ant = (int)num3;
@@ -2718,6 +2718,8 @@ namespace RFIDReaderAPI
                                 param += "8,";
                             }
 
+                            // Blocks 9 to 16 come from the second byte in the same order.
+                            result = strDetail.Length > 1 ? byte.Parse(strDetail[1]) : (byte)0;
                             if ((result & byte.Parse("128")) == byte.Parse("128"))
                             {
                                 param += "9,";
@@ -2936,9 +2938,7 @@ namespace RFIDReaderAPI
                 strParam += (active ? 1 : 0) + "|";
                 strParam += "2," + accessPassword.Trim() + "&";
 
-                // This overload sends strParam without ConvertToNewParam, so an antenna value with
-                // higher bits is not split.
-                returnStr = RFID_OPTION.NXPChangeEAS(ConnID, strParam);
+                returnStr = RFID_OPTION.NXPChangeEAS(ConnID, ConvertToNewParam(strParam, "03"));
 
 
             }

@@ -84,7 +84,8 @@ namespace RFIDReader.Tests
             {
                 sim.Send("clear");
                 sim.Send("add 300000000000000000000001");
-                Assert.True(sim.WaitFor("added"));
+                sim.Send("add 300000000000000000000002 - - 10");
+                Assert.True(sim.WaitFor("added\nadded"));
                 var tag = Api._Tag6C;
                 Assert.StartsWith("0", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000ABCD"));
                 Assert.StartsWith("0", tag.WriteAccessPassWord(sim.Conn, eAntennaNo._1, "11223344"));
@@ -95,6 +96,8 @@ namespace RFIDReader.Tests
                 Assert.StartsWith("7", tag.WriteEPC(sim.Conn, eAntennaNo._1, "E2000000000000000000FFFF", accessPassword: "11223344"));
                 Assert.Equal(0, tag.Destroy(sim.Conn, eAntennaNo._1, "00000000"));
                 Assert.True(sim.WaitFor("killed: 6C ant 1 EPC E2000000000000000000EEEE"));
+                // Antenna 10 goes out as the low byte 0 and the extra-antenna value 2.
+                Assert.Equal(0, tag.Lock(sim.Conn, eAntennaNo._10, eLockArea.UserData, eLockType.Lock));
             }
         }
 
@@ -121,6 +124,11 @@ namespace RFIDReader.Tests
                 Assert.StartsWith("0", Api._Tag6C.WriteUserData(sim.Conn, eAntennaNo._1, "12345678", 0));
                 Assert.Equal(0, Api._Tag6C.GetEPC_UserData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 2));
                 Assert.True(calls.SawTag(t => t.UserData == "12345678"));
+                // A user-area match selects the tag just written.
+                Assert.StartsWith("0", Api._Tag6C.WriteUserData(sim.Conn, eAntennaNo._1, "AABBCCDD", 0, eMatchCode.UserData, "12345678", 0));
+                // A TID of 10 words is asked for as 0A.
+                Assert.Equal(0, Api._Tag6C.GetEPC_TID(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 10));
+                Assert.True(calls.SawTag(t => t.TID.Length == 40));
                 Assert.Equal(0, Api._Tag6C.GetEPC_ReservedData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 0, 4));
                 Assert.True(calls.SawTag(t => t.ReservedData == "0000000000000000"));
                 Assert.Equal(0, Api._Tag6C.GetEPC_EpcData(sim.Conn, eAntennaNo._1, eReadType.InventoryAndRead, 2, 6));
@@ -417,7 +425,7 @@ namespace RFIDReader.Tests
             int port = FreePort();
             string[] pts;
             using (PtyPair(out pts))
-            using (new Simulator("--modbus-tcp", "127.0.0.1:" + port, "--modbus-rtu", pts[1]))
+            using (var sim = new Simulator("--modbus-tcp", "127.0.0.1:" + port, "--modbus-rtu", pts[1]))
             {
                 string tcp = "1:127.0.0.1:" + port, rtu = "1:" + pts[0] + ":115200";
                 Assert.True(Api.CreateMTcpConn(tcp, calls));
@@ -429,6 +437,9 @@ namespace RFIDReader.Tests
                     Assert.Equal("0|OK", opt.SetMReaderANT(id, id == tcp ? "5" : "3"));
                     Assert.Equal(id == tcp ? "0005" : "0003", opt.GetMReaderANT(id));
                 }
+                // Type B key 2 is selector 0A.
+                Assert.Equal("0|OK", opt.WriteMifarekey(tcp, "1|2|FFFFFFFFFFFF"));
+                Assert.True(sim.WaitFor("1002B0000408000AFFFFFFFFFFFF"));
             }
         }
 
@@ -581,6 +592,14 @@ namespace RFIDReader.Tests
             Assert.True(Api.CreateTcpConn(id, calls));
             Assert.Equal(-3, Api._ReaderConfig.SetReaderUTC(id, "2024.01.01 00:00:00.000"));
             Assert.StartsWith("-3|", Api._Tag6C.WriteEPC(id, eAntennaNo._1, "1234"));
+        }
+
+        [Fact]
+        public void ABlockPermalockReplyListsTheBlocksOfBothBytes()
+        {
+            string id = "127.0.0.1:" + Device(0, 0, 0, 0, 0xA0, 0x40);
+            Assert.True(Api.CreateTcpConn(id, calls));
+            Assert.Equal("1,3,10", Api._Tag6C.GetG2V2BlockPermalock(id, eAntennaNo._1));
         }
 
         [Fact]

@@ -121,6 +121,9 @@ namespace RFIDReaderAPI.Custom
                     {
                         lock (_LockStep)
                         {
+                            // StopRead may have run since the loop's check; the list may then be
+                            // emptied by Release or DeleteReader.
+                            if (!_IsRead) break;
                             // Throws KeyNotFoundException if this reader has no antenna entry in
                             // dic_ReadANTParam.
                             RFID_OPTION.GetEPC(readerIDList[_i], dic_ReadANTParam[readerIDList[_i]] + readParam);
@@ -157,13 +160,16 @@ namespace RFIDReaderAPI.Custom
                     int _i = 0;
                     // Kept so the reader just polled can be stopped after _i has moved on to the
                     // next one.
-                    int _index = 0;//上一个读写器的编号
+                    string _index = "";//上一个读写器的编号
                     while (_IsRead)
                     {
                         lock (_LockStep)
                         {
+                            // StopRead may have run since the loop's check; the list may then be
+                            // emptied by Release or DeleteReader.
+                            if (!_IsRead) break;
                             RFID_OPTION.GetEPC(readerIDList[_i], dic_ReadANTParam[readerIDList[_i]] + readParam);
-                            _index = _i;
+                            _index = readerIDList[_i];
                             if (_i + 1 >= readerIDList.Count)
                             {
                                 _i = 0;
@@ -176,7 +182,7 @@ namespace RFIDReaderAPI.Custom
                             // being stopped; a pulse from StopRead cuts this short.
                             Monitor.Wait(_LockStep, _WaitTime);
                             //停止当前读写器
-                            RFID_OPTION.StopReader(readerIDList[_index]);
+                            RFID_OPTION.StopReader(_index);
                         }
                     }
                 });

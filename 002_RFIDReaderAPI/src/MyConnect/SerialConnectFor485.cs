@@ -228,9 +228,10 @@ namespace RFIDReaderAPI.MyConnect
                             Thread.Sleep(5);
                         }
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
-                        this.WriteDebugMsg("...");
+                        this.WriteDebugMsg("SerialConnectFor485-Receive Exception:" + e.Message);
+                        Thread.Sleep(100);
                     }
                 }
             }) { IsBackground = true }.Start();

@@ -698,7 +698,7 @@ namespace RFIDReaderAPI.Protocol.Modbus
         /// </summary>
         public static Dictionary<string, string> PARAM_KEY_B = new Dictionary<string, string>()
         {
-            {"0","08"},{"1","09"},{"2","10"},{"3","11"},{"4","12"},{"5","13"},{"6","14"},{"7","15"},{"255","FF"}
+            {"0","08"},{"1","09"},{"2","0A"},{"3","0B"},{"4","0C"},{"5","0D"},{"6","0E"},{"7","0F"},{"255","FF"}
         };
 
         public Modbus_16_02B0()
