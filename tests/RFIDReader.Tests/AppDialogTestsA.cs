@@ -43,6 +43,16 @@ namespace RFIDReader.Tests
             table.Rows.Add("E2000001", "Li");
             table.Rows.Add("E2000002", "Wang");
             using (var excel = new ExcelDataTableConverter(xlsx)) excel.DataTableToExcel(table, "Sheet1", true);
+            // Without a header row the column names are the first row's values.
+            using (var excel = new ExcelDataTableConverter(xlsx)) Assert.Equal("EmpNo", excel.ExcelToDataTable(null, false).Rows[0][0]);
+            // A grid exports its empty cells and its new-row placeholder as blank cells.
+            using (var grid = new DataGridView())
+            using (var excel = new ExcelDataTableConverter(Path.ChangeExtension(xlsx, ".grid.xlsx")))
+            {
+                grid.Columns.Add("EPC", "EPC");
+                grid.Rows.Add((object)null);
+                Assert.Equal(grid.Rows.Count + 1, excel.ListToExcel(grid, "Sheet1"));
+            }
             using (var form = Shown(new WhiteListForm(main)))
             {
                 Get<TextBox>(form, "tb_File").Text = xlsx;

@@ -146,6 +146,10 @@ namespace RFIDReaderTool.Helper
                     }
                     else
                     {
+                        for (int i = 0; i < cellCount; i++)
+                        {
+                            data.Columns.Add();
+                        }
                         startRow = sheet.FirstRowNum;
                     }
 
@@ -303,7 +307,7 @@ namespace RFIDReaderTool.Helper
                     {
                         if (data.Columns[j].Visible)
                         {
-                            row.CreateCell(k).SetCellValue(data.Rows[i].Cells[j].Value.ToString());
+                            row.CreateCell(k).SetCellValue(Convert.ToString(data.Rows[i].Cells[j].Value));
                             ++k;
                         }
                         
