@@ -111,8 +111,10 @@ namespace RFIDReader.Tests
             using (var form = new InventoryStats(main))
             {
                 // A round times out at once; the tag read while it is printed must not count it again.
+                // A tag read within the round's first millisecond may still complete it, so each of
+                // the 3 rounds is counted once, as complete or as a loss.
                 string log = Rounds(form, 1, 1, 3);
-                Assert.Contains(Counts(0, 3), log);
+                Assert.Contains(Enumerable.Range(0, 4).Select(full => Counts(full, 3 - full)), c => log.Contains(c));
             }
         }
 
